@@ -1,0 +1,32 @@
+using Spot.Common.Models;
+using SpotGraph;
+using Xamarin.CommunityToolkit.Collections;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using SpotClient.ViewModels;
+using Xamarin.CommunityToolkit.Extensions;
+using SpotClientApp.Core.State;
+using Serilog;
+using SpotClientApp.Controls;
+using Spot.Common;
+using System.Dynamic;
+using SpotMessage.MessageBroker;
+using Spot.Common.Util;
+using SpotClientApp.Core.Services;
+
+namespace SpotClientApp
+{
+    public partial class ConnectedPage : ContentPage
+    {
+        /// <summary>
+        /// Builds the template used to render each incoming event as a card in the connected page's
+        /// list.
+        /// </summary>
+        private static DataTemplate CreateEventCardTemplate()
+        {
+            // The factory lambda runs once per displayed item, so every card gets its own
+            // EventCard instance rather than sharing one.
+            return new DataTemplate(() => new EventCard());
+        }
+    }
+}
