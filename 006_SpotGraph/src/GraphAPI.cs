@@ -12,6 +12,7 @@ using System.Collections.Specialized;
 using System.Web;
 using Spot.Common;
 using SpotGraph.Model;
+using Calendar = SpotGraph.Model.Calendar;
 using ILogger = Serilog.ILogger;
 using LogContext = Serilog.Log;
 
@@ -265,6 +266,7 @@ namespace SpotGraph
           // The first page is already read above; each pass parses one page and follows
           // @odata.nextLink until there is none. A failed next page stops paging and returns the
           // items gathered so far.
+          JToken nextPageToken;
           do
           {
 						var json = JObject.Parse(responseString);
@@ -272,7 +274,7 @@ namespace SpotGraph
 						foreach (JToken calendarItem in json["value"])
 							AddObjectToList(CalendarItem.parseJson(calendarItem, token), items);
 
-						var nextPageToken = json.Value<JToken>("@odata.nextLink");
+						nextPageToken = json.Value<JToken>("@odata.nextLink");
 						var nextPageUrl = nextPageToken?.ToString();
 						if (nextPageUrl != null)
 						{
@@ -670,6 +672,7 @@ namespace SpotGraph
 
 				var driveItems = new List<DriveItem>();
 
+				JToken nextPageToken;
 				do
 				{
 					var json = JObject.Parse(responseString);
@@ -679,7 +682,7 @@ namespace SpotGraph
 
 					// Paging works as in CalendarInfo: the next page link is followed until
 					// absent, and a failed page ends paging with the partial list.
-					var nextPageToken = json.Value<JToken>("@odata.nextLink");
+					nextPageToken = json.Value<JToken>("@odata.nextLink");
 					var nextPageUrl = nextPageToken?.ToString();
 					if (nextPageUrl != null)
 					{

@@ -6,15 +6,9 @@ using System.Threading.Tasks;
 using Microsoft.Identity.Client;
 using Serilog;
 using Spot.Common;
-using Spot.Common.Logger;
 
 namespace SpotGraph
 {
-    /// <summary>
-    /// Raised whenever Token is set, including to null after sign-out or a failed sign-in.
-    /// </summary>
-    public delegate void GraphAuthEventHandler(object sender, GraphAuthEventArgs args);
-
     /// <summary>
     /// Acquires an access token for the fixed scopes and reports each change of it through
     /// GraphAuthEvent.

@@ -48,7 +48,7 @@ namespace Spot.Common.Wrappers
         {
             HttpResponseMessage msg = null;
             var headersParsed = ParseHeaders(headers);
-            await _policy.ExecuteAsync(async token =>
+            await _policy.ExecuteAsync(async () =>
             {
                 using (var client = new HttpClient())
                 {
