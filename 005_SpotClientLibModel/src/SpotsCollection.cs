@@ -8,9 +8,7 @@ namespace SpotClientLib.Model
     {
         public bool ContainsSpotByReference(Spot spot)
         {
-            // Only spots before the first null Reference are searched, so a match after it is
-            // reported absent.
-            var x = this.TakeWhile(t => t.Reference != null).FirstOrDefault(s => s.Reference == spot.Reference);
+            var x = this.FirstOrDefault(s => s.Reference == spot.Reference);
             return x != null;
         }
 
