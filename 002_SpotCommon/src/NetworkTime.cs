@@ -13,7 +13,7 @@ namespace Spot.Common
 			ntpData[0] = 0x1B;
 			// Takes only the first resolved address; the socket below is IPv4, so an IPv6-only
 			// first result would fail.
-			IPAddress addresses = Dns.GetHostEntry("time.windows.com").AddressList[0];
+			IPAddress addresses = Dns.GetHostEntry(Environment.GetEnvironmentVariable("SPOT_NTP_HOST") ?? "time.windows.com").AddressList[0];
 			IPEndPoint ipEndPoint = new IPEndPoint(addresses, 123);
 
 			using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))

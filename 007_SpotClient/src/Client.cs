@@ -13,7 +13,7 @@ namespace SpotClient
 	public class Client : IClient
 	{
 		private readonly ILogger _log = Log.ForContext<Client>();
-		private static readonly string BaseURL = "https://launcher-api.example/api";
+		private static readonly string BaseURL = Environment.GetEnvironmentVariable("SPOT_API_URL") ?? "https://launcher-api.example/api";
 		public static readonly string HeaderApiKey = "x-functions-key";
 
 		/// <summary>
