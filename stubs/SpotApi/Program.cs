@@ -9,23 +9,10 @@ using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using SpotClient.Model;
 
 namespace SpotApi
 {
-    public class Spot
-    {
-        public DateTime Creation { get; set; }
-        public string Reference { get; set; }
-        public int Major { get; set; }
-        public int Minor { get; set; }
-        public string Name { get; set; }
-        public string Location { get; set; }
-        public string Company { get; set; }
-        public string Room { get; set; }
-        public string HardwareId { get; set; }
-        public string Flavour { get; set; }
-    }
-
     public static class Program
     {
         static readonly string Uuid = Guid.NewGuid().ToString();
