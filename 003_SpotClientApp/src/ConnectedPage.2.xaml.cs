@@ -10,7 +10,6 @@ using Serilog;
 using SpotClientApp.Controls;
 using Spot.Common;
 using System.Dynamic;
-using SpotMessage.MessageBroker;
 using Spot.Common.Util;
 using SpotClientApp.Core.Services;
 

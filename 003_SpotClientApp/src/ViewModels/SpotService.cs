@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using SpotClientApp.Beacons;
 using SpotClientApp.Notifications;
 using SpotClientApp.Services;
-using SpotClientApp.Services.Messages;
 using SpotClientApp.Wrappers;
 using SpotClientLib.Model;
 using SpotMessage;

@@ -1,0 +1,9 @@
+using System;
+
+namespace SpotMessage
+{
+    public class ConnectionStatusEventArgs : EventArgs
+    {
+        public StatusType Status { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SpotMessage
+{
+    public enum StatusType
+    {
+        Disconnected,
+        Connected
+    }
+}
