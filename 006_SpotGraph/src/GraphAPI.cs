@@ -23,6 +23,8 @@ namespace SpotGraph
 		private readonly IHttpClient _client;
 		private readonly IFile _file;
 		private readonly INetworkTime _networkTime;
+		private static readonly string GraphUrl = Environment.GetEnvironmentVariable("SPOT_GRAPH_URL") ?? "https://graph.microsoft.com";
+		private static readonly string LoginUrl = Environment.GetEnvironmentVariable("SPOT_LOGIN_URL") ?? "https://login.microsoftonline.com";
 
 		public event EventHandler<DownloadProgressEventArgs> DownloadProgress;
 		public event EventHandler<UploadProgressEventArgs> UploadProgress;
@@ -69,7 +71,7 @@ namespace SpotGraph
 			{
 				// Token exchange returns null on any failure instead of throwing, so callers must
 				// check for null.
-				var message = new HttpRequestMessage(HttpMethod.Post, "https://login.microsoftonline.com/common/oauth2/v2.0/token")
+				var message = new HttpRequestMessage(HttpMethod.Post, $"{LoginUrl}/common/oauth2/v2.0/token")
 				{
 					Content = new StringContent($"client_id={clientId}&redirect_uri={redirectUri}&code={authorizationCode}&grant_type=authorization_code")
 				};
@@ -106,7 +108,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Post, "https://login.microsoftonline.com/common/oauth2/v2.0/token")
+				var message = new HttpRequestMessage(HttpMethod.Post, $"{LoginUrl}/common/oauth2/v2.0/token")
 				{
 					Content = new StringContent($"client_id={clientId}&redirect_uri={redirectUri}&refresh_token={refreshToken}&grant_type=refresh_token")
 				};
@@ -158,7 +160,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Get, "https://graph.microsoft.com/v1.0/me");
+				var message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/me");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var response = await _client.SendAsync(message);
@@ -201,7 +203,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Get, "https://graph.microsoft.com/v1.0/me/calendars");
+				var message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/me/calendars");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var response = await _client.SendAsync(message);
@@ -240,9 +242,9 @@ namespace SpotGraph
         // An empty calendarId selects the user's default calendar; any other value is placed in
         // the path as given.
         if (calendarId == "")
-				  builder = new UriBuilder("https://graph.microsoft.com/v1.0/me/calendar/calendarView") { Port = -1 };
+				  builder = new UriBuilder($"{GraphUrl}/v1.0/me/calendar/calendarView");
         else
-          builder = new UriBuilder($"https://graph.microsoft.com/v1.0/me/calendars/{calendarId}/calendarView") { Port = -1 };
+          builder = new UriBuilder($"{GraphUrl}/v1.0/me/calendars/{calendarId}/calendarView");
 
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
 				// The round-trip "o" format keeps the offset or Z from the DateTime Kind, so the
@@ -308,8 +310,8 @@ namespace SpotGraph
 			try
 			{
 				var message = calendarId == "" 
-					? new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/calendar/events")
-					: new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/calendars/{calendarId}/events");
+					? new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/calendar/events")
+					: new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/calendars/{calendarId}/events");
 
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
@@ -383,8 +385,8 @@ namespace SpotGraph
 			try
 			{
 				var message = calendarId == ""
-				  ? new HttpRequestMessage(HttpMethod.Delete, $"https://graph.microsoft.com/v1.0/me/calendar/events/{calendarItemId}")
-				  : new HttpRequestMessage(HttpMethod.Delete, $"https://graph.microsoft.com/v1.0/me/calendars/{calendarId}/events/{calendarItemId}");
+				  ? new HttpRequestMessage(HttpMethod.Delete, $"{GraphUrl}/v1.0/me/calendar/events/{calendarItemId}")
+				  : new HttpRequestMessage(HttpMethod.Delete, $"{GraphUrl}/v1.0/me/calendars/{calendarId}/events/{calendarItemId}");
 
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
@@ -413,9 +415,9 @@ namespace SpotGraph
 			{
 				HttpRequestMessage message;
 				if (calendarId == "")
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/calendar/events/{calendarItemId}/accept");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/calendar/events/{calendarItemId}/accept");
 				else
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/calendars/{calendarId}/events/{calendarItemId}/accept");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/calendars/{calendarId}/events/{calendarItemId}/accept");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 			
 				var requestJson = new JObject
@@ -452,9 +454,9 @@ namespace SpotGraph
 			{
         HttpRequestMessage message;
 				if (calendarId == "")
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/calendar/events/{calendarItemId}/decline");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/calendar/events/{calendarItemId}/decline");
 				else
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/calendars/{calendarId}/events/{calendarItemId}/decline");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/calendars/{calendarId}/events/{calendarItemId}/decline");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var requestJson = new JObject
@@ -502,9 +504,9 @@ namespace SpotGraph
 
 				// If no id is provided, get current users photo
 				if (userPrincipalName == "")
-					message = new HttpRequestMessage(HttpMethod.Get, "https://graph.microsoft.com/v1.0/me/photos/96x96/$value");
+					message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/me/photos/96x96/$value");
 				else
-					message = new HttpRequestMessage(HttpMethod.Get, $"https://graph.microsoft.com/v1.0/users/{userPrincipalName}/photos/48x48/$value");
+					message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/users/{userPrincipalName}/photos/48x48/$value");
 
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
@@ -532,7 +534,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Get, "https://graph.microsoft.com/v1.0/drives");
+				var message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/drives");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var response = await _client.SendAsync(message);
@@ -566,7 +568,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Get, "https://graph.microsoft.com/v1.0/me/drive");
+				var message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/me/drive");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var response = await _client.SendAsync(message);
@@ -596,14 +598,14 @@ namespace SpotGraph
 
 		public async Task<List<DriveItem>> DriveItems(string token, string driveId)
 		{
-			return await DriveItemsCall(token, $"https://graph.microsoft.com/v1.0/drives/{driveId}/root/children");
+			return await DriveItemsCall(token, $"{GraphUrl}/v1.0/drives/{driveId}/root/children");
 		}
 
 		public async Task<DriveItem> CurrentUserRoot(string token)
 		{
 			try
 			{
-				var builder = new UriBuilder("https://graph.microsoft.com/v1.0/me/drive/root");
+				var builder = new UriBuilder($"{GraphUrl}/v1.0/me/drive/root");
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
 				query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
 				builder.Query = query.ToString();
@@ -639,12 +641,12 @@ namespace SpotGraph
 
 		public async Task<List<DriveItem>> CurrentUserRootDriveItems(string token)
 		{
-			return await DriveItemsCall(token, "https://graph.microsoft.com/v1.0/me/drive/root/children");
+			return await DriveItemsCall(token, $"{GraphUrl}/v1.0/me/drive/root/children");
 		}
 
 		public async Task<List<DriveItem>> FolderChildren(string token, string folderId)
 		{
-			return await DriveItemsCall(token, $"https://graph.microsoft.com/v1.0/me/drive/items/{folderId}/children");
+			return await DriveItemsCall(token, $"{GraphUrl}/v1.0/me/drive/items/{folderId}/children");
 		}
 
 		private async Task<List<DriveItem>> DriveItemsCall(string token, string request)
@@ -711,7 +713,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/drive/items/{itemId}/createLink");
+				var message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{itemId}/createLink");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
         // Expiry is computed from network UTC time so a wrong local clock does not make the link
@@ -785,9 +787,9 @@ namespace SpotGraph
 
 				// If no drive id is provided, get its items preview from users OneDrive
 				if (driveId.Length == 0)
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/drive/items/{itemId}/preview");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{itemId}/preview");
 				else
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/drives/{driveId}/items/{itemId}/preview");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/drives/{driveId}/items/{itemId}/preview");
 
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
@@ -834,9 +836,9 @@ namespace SpotGraph
 			{
         UriBuilder builder;
 				if (driveId.Length == 0)
-					builder = new UriBuilder($"https://graph.microsoft.com/v1.0/me/drive/items/{itemId}");
+					builder = new UriBuilder($"{GraphUrl}/v1.0/me/drive/items/{itemId}");
 				else
-					builder = new UriBuilder($"https://graph.microsoft.com/v1.0/drives/{driveId}/items/{itemId}");
+					builder = new UriBuilder($"{GraphUrl}/v1.0/drives/{driveId}/items/{itemId}");
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
 				query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
 				builder.Query = query.ToString();
@@ -939,7 +941,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/drive/items/{parentItemId}/children");
+				var message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{parentItemId}/children");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var requestJson = new JObject
@@ -979,7 +981,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Delete, $"https://graph.microsoft.com/v1.0/me/drive/items/{itemId}");
+				var message = new HttpRequestMessage(HttpMethod.Delete, $"{GraphUrl}/v1.0/me/drive/items/{itemId}");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var response = await _client.SendAsync(message);
@@ -1005,7 +1007,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Put, $"https://graph.microsoft.com/v1.0/me/drive/items/{folderId}:/{fileName}:/content");
+				var message = new HttpRequestMessage(HttpMethod.Put, $"{GraphUrl}/v1.0/me/drive/items/{folderId}:/{fileName}:/content");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				message.Content = new StreamContent(fileContent);
@@ -1039,9 +1041,9 @@ namespace SpotGraph
 			{
 				HttpRequestMessage message;
 				if (driveId.Length == 0) // If no drive id is provided, upload on users OneDrive
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/drive/items/{folderId}:/{fileName}:/createUploadSession");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{folderId}:/{fileName}:/createUploadSession");
 				else
-					message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/drives/{driveId}/items/{folderId}:/{fileName}:/createUploadSession");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/drives/{driveId}/items/{folderId}:/{fileName}:/createUploadSession");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				// The body is a bare JProperty, serialized as "item": {...} rather than wrapped in
@@ -1179,7 +1181,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Post, $"https://graph.microsoft.com/v1.0/me/drive/items/{itemId}/copy");
+				var message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{itemId}/copy");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var requestJson = new JObject(
@@ -1258,7 +1260,7 @@ namespace SpotGraph
     {
 			try
 			{
-				var message = new HttpRequestMessage(new HttpMethod("PATCH"), $"https://graph.microsoft.com/v1.0/me/drive/items/{itemId}");
+				var message = new HttpRequestMessage(new HttpMethod("PATCH"), $"{GraphUrl}/v1.0/me/drive/items/{itemId}");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var requestJson = new JObject(
@@ -1305,7 +1307,7 @@ namespace SpotGraph
 				// the result is then percent-encoded for the URL. A null query searches for the
 				// empty string.
 				var escapedQuery = Uri.EscapeDataString((searchQuery ?? "").Replace("'", "''"));
-				var message = new HttpRequestMessage(HttpMethod.Get, $"https://graph.microsoft.com/v1.0/me/drive/search(q='{escapedQuery}')");
+				var message = new HttpRequestMessage(HttpMethod.Get, $"{GraphUrl}/v1.0/me/drive/search(q='{escapedQuery}')");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				var response = await _client.SendAsync(message);
@@ -1363,7 +1365,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var builder = new UriBuilder("https://graph.microsoft.com/v1.0/me/drive/sharedWithMe");
+				var builder = new UriBuilder($"{GraphUrl}/v1.0/me/drive/sharedWithMe");
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
         query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
         builder.Query = query.ToString();
