@@ -354,10 +354,7 @@ namespace SpotGraph
 
 				message.Content = new StringContent(requestJson);
 				message.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-				// Content-Length is set from the character count, which equals the UTF-8 byte
-				// count only when the JSON is ASCII; non-ASCII subjects, bodies or names make the
-				// two differ.
-				message.Content.Headers.ContentLength = requestJson.Length;
+				message.Content.Headers.ContentLength = System.Text.Encoding.UTF8.GetByteCount(requestJson);
 
 				var response = await _client.SendAsync(message);
         await CheckAuthorizedResponse(response);
@@ -428,7 +425,7 @@ namespace SpotGraph
 
 				message.Content = new StringContent(requestJson);
 				message.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-				message.Content.Headers.ContentLength = requestJson.Length;
+				message.Content.Headers.ContentLength = System.Text.Encoding.UTF8.GetByteCount(requestJson);
 
 				var response = await _client.SendAsync(message);
         await CheckAuthorizedResponse(response);
@@ -467,7 +464,7 @@ namespace SpotGraph
 
 				message.Content = new StringContent(requestJson);
 				message.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-				message.Content.Headers.ContentLength = requestJson.Length;
+				message.Content.Headers.ContentLength = System.Text.Encoding.UTF8.GetByteCount(requestJson);
 
 				var response = await _client.SendAsync(message);
         await CheckAuthorizedResponse(response);
@@ -1087,7 +1084,7 @@ namespace SpotGraph
 					// Same scheme as the download: the first chunk covers bytes 0 to chunkSize
 					// inclusive, chunkSize + 1 bytes, and a file shorter than the chunk is sent
 					// whole.
-					long rangeTo = fileLength < chunkSize ? fileLength - 1 : chunkSize;
+					long rangeTo = fileLength <= chunkSize ? fileLength - 1 : chunkSize;
 					do
 					{
 						// count is the inclusive range length, e.g. 0-5242879 gives 5242880 bytes,
@@ -1129,7 +1126,7 @@ namespace SpotGraph
 						OnUploadProgress(progress);
 
 						rangeFrom = rangeTo + 1;  // Update start position
-						if (fileLength < rangeTo + chunkSize)  // If reached the end of the file, only upload the remaining
+						if (fileLength <= rangeTo + chunkSize)  // If reached the end of the file, only upload the remaining
 							rangeTo = fileLength - 1;
 						else
 							rangeTo += chunkSize;

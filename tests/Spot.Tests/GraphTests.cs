@@ -140,7 +140,7 @@ namespace Spot.Tests
             Assert.All(events, e => Assert.Equal(today, e.Start.ToUniversalTime().Date));
             Assert.Equal(events.OrderBy(e => e.Start).Select(e => e.Id), events.Select(e => e.Id));
 
-            var created = await api.CreateEvent(token, today.AddHours(20), today.AddHours(21), "Demo", "<p>Show the app</p>",
+            var created = await api.CreateEvent(token, today.AddHours(20), today.AddHours(21), "Démo", "<p>Show the app</p>",
                 new List<Attendee> { new Attendee { Name = "Ben", Email = "ben@example.org" } });
             Assert.Equal((today.AddHours(20), "ada@example.org"), (created.Start.ToUniversalTime(), created.OrganizerEmail));
             Assert.Contains(await api.CalendarInfo(token, today, today.AddDays(1)), e => e.Id == created.Id);
@@ -203,6 +203,10 @@ namespace Spot.Tests
             var item = await api.UploadFile(token, Path.Combine(graph.Dir, "big.bin"), "big.bin", root.Id, chunkSize: 30000);
             Assert.Equal(big.Length, item.Size);
             Assert.Equal(new long[] { 30000, 60000, 90000, 99999 }, uploaded);
+            File.WriteAllBytes(Path.Combine(graph.Dir, "even.bin"), big[..60000]);
+            uploaded.Clear();
+            Assert.Equal(60000, (await api.UploadFile(token, Path.Combine(graph.Dir, "even.bin"), "even.bin", root.Id, chunkSize: 30000)).Size);
+            Assert.Equal(new long[] { 30000, 59999 }, uploaded);
 
             Assert.True(await api.DownloadItem(token, item.Id, graph.Dir + "/", "down.bin", chunkSize: 40000));
             Assert.Equal(big, File.ReadAllBytes(Path.Combine(graph.Dir, "down.bin")));
