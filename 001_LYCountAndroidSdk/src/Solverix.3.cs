@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace LY.Count.Android.Sdk {
 	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']"
-	[global::Android.Runtime.Register ("ly/count/android/sdk/Solverix", DoNotGenerateAcw=true)]
 	public partial class Solverix : global::Java.Lang.Object {
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='enableCertificatePinning' and count(parameter)=1 and parameter[1][@type='java.util.List']]"
 		[global::Android.Runtime.Register ("enableCertificatePinning", "(Ljava/util/List;)Lly/count/android/sdk/Solverix;", "")]
@@ -521,6 +520,34 @@ namespace LY.Count.Android.Sdk {
 			// override returns null.
 			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3, p4));
 			return __ret;
+		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='init' and count(parameter)=5 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String'] and parameter[5][@type='ly.count.android.sdk.DeviceId.Type']]"
+		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Solverix;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? Init (global::Android.Content.Context? p0, string? p1, string? p2, string? p3, global::LY.Count.Android.Sdk.DeviceId.Type? p4)
+		{
+			if (id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ == IntPtr.Zero)
+				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Solverix;");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			IntPtr native_p3 = JNIEnv.NewString (p3);
+			try {
+				JValue* __args = stackalloc JValue [5];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				__args [3] = new JValue (native_p3);
+				__args [4] = new JValue (p4);
+				if (((object) this).GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+				JNIEnv.DeleteLocalRef (native_p3);
+				GC.KeepAlive (p0);
+				GC.KeepAlive (p4);
+			}
 		}
 	}
 }

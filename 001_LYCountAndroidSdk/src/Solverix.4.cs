@@ -418,15 +418,5 @@ namespace LY.Count.Android.Sdk {
 			GC.KeepAlive (p0);
 		}
 
-		/// <summary>
-		/// This caches the delegate for the parameterless stop callback. It is built once on first
-		/// request and reused after that.
-		/// </summary>
-		static Delegate GetOnStopHandler ()
-		{
-			if (cb_onStop == null)
-				cb_onStop = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_OnStop);
-			return cb_onStop;
-		}
 	}
 }

@@ -147,6 +147,8 @@ namespace LY.Count.Android.Sdk {
 				get { return typeof (SolverixMessagingMode); }
 			}
 
+			internal SolverixMessagingMode (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
 			/// <summary>
 			/// Java method and field IDs are looked up once and then cached, because a JNI lookup
 			/// by name and signature on every access costs more.

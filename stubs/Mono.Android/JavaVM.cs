@@ -285,20 +285,25 @@ namespace Android.Runtime
         public static int CallNonvirtualIntMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod) => Primitive<int>(jobject, jmethod, null);
         public static int CallNonvirtualIntMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => Primitive<int>(jobject, jmethod, parms);
 
-        public static IntPtr StartCreateInstance(Type type, string jniCtorSignature, JValue* constructorParameters = null)
+        public static IntPtr StartCreateInstance(Type type, string jniCtorSignature) => StartCreateInstance(type, jniCtorSignature, null);
+        public static IntPtr StartCreateInstance(IntPtr jclass, IntPtr constructorId) => StartCreateInstance(jclass, constructorId, null);
+        public static void FinishCreateInstance(IntPtr instance, string jniCtorSignature) { }
+        public static void FinishCreateInstance(IntPtr instance, IntPtr jclass, IntPtr constructorId) { }
+
+        public static IntPtr StartCreateInstance(Type type, string jniCtorSignature, JValue* constructorParameters)
         {
             var kls = FindClass(ClassOf(type));
             return StartCreateInstance(kls, GetMethodID(kls, "<init>", jniCtorSignature), constructorParameters);
         }
 
-        public static IntPtr StartCreateInstance(IntPtr jclass, IntPtr constructorId, JValue* constructorParameters = null)
+        public static IntPtr StartCreateInstance(IntPtr jclass, IntPtr constructorId, JValue* constructorParameters)
         {
             Call(jclass, constructorId, constructorParameters, true);
             return Add((string)Get(jclass).Value, null);
         }
 
-        public static void FinishCreateInstance(IntPtr instance, string jniCtorSignature, JValue* constructorParameters = null) { }
-        public static void FinishCreateInstance(IntPtr instance, IntPtr jclass, IntPtr constructorId, JValue* constructorParameters = null) { }
+        public static void FinishCreateInstance(IntPtr instance, string jniCtorSignature, JValue* constructorParameters) { }
+        public static void FinishCreateInstance(IntPtr instance, IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) { }
 
         public static IntPtr GetStaticObjectField(IntPtr jclass, IntPtr jfieldID)
         {
@@ -359,6 +364,7 @@ namespace Android.Runtime
     public class JavaList : Java.Lang.Object
     {
         public static IList FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => JNIEnv.ValueOf(handle) as IList;
+        public static IntPtr ToLocalJniHandle(IList items) => JNIEnv.NewList(items);
     }
 
     public class JavaList<T> : JavaList
@@ -462,5 +468,15 @@ namespace Java.Lang
         public Exception() { }
         public Exception(string message) : base(message) { }
         protected Exception(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+}
+
+namespace Java.Interop
+{
+    using Android.Runtime;
+
+    public static class JavaObjectExtensions
+    {
+        public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject => (TResult)instance;
     }
 }
