@@ -154,6 +154,13 @@ namespace Android.Content
         public bool HasAction(string action) => actions.Contains(action);
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class BroadcastReceiverAttribute : Attribute
+    {
+        public bool Enabled { get; set; }
+        public bool Exported { get; set; }
+    }
+
     [Register("android/content/BroadcastReceiver", DoNotGenerateAcw = true)]
     public abstract class BroadcastReceiver : Java.Lang.Object
     {

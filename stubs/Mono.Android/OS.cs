@@ -111,7 +111,6 @@ namespace Android.Provider
 {
     public static class Settings
     {
-        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
         public const string ActionRequestIgnoreBatteryOptimizations = "android.settings.REQUEST_IGNORE_BATTERY_OPTIMIZATIONS";
     }
 }
@@ -125,6 +124,18 @@ namespace Android.Views
     {
         public bool RequestFeature(WindowFeatures featureId) => true;
     }
+}
+
+// Namespaces 004 imports and uses nothing from.
+namespace Android.Graphics
+{
+    public struct Color { }
+}
+
+namespace Android.Widget
+{
+    [Register("android/widget/Toast", DoNotGenerateAcw = true)]
+    public class Toast : Java.Lang.Object { }
 }
 
 namespace Java.IO
