@@ -18,6 +18,7 @@ using System.ComponentModel;
 using System.Linq;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Xamarin.Forms.Xaml;
 
 namespace SpotClientApp

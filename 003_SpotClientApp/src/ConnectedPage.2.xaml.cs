@@ -1,18 +1,11 @@
-using Spot.Common.Models;
 using SpotGraph;
-using Xamarin.CommunityToolkit.Collections;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SpotClient.ViewModels;
-using Xamarin.CommunityToolkit.Extensions;
-using SpotClientApp.Core.State;
 using Serilog;
 using SpotClientApp.Controls;
 using Spot.Common;
 using System.Dynamic;
 using SpotMessage.MessageBroker;
-using Spot.Common.Util;
-using SpotClientApp.Core.Services;
 
 namespace SpotClientApp
 {

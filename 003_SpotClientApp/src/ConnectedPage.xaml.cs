@@ -26,6 +26,7 @@ namespace SpotClientApp
                 DependencyService.Get<IAnalytics>());
 
             InitializeComponent();
+            BindableLayout.SetItemTemplate(laterToday, CreateEventCardTemplate());
         }
 
         /// <summary>

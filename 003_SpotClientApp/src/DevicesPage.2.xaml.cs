@@ -70,7 +70,7 @@ namespace SpotClientApp
 			};
 			lstBeacons.SetBinding(VisualElement.HeightRequestProperty, new Binding("Spots.Count", converter: (IValueConverter)StaticResource("DeviceListTableHeightConverter")));
 			lstBeacons.SetBinding(ListView.ItemsSourceProperty, "Spots");
-			lstBeacons.ItemTemplate = new DataTemplate(LoadDataTemplate);
+			lstBeacons.ItemTemplate = CreateBeaconTemplate();
 			var itemTappedBehavior = new EventToCommandBehavior();
 			itemTappedBehavior.SetBinding(EventToCommandBehavior.CommandProperty, new Binding("BindingContext.ConnectByNameCommand", source: lstBeacons));
 			itemTappedBehavior.SetValue(EventToCommandBehavior.EventNameProperty, "ItemTapped");

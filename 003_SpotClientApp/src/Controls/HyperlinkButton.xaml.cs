@@ -4,7 +4,6 @@ namespace SpotClientApp.Controls
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlFilePath("Controls\\HyperlinkButton.xaml")]
     public partial class HyperlinkButton : Label
     {
         /// <summary>

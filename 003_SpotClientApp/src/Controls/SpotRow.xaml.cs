@@ -1,11 +1,11 @@
 using System;
 using Serilog;
-using SpotClientLib.Helpers;
 using SpotClientLib.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace SpotClientApp.Controls {
+    using Spot = SpotClientLib.Model.Spot;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SpotRow : Grid {
 

@@ -185,7 +185,7 @@ namespace SpotClientApp.Services
             // 120000, so the device is disconnected.
             if (_lastKeepAliveReceived != DateTime.MinValue && timeSinceLastKeepAlive.Duration().TotalMilliseconds > KEEPALIVE_TIMEOUT)
             {
-                _spotService.Disconnect(fromService: true);
+                _spotService.Disconnect(sendMessage: true);
                 // Clearing the time stops a second disconnect on the next tick until a new
                 // keep-alive arrives.
                 _lastKeepAliveReceived = DateTime.MinValue;

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Serilog;
 using SpotClientApp.Analytics;
 

@@ -15,6 +15,7 @@ using SpotGraph;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Application = Xamarin.Forms.Application;
 
 namespace SpotClientApp.ViewModels
@@ -90,7 +91,7 @@ namespace SpotClientApp.ViewModels
         public string Subtitle => ShowDevicesLayout ?
             string.Format(Spots.Count == 1 ? AppResources.DevicesPage_NearbyDevice : AppResources.DevicesPage_NearbyDevices, Spots.Count) : "";
 
-        public bool HasConnectivity => _spotService.Status == SpotStatus.WAITING || _spotService.IsConnecting;
+        public bool HasConnectivity => _spotService.Status == ServiceStatus.Connected || _spotService.IsConnecting;
 
         public bool ErrorOnConnection { get; set; }
 

@@ -5,11 +5,12 @@ using SpotClientLib.Model;
 
 namespace SpotClientApp.ViewModels
 {
-    public enum ServiceStatus { Connected, Disconnected }
+    using Spot = SpotClientLib.Model.Spot;
+    public enum ServiceStatus { Connected, Disconnected, NA }
     /// <summary>
     /// DISCONNECTED, BEACON_LOST and ERROR report lifecycle changes of the current spot.
     /// </summary>
-    public enum SpotServiceEventType { DISCONNECTED, BEACON_EXPIRED, BEACON_LOST, CONNECTING, CONNECTED, ERROR }
+    public enum SpotServiceEventType { DISCONNECTED, BEACON_EXPIRED, BEACON_LOST, CONNECTING, CONNECTED, ERROR, DEVICE_NOT_FOUND, CANNOT_REQUEST_TOKEN, CANNOT_GET_TOKEN }
     public delegate void SpotServiceEventHandler(object sender, SpotServiceEventArgs args);
 
     /// <summary>

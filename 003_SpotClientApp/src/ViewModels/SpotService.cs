@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using SpotClientApp.Beacons;
 using SpotClientApp.Notifications;
 using SpotClientApp.Services;
-using SpotClientApp.Services.Messages;
 using SpotClientApp.Wrappers;
 using SpotClientLib.Model;
 using SpotMessage;
@@ -709,7 +708,7 @@ namespace SpotClientApp.ViewModels
 
         public void Login(bool onlySilent = false)
         {
-            _graphAuth?.SignIn(onlySilent ? SignInType.OnlySilent : SignInType.Normal);
+            _graphAuth?.SignIn(onlySilent ? SignInType.ONLY_SILENT : SignInType.NORMAL);
         }
         #endregion
 

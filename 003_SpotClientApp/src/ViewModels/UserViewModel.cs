@@ -8,6 +8,7 @@ using SpotClientApp.Wrappers;
 using SpotGraph;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 
 namespace SpotClientApp.ViewModels
 {

@@ -1,7 +1,6 @@
 using System;
 using SpotClientApp.ViewModels;
 using Rg.Plugins.Popup.Services;
-using SpotClientApp.Util;
 using SpotClientApp.Controls.Calendar;
 using SpotClientApp.Wrappers;
 using Serilog;

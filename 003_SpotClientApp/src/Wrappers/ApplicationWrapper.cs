@@ -26,7 +26,7 @@ namespace SpotClientApp.Wrappers
         {
             switch (pageType)
             {
-                case MainPageType.Starting:
+                case MainPageType.StartingPage:
                     Application.Current.MainPage = new StartingPage();
                     break;
             }

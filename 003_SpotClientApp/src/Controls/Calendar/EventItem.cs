@@ -4,7 +4,6 @@ using Serilog;
 using SpotClientApp.Analytics;
 using SpotClientApp.Resx;
 using SpotClientApp.Views;
-using Spot.Common.Helpers;
 using SpotClientApp.Wrappers;
 using SpotGraph;
 using SpotGraph.Model;
@@ -43,7 +42,7 @@ namespace SpotClientApp.Controls.Calendar
         /// Skips links of type Other, so an entry whose only links are Other has no online link and
         /// launching does nothing.
         /// </summary>
-        public MeetingLink OnlineLink => _item?.MeetingLinks?.Count > 0 ? _item?.MeetingLinks?.Where(c => c.Type != MeetingLink.MeetingType.Other).FirstOrDefault() : null;
+        public MeetingLink OnlineLink => _item?.MeetingLinks?.Count > 0 ? _item?.MeetingLinks?.Where(c => c.Type != LinkType.Unknown).FirstOrDefault() : null;
 
         public EventItem(CalendarItem item, IGraphApi graphApi, string token) : this(
             item,
@@ -112,7 +111,7 @@ namespace SpotClientApp.Controls.Calendar
             // first call.
             var isFirst = !_spotPreferences.AnyCallLaunched();
 
-            _analytics.Event("Meeting launched", new Dictionary<string, string>()
+            _analytics.Event("Meeting launched", properties: new Dictionary<string, string>()
             {
                 {"Type", OnlineLink.Type.ToString()},
                 {"Is first call", isFirst.ToString()}
