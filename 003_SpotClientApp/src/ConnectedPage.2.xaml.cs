@@ -5,7 +5,6 @@ using Serilog;
 using SpotClientApp.Controls;
 using Spot.Common;
 using System.Dynamic;
-using SpotMessage.MessageBroker;
 
 namespace SpotClientApp
 {
