@@ -13,7 +13,7 @@ namespace SpotClientApp
 			Padding = Device.RuntimePlatform == Device.iOS ? new Thickness(0, 30, 0, 0) : new Thickness(0, 0, 0, 0);
 
 			var rootLayout = new StackLayout { Orientation = StackOrientation.Vertical, Spacing = 0 };
-			rootLayout.SetBinding(Layout.PaddingProperty, Converted("24,24,24,24", "PaddingMarginConverter"));
+			rootLayout.SetBinding(Xamarin.Forms.Layout.PaddingProperty, Converted("24,24,24,24", "PaddingMarginConverter"));
 
 			var header = new Header { Title = Translate("DevicesPage_Title"), VerticalOptions = LayoutOptions.Start };
 			header.SetBinding(Header.HeadshotProperty, "Headshot");

@@ -1,7 +1,6 @@
 using SpotClientApp.Notifications;
 using Shiny;
 using Shiny.Beacons;
-using Shiny.Infrastructure;
 using Shiny.Notifications;
 using System.Threading.Tasks;
 

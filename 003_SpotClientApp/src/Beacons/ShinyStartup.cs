@@ -7,10 +7,13 @@ namespace SpotClientApp.Beacons
     public class ShinyStartup : Shiny.ShinyStartup
     {
         /// <summary>
-        /// Registers nothing. Beacon managers come from Shiny's own setup.
+        /// Registers beacon ranging, beacon monitoring with BeaconDelegate, and notifications.
         /// </summary>
         public override void ConfigureServices(IServiceCollection services, IPlatform platform)
         {
+            services.UseBeaconRanging();
+            services.UseBeaconMonitoring<BeaconDelegate>();
+            services.UseNotifications();
         }
     }
 }
