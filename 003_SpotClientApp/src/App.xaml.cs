@@ -21,6 +21,8 @@ using Xamarin.Forms;
 using Device = Xamarin.Forms.Device;
 using Xamarin.Forms.Xaml;
 
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
+
 namespace SpotClientApp
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -21,16 +21,13 @@ namespace SpotClientApp.Controls
         /// Hides Label.Text so the value goes to the underlined span instead of the label's own
         /// text.
         /// </summary>
-        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(HyperlinkButton), string.Empty, BindingMode.OneWay);
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(HyperlinkButton), string.Empty, BindingMode.OneWay, propertyChanged: (button, oldValue, newValue) => ((HyperlinkButton)button).span.Text = (string)newValue);
 
         public string Text 
         { 
             get => (string)GetValue(TextProperty);
             set
             {
-                // The span is what is shown; only assignments through this property reach it, so a
-                // value set straight on TextProperty is stored without updating the span.
-                span.Text = value;
                 SetValue(TextProperty, value);
             }
         }

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Services;
+using SpotClientApp;
+using SpotClientApp.Controls;
+using SpotClientApp.Controls.Calendar;
+using SpotClientApp.Location;
+using SpotClientApp.Resx;
+using SpotClientApp.Services;
+using SpotClientApp.ViewModels;
+using SpotClientApp.Views;
+using SpotGraph;
+using SpotGraph.Model;
+using SpotGraph.Model.MeetingLinks;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Spot.Tests
+{
+    /// <summary>
+    /// The shared app (003) on the phone stand-in: the App and each page, popup and templated
+    /// control load with every resource, converter and string they name.
+    /// </summary>
+    public class ClientAppTests
+    {
+        // The background service of the Android head, here the app's own SpotService in-process.
+        internal class InProcessService : SpotService, ISpotBackgroundService
+        {
+            public InProcessService() : base(null, new GraphAuth("tests")) { }
+            public Task Start(ISpotService spotService) => Task.CompletedTask;
+        }
+
+        internal class NoLocation : ILocationObserver
+        {
+            public event EventHandler Authorized;
+            public void Initialise() { }
+            public void CheckAuthorization() { }
+            public bool IsLocationServiceEnabled() => false;
+            public Task StartMonitoring(Shiny.Beacons.IBeaconMonitoringManager beaconManager, Shiny.Beacons.BeaconRegion spotBeaconRegion) => Task.CompletedTask;
+        }
+
+        [Fact]
+        public void TheAppAndEachPageAndPopupLoadWithTheirResourcesAndStrings()
+        {
+            TestPlatform.Init();
+            Shiny.AndroidShinyHost.Init(new Android.App.Application(), new SpotClientApp.Beacons.ShinyStartup(), null);
+            DependencyService.Register<ISpotBackgroundService, InProcessService>();
+            DependencyService.Register<ILocationObserver, NoLocation>();
+
+            var app = new App();
+            Assert.IsType<SplashPage>(app.MainPage);
+            App.Service.Token = "token";
+            var item = new EventItem(new CalendarItem
+            {
+                Subject = "Review", Location = "Turing", Start = DateTime.Now.AddHours(1), End = DateTime.Now.AddHours(2),
+                MeetingLinks = { new MeetingLink(LinkType.Teams, "https://teams.example/meet") }
+            }, App.Service, new GraphAPI(), "token", PopupNavigation.Instance, null, new SpotPreferences());
+            var pages = new Page[]
+            {
+                new StartingPage(), new DevicesPage(), new ConnectByNumberPage(), new ConnectedPage(),
+                new CredentialsPage(), new LocationInfo(new TaskCompletionSource<bool>()), new LoadingOverlayPopup(AppResources.Connecting),
+                new EventDetails(item, new TaskCompletionSource<bool>()),
+            };
+            var templated = new View[] { new EventCard { BindingContext = item }, new SpotRow() };
+            Android.Phone.RunPending();
+
+            // Each string the XAML translates is shown by the page or control that names it.
+            var shown = pages.Concat<Element>(templated).SelectMany(Texts).ToHashSet();
+            var src = Path.Combine(StandIn.Root, "003_SpotClientApp", "src");
+            var files = Directory.GetFiles(src, "*.*", SearchOption.AllDirectories).Where(f => !f.Contains("Resx") && !f.Contains("obj")).ToList();
+            Assert.All(files.Where(f => f.EndsWith(".xaml")).SelectMany(f => Regex.Matches(File.ReadAllText(f), @"Translate (?:Text=)?(\w+)")).Select(m => m.Groups[1].Value),
+                key => Assert.Contains(AppResources.ResourceManager.GetString(key), shown));
+
+            // Strings the code reads from AppResources, and resources it looks up by name.
+            Assert.All(typeof(AppResources).GetProperties(BindingFlags.Public | BindingFlags.Static).Where(p => p.PropertyType == typeof(string)),
+                p => Assert.False(string.IsNullOrEmpty((string)p.GetValue(null)), p.Name));
+            var keys = files.SelectMany(f => Regex.Matches(File.ReadAllText(f), @"(?:\{\w+Resource |SetDynamicResource ?\([^,]+, ""|(?:Find|Static)Resource ?\(""|(?:Converted|CreateImage)\(""[^""]*"", ""|CreateLabel\(""|resource = "")([\w-]+)"))
+                .Select(m => m.Groups[1].Value).Distinct().ToList();
+            Assert.True(keys.Count > 60);
+            Assert.All(keys, key => Assert.True(app.Resources.TryGetValue(key, out _), key));
+        }
+
+        static IEnumerable<string> Texts(Element element)
+        {
+            var own = element switch
+            {
+                Label label => label.FormattedText?.Spans.Select(span => span.Text) ?? new[] { label.Text },
+                Button button => new[] { button.Text },
+                Entry entry => new[] { entry.Placeholder },
+                _ => new string[0],
+            };
+            return own.Concat(((IElementController)element).LogicalChildren.SelectMany(Texts));
+        }
+    }
+
+    // Until the Forms platform stand-in lands: Xamarin.Forms' platform services on the phone's main thread.
+    class TestPlatform : Xamarin.Forms.Internals.IPlatformServices, Xamarin.Forms.Internals.ISystemResourcesProvider
+    {
+        public static void Init()
+        {
+            Device.PlatformServices = new TestPlatform();
+            DependencyService.Register<Xamarin.Forms.Internals.ISystemResourcesProvider, TestPlatform>();
+        }
+        public bool IsInvokeRequired => !Android.Phone.IsMainThread;
+        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+        public string RuntimePlatform => Device.Android;
+        public void BeginInvokeOnMainThread(Action action) => Android.Phone.Post(action);
+        public Xamarin.Forms.Internals.Ticker CreateTicker() => null;
+        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies().Append(typeof(Xamarin.Forms.Xaml.Extensions).Assembly).Distinct().ToArray();
+        public string GetHash(string input) => input;
+        public string GetMD5Hash(string input) => input;
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
+        public Color GetNamedColor(string name) => Color.Default;
+        public Task<Stream> GetStreamAsync(Uri uri, System.Threading.CancellationToken cancellationToken) => null;
+        public Xamarin.Forms.Internals.IIsolatedStorageFile GetUserStoreForApplication() => null;
+        public void OpenUriAction(Uri uri) { }
+        public void StartTimer(TimeSpan interval, Func<bool> callback) { }
+        public void QuitApplication() { }
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
+        public Xamarin.Forms.Internals.IResourceDictionary GetSystemResources() => new ResourceDictionary();
+    }
+}
