@@ -72,7 +72,8 @@ namespace Rg.Plugins.Popup
 
     public static class Popup
     {
-        public static void Init(object context)
+        // Nothing to set up: popups are shown over the application's main page, not in a native window.
+        public static void Init(Android.Content.Context context)
         {
         }
 
