@@ -29,13 +29,13 @@ namespace Spot.Tests
     public class ClientAppTests
     {
         // The background service of the Android head, here the app's own SpotService in-process.
-        internal class InProcessService : SpotService, ISpotBackgroundService
+        class InProcessService : SpotService, ISpotBackgroundService
         {
             public InProcessService() : base(null, new GraphAuth("tests")) { }
             public Task Start(ISpotService spotService) => Task.CompletedTask;
         }
 
-        internal class NoLocation : ILocationObserver
+        class NoLocation : ILocationObserver
         {
             public event EventHandler Authorized;
             public void Initialise() { }
@@ -47,8 +47,9 @@ namespace Spot.Tests
         [Fact]
         public void TheAppAndEachPageAndPopupLoadWithTheirResourcesAndStrings()
         {
-            TestPlatform.Init();
-            Shiny.AndroidShinyHost.Init(new Android.App.Application(), new SpotClientApp.Beacons.ShinyStartup(), null);
+            var phone = new Android.App.Application();
+            Forms.Init(phone, null);
+            Shiny.AndroidShinyHost.Init(phone, new SpotClientApp.Beacons.ShinyStartup(), null);
             DependencyService.Register<ISpotBackgroundService, InProcessService>();
             DependencyService.Register<ILocationObserver, NoLocation>();
 
@@ -96,32 +97,5 @@ namespace Spot.Tests
             };
             return own.Concat(((IElementController)element).LogicalChildren.SelectMany(Texts));
         }
-    }
-
-    // Until the Forms platform stand-in lands: Xamarin.Forms' platform services on the phone's main thread.
-    class TestPlatform : Xamarin.Forms.Internals.IPlatformServices, Xamarin.Forms.Internals.ISystemResourcesProvider
-    {
-        public static void Init()
-        {
-            Device.PlatformServices = new TestPlatform();
-            DependencyService.Register<Xamarin.Forms.Internals.ISystemResourcesProvider, TestPlatform>();
-        }
-        public bool IsInvokeRequired => !Android.Phone.IsMainThread;
-        public OSAppTheme RequestedTheme => OSAppTheme.Light;
-        public string RuntimePlatform => Device.Android;
-        public void BeginInvokeOnMainThread(Action action) => Android.Phone.Post(action);
-        public Xamarin.Forms.Internals.Ticker CreateTicker() => null;
-        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies().Append(typeof(Xamarin.Forms.Xaml.Extensions).Assembly).Distinct().ToArray();
-        public string GetHash(string input) => input;
-        public string GetMD5Hash(string input) => input;
-        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
-        public Color GetNamedColor(string name) => Color.Default;
-        public Task<Stream> GetStreamAsync(Uri uri, System.Threading.CancellationToken cancellationToken) => null;
-        public Xamarin.Forms.Internals.IIsolatedStorageFile GetUserStoreForApplication() => null;
-        public void OpenUriAction(Uri uri) { }
-        public void StartTimer(TimeSpan interval, Func<bool> callback) { }
-        public void QuitApplication() { }
-        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
-        public Xamarin.Forms.Internals.IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
 }
