@@ -15,6 +15,9 @@ namespace Rg.Plugins.Popup.Pages
     public class PopupPage : ContentPage
     {
         public IPopupAnimation Animation { get; set; }
+
+        /// <summary>False lets Back close the popup; a popup that handles Back itself returns true.</summary>
+        protected override bool OnBackButtonPressed() => false;
     }
 }
 
