@@ -18,7 +18,10 @@ using System.ComponentModel;
 using System.Linq;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Xamarin.Forms.Xaml;
+
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
 
 namespace SpotClientApp
 {

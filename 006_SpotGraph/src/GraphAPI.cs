@@ -23,8 +23,8 @@ namespace SpotGraph
 		private readonly IHttpClient _client;
 		private readonly IFile _file;
 		private readonly INetworkTime _networkTime;
-		private static readonly string GraphUrl = Environment.GetEnvironmentVariable("SPOT_GRAPH_URL") ?? "https://graph.microsoft.com";
-		private static readonly string LoginUrl = Environment.GetEnvironmentVariable("SPOT_LOGIN_URL") ?? "https://login.microsoftonline.com";
+		private static string GraphUrl => Environment.GetEnvironmentVariable("SPOT_GRAPH_URL") ?? "https://graph.microsoft.com";
+		private static string LoginUrl => Environment.GetEnvironmentVariable("SPOT_LOGIN_URL") ?? "https://login.microsoftonline.com";
 
 		public event EventHandler<DownloadProgressEventArgs> DownloadProgress;
 		public event EventHandler<UploadProgressEventArgs> UploadProgress;

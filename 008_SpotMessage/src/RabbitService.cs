@@ -14,7 +14,7 @@ namespace SpotMessage
     public class RabbitService : IMessageService
     {
         public const string Exchange = "spot";
-        private static readonly string Host = Environment.GetEnvironmentVariable("SPOT_BROKER_HOST") ?? "localhost";
+        private static string Host => Environment.GetEnvironmentVariable("SPOT_BROKER_HOST") ?? "localhost";
 
         private readonly ILogger _log = Log.ForContext<RabbitService>();
         private readonly object _lock = new object();

@@ -708,7 +708,7 @@ namespace SpotClientApp.ViewModels
 
         public void Login(bool onlySilent = false)
         {
-            _graphAuth?.SignIn(onlySilent ? SignInType.OnlySilent : SignInType.Normal);
+            _graphAuth?.SignIn(onlySilent ? SignInType.ONLY_SILENT : SignInType.NORMAL);
         }
         #endregion
 
