@@ -16,7 +16,6 @@ using Rg.Plugins.Popup.Services;
 using Serilog;
 using SpotClientApp.Analytics;
 using SpotClientApp.Beacons;
-using SpotClientApp.Configuration;
 using SpotClientApp.Droid.AndroidSystem;
 using SpotClientApp.Resx;
 using SpotClientApp.ViewModels;
@@ -91,7 +90,7 @@ namespace SpotClientApp.Droid
             // Serilog puts the date before the extension of the file name each day. At most 7
             // files are kept and each is capped at 1024 * 1024 * 1024 bytes, which is 1 GiB.
             var logConfiguration = new LoggerConfiguration().Enrich.FromLogContext()
-                                                            .WriteTo.File(filename: filename, outputTemplate: loggerTemplate, fileSizeLimitBytes: 1024 * 1024 * 1024, rollingInterval: RollingInterval.Day, retainedFileCountLimit: 7) // 1Gb
+                                                            .WriteTo.File(path: filename, outputTemplate: loggerTemplate, fileSizeLimitBytes: 1024 * 1024 * 1024, rollingInterval: RollingInterval.Day, retainedFileCountLimit: 7) // 1Gb
                                                             .WriteTo.AndroidLog(outputTemplate: loggerTemplate)
                                                             .Enrich.WithProperty("SourceContext", "GarnoTix");
 

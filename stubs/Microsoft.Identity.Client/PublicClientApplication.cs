@@ -173,3 +173,17 @@ namespace Microsoft.Identity.Client
         }
     }
 }
+
+namespace Microsoft.Identity.Client
+{
+    public static class AuthenticationContinuationHelper
+    {
+        /// <summary>
+        /// The browser's answer to an interactive sign-in, handed back by the activity. The stand-in's
+        /// interactive sign-in completes without leaving the app, so no sign-in waits for one.
+        /// </summary>
+        public static void SetAuthenticationContinuationEventArgs(int requestCode, Android.App.Result resultCode, Android.Content.Intent data)
+        {
+        }
+    }
+}

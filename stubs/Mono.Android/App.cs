@@ -61,6 +61,29 @@ namespace Android.App
         protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Context = this; }
 
         public virtual void OnCreate() { }
+
+        public interface IActivityLifecycleCallbacks : IJavaObject
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+            void OnActivityStarted(Activity activity);
+            void OnActivityResumed(Activity activity);
+            void OnActivityPaused(Activity activity);
+            void OnActivityStopped(Activity activity);
+            void OnActivityDestroyed(Activity activity);
+        }
+
+        internal static readonly List<IActivityLifecycleCallbacks> Callbacks = new List<IActivityLifecycleCallbacks>();
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback)
+        {
+            lock (Callbacks) Callbacks.Add(callback);
+        }
+
+        // Tells each registered callback of an activity's step, after the activity took it.
+        internal static void Tell(Action<IActivityLifecycleCallbacks> step)
+        {
+            lock (Callbacks) Callbacks.ToList().ForEach(step);
+        }
     }
 
     [Register("android/app/Activity", DoNotGenerateAcw = true)]
@@ -74,6 +97,7 @@ namespace Android.App
         protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual Intent Intent { get; set; }
+        public Application Application => Application.Context as Application;
         public Android.Views.Window Window { get; } = new Android.Views.Window();
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
@@ -96,25 +120,35 @@ namespace Android.App
             Intent = intent ?? new Intent(this, GetType());
             lock (running) running.Add(this);
             OnCreate(state);
-            OnStart();
-            OnResume();
-            resumed = true;
-            Phone.Change();
+            Application.Tell(c => c.OnActivityCreated(this, state));
+            Foreground(false);
         }
 
         internal void Background()
         {
-            if (resumed) OnPause();
-            resumed = false;
+            Pause();
             OnStop();
+            Application.Tell(c => c.OnActivityStopped(this));
             Phone.Change();
         }
 
-        internal void Foreground()
+        void Pause()
         {
-            OnRestart();
+            if (resumed)
+            {
+                OnPause();
+                Application.Tell(c => c.OnActivityPaused(this));
+            }
+            resumed = false;
+        }
+
+        internal void Foreground(bool restart = true)
+        {
+            if (restart) OnRestart();
             OnStart();
+            Application.Tell(c => c.OnActivityStarted(this));
             OnResume();
+            Application.Tell(c => c.OnActivityResumed(this));
             resumed = true;
             Phone.Change();
         }
@@ -162,11 +196,12 @@ namespace Android.App
             IsFinishing = true;
             Phone.Post(() =>
             {
-                if (resumed) OnPause();
-                resumed = false;
+                Pause();
                 OnStop();
+                Application.Tell(c => c.OnActivityStopped(this));
                 OnDestroy();
                 IsDestroyed = true;
+                Application.Tell(c => c.OnActivityDestroyed(this));
                 lock (running) running.Remove(this);
                 foreach (var conn in bound.ToList()) UnbindService(conn);
                 Phone.Change();

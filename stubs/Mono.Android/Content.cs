@@ -58,7 +58,7 @@ namespace Android.Content
         /// <summary>The app's own folder for files of a kind (a folder under the phone's storage).</summary>
         public virtual Java.IO.File GetExternalFilesDir(string type)
         {
-            var dir = Path.Combine(Path.GetTempPath(), "phone", PackageName ?? "app", "files", type ?? "");
+            var dir = Path.Combine(Phone.Storage, PackageName ?? "app", "files", type ?? "");
             Directory.CreateDirectory(dir);
             return new Java.IO.File(dir);
         }

@@ -1,4 +1,4 @@
-// Stand-in for Android.OS, Android.Net, Android.Provider, Android.Views, Java.IO and the AndroidX
+// Stand-in for Android.OS, Android.Net, Android.Provider, Android.Views, Android.Util (the log), Java.IO and the AndroidX
 // compat helpers of the Android host: bundles, binders, the fixed API level, wake locks and the
 // battery-optimisation answer, URIs and files.
 using System;
@@ -162,5 +162,17 @@ namespace AndroidX.Core.Content
     public static class ContextCompat
     {
         public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
+    }
+}
+
+namespace Android.Util
+{
+    public enum LogPriority { Verbose = 2, Debug = 3, Info = 4, Warn = 5, Error = 6, Assert = 7 }
+
+    /// <summary>The phone's log (logcat): one line a message on standard error, priority and tag first.</summary>
+    public static class Log
+    {
+        public static void WriteLine(LogPriority priority, string tag, string msg) =>
+            Console.Error.WriteLine($"{"VDIWEA"[(int)priority - 2]}/{tag}: {msg}");
     }
 }

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.App;
@@ -42,6 +43,9 @@ namespace Android
         static readonly List<(Context Context, BroadcastReceiver Receiver, IntentFilter Filter)> receivers = new List<(Context, BroadcastReceiver, IntentFilter)>();
         internal static readonly HashSet<string> Granted = new HashSet<string>();
         static int mainThread = -1;
+
+        /// <summary>The folder that holds the phone's storage (the apps' files).</summary>
+        public static string Storage { get; set; } = Path.Combine(Path.GetTempPath(), "phone");
 
         // --- The main thread ---
 

@@ -19,7 +19,7 @@ namespace Xamarin.Forms.Platform.Android
         protected void LoadApplication(Application application)
         {
             this.application = application ?? throw new ArgumentNullException(nameof(application));
-            Application.SetCurrentApplication(application);
+            Xamarin.Forms.Application.SetCurrentApplication(application);
             Forms.Enable(application);
             application.DescendantAdded += (s, e) => Forms.Enable(e.Element);
             application.ModalPushing += (s, e) => Forms.Enable(e.Modal);

@@ -3,6 +3,8 @@ using SpotClientApp.Analytics;
 using System.Collections.Generic;
 using Spot.Common;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SpotClientApp.Droid.Analytics.Analytics))]
+
 namespace SpotClientApp.Droid.Analytics
 {
     public class Analytics: IAnalytics

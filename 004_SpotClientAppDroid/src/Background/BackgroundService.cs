@@ -7,6 +7,8 @@ using SpotClientApp.ViewModels;
 using ISpotService = SpotClientApp.ViewModels.ISpotService;
 using Model = SpotClientLib.Model;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SpotClientApp.Droid.Background.BackgroundService))]
+
 namespace SpotClientApp.Droid.Background
 {
     /// <summary>

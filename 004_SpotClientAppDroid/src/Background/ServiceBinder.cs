@@ -8,6 +8,7 @@ using Java.Lang;
 
 namespace SpotClientApp.Droid.Background
 {
+    using Spot = SpotClientLib.Model.Spot;
 
     /// <summary>
     /// Binder handed out by ForegroundService. It re-raises the service's events with itself as the
@@ -30,7 +31,7 @@ namespace SpotClientApp.Droid.Background
 
         public string Token { get { return Service?.Token; } set { if (Service != null) Service.Token = value; } }
 
-        public ServiceStatus Status => Service?.Status ?? ServiceStatus.DISCONNECTED;
+        public ServiceStatus Status => Service?.Status ?? ServiceStatus.Disconnected;
 
         public bool IsConnecting => Service?.IsConnecting ?? false;
 

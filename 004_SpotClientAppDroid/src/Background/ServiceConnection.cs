@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 
 namespace SpotClientApp.Droid.Background
 {
+    using Spot = SpotClientLib.Model.Spot;
 
     /// <summary>
     /// Client side of the bind to ForegroundService. It keeps the ServiceBinder it receives and
@@ -46,7 +47,7 @@ namespace SpotClientApp.Droid.Background
         public Spot CurrentSpot { get { return Binder?.CurrentSpot; } set { if (Binder != null) Binder.CurrentSpot = value; } }
         public bool AutoDisconnect { get { return Binder?.AutoDisconnect ?? false; } set { if (Binder != null) Binder.AutoDisconnect = value; } }
         public string Token { get { return Binder?.Token; } set { if (Binder != null) Binder.Token = value; } }
-        public ServiceStatus Status => Binder?.Status ?? ServiceStatus.DISCONNECTED;
+        public ServiceStatus Status => Binder?.Status ?? ServiceStatus.Disconnected;
         public bool IsConnecting => Binder?.IsConnecting ?? false;
         #endregion
 

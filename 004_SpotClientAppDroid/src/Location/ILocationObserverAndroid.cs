@@ -12,6 +12,8 @@ using SpotClientApp.Droid.AndroidSystem;
 using SpotClientApp.Location;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SpotClientApp.Droid.Location.ILocationObserverAndroid))]
+
 namespace SpotClientApp.Droid.Location
 {
     /// <summary>

@@ -2,6 +2,8 @@ using Android.App;
 using Android.Content.PM;
 using SpotClientApp.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SpotClientApp.Droid.Services.AppVersionAndBuild))]
+
 namespace SpotClientApp.Droid.Services
 {
     /// <summary>
