@@ -23,6 +23,10 @@ namespace Xamarin.Forms.Platform.Android
             Forms.Enable(application);
             application.DescendantAdded += (s, e) => Forms.Enable(e.Element);
             application.ModalPushing += (s, e) => Forms.Enable(e.Modal);
+            application.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(application.MainPage) && application.MainPage != null) Forms.Enable(application.MainPage);
+            };
             SendLink(Intent);
         }
 
