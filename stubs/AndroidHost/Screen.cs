@@ -169,13 +169,11 @@ namespace AndroidHost
         static IEnumerable<Element> Descendants(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(c => Descendants(c).Prepend(c));
 
-        // The application resource an icon shows, by its key.
-        static string ResourceKey(ImageSource source)
-        {
-            string Find(ResourceDictionary resources) =>
-                resources.FirstOrDefault(r => ReferenceEquals(r.Value, source)).Key ?? resources.MergedDictionaries.Select(Find).FirstOrDefault(k => k != null);
-            return source == null ? null : Find(Application.Current.Resources);
-        }
+        // The application resource an icon shows, by its key; the dictionaries merged in are read too.
+        static readonly PropertyInfo merged = typeof(ResourceDictionary).GetProperty("MergedResources", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        static string ResourceKey(ImageSource source) => source == null ? null :
+            ((IEnumerable<KeyValuePair<string, object>>)merged.GetValue(Application.Current.Resources)).FirstOrDefault(r => ReferenceEquals(r.Value, source)).Key;
 
         /// <summary>The entries of the screen by name, as x:Name calls them in their page or control.</summary>
         public static IEnumerable<(string Name, Entry Entry)> Named(Page page) =>
