@@ -2,6 +2,8 @@
 // endpoints: codes and tokens are issued for the users of the store and accepted by the Graph calls.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json.Linq;
@@ -21,6 +23,26 @@ namespace Graph
         static readonly Dictionary<string, Grant> Codes = new Dictionary<string, Grant>();
         static readonly Dictionary<string, Grant> RefreshTokens = new Dictionary<string, Grant>();
         static readonly Dictionary<string, Grant> AccessTokens = new Dictionary<string, Grant>();
+        static string grantsFile;
+
+        /// <summary>Keeps the refresh tokens in the file, so that a signed-in app stays signed in when the service restarts.</summary>
+        public static void Keep(string file)
+        {
+            grantsFile = file;
+            if (File.Exists(file))
+                foreach (var g in JArray.Parse(File.ReadAllText(file)))
+                    RefreshTokens[(string)g["token"]] = new Grant { User = Store.UserByName((string)g["user"]), ClientId = (string)g["client"], RedirectUri = (string)g["redirect"], Scope = (string)g["scope"], Expires = (DateTime)g["expires"] };
+        }
+
+        static void Save()
+        {
+            if (grantsFile != null)
+                File.WriteAllText(grantsFile, new JArray(RefreshTokens.Select(r => new JObject
+                {
+                    ["token"] = r.Key, ["user"] = r.Value.User.UserPrincipalName, ["client"] = r.Value.ClientId,
+                    ["redirect"] = r.Value.RedirectUri, ["scope"] = r.Value.Scope, ["expires"] = r.Value.Expires
+                })).ToString());
+        }
 
         /// <summary>The user an "Authorization: Bearer" header signs in, or null.</summary>
         public static User UserOf(string authorization)
@@ -65,14 +87,16 @@ namespace Graph
                 if (grant == null || grant.Expires < DateTime.UtcNow || grant.ClientId != form["client_id"]
                     || kind == "authorization_code" && grant.RedirectUri != form["redirect_uri"])
                     return Api.Json(new JObject { ["error"] = "invalid_grant", ["error_description"] = $"The {kind} grant is invalid, expired or already used." }, 400);
-                return Api.Json(new JObject
+                var answer = new JObject
                 {
                     ["token_type"] = "Bearer",
                     ["scope"] = grant.Scope,
                     ["expires_in"] = Lifetime,
                     ["access_token"] = Issue(AccessTokens, grant, TimeSpan.FromSeconds(Lifetime)),
                     ["refresh_token"] = Issue(RefreshTokens, grant, TimeSpan.FromDays(90))
-                });
+                };
+                Save();
+                return Api.Json(answer);
             });
 
             app.MapGet("/v1.0/me", (HttpContext ctx) => Api.Json(Store.UserJson(Api.Me(ctx))));

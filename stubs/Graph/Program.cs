@@ -1,6 +1,6 @@
 // Stand-in for Microsoft Graph and its login service, which cannot be had here: it answers the
 // requests of GraphAPI (006_SpotGraph) and of stubs/Microsoft.Identity.Client on 127.0.0.1 from an
-// in-memory store that starts from graph-data.json beside it. Usage: Graph <port>
+// in-memory store that starts from graph-data.json beside it. Usage: Graph <port> [file keeping the sign-ins]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +24,8 @@ namespace Graph
         static void Main(string[] args)
         {
             Store.Load(Path.Combine(AppContext.BaseDirectory, "graph-data.json"));
+            if (args.Length > 1)
+                Login.Keep(args[1]);
             var builder = WebApplication.CreateBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls($"http://127.0.0.1:{int.Parse(args[0])}");
