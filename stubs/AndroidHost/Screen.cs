@@ -94,7 +94,7 @@ namespace AndroidHost
                     if (!string.IsNullOrEmpty(plain.Text)) Button(plain.Text, plain.IsEnabled, () => ((IButtonController)plain).SendClicked(), into);
                     return;
                 case Entry entry:
-                    into.Add(("entry " + entry.Placeholder, entry.Text));
+                    into.Add(("entry " + entry.Placeholder, entry.IsPassword ? new string('•', entry.Text?.Length ?? 0) : entry.Text));
                     Entries.Add(entry);
                     return;
                 case Label label:
