@@ -67,7 +67,7 @@ namespace AndroidHost
                 {
                     Console.WriteLine("crash: " + e);
                 }
-                Thread.Sleep(20);
+                Thread.Sleep(50);
             }
         }
 
@@ -76,7 +76,7 @@ namespace AndroidHost
         {
             string text;
             try { text = Screen.Text(inFront && activity?.IsDestroyed == false); }
-            catch (InvalidOperationException) { return; } // the app changed it meanwhile: read it again next time
+            catch (Exception) { return; } // the app changed it while it was read: read it again next time
             if (text == shown) return;
             shown = text;
             Console.WriteLine(text);
