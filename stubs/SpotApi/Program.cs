@@ -41,10 +41,12 @@ namespace SpotApi
             {
                 lock (Spots)
                 {
+                    // A beacon carries 16-bit major and minor numbers; both also fit the five digits
+                    // each of the spot's ten-digit number.
                     do
                     {
-                        spot.Major = Random.Shared.Next(1, 100000);
-                        spot.Minor = Random.Shared.Next(1, 100000);
+                        spot.Major = Random.Shared.Next(1, 65536);
+                        spot.Minor = Random.Shared.Next(1, 65536);
                     }
                     while (Spots.Any(s => s.Major == spot.Major && s.Minor == spot.Minor));
                     if (string.IsNullOrEmpty(spot.Reference))
