@@ -357,7 +357,7 @@ namespace SpotClientApp
         protected override void OnStart()
         {
             // Handle when your app starts
-            _analytics.SessionBegin(this);
+            _analytics.SessionBegin(UiParent);
             IsOnForeground = true;
         }
 
