@@ -55,7 +55,14 @@ namespace Android.OS
     public sealed class PowerManager : Java.Lang.Object
     {
         internal static readonly PowerManager Instance = new PowerManager();
-        internal bool IgnoringBatteryOptimizations;
+        // The answer is kept in the phone's storage, as a phone keeps the exemption over restarts.
+        static string Exemption => System.IO.Path.Combine(Phone.Storage, "battery-exemption");
+
+        internal bool IgnoringBatteryOptimizations
+        {
+            get => System.IO.File.Exists(Exemption);
+            set { if (value) System.IO.File.WriteAllText(Exemption, ""); else System.IO.File.Delete(Exemption); }
+        }
 
         /// <summary>The wake locks the app holds now.</summary>
         public static int Held { get; private set; }
