@@ -105,7 +105,7 @@ namespace AndroidHost
                     return;
                 case Image image:
                     if (image.Source != null && headshots.TryGetValue(image.Source, out var headshot))
-                        into.Add(("image", "headshot " + Initials(headshot.Name)));
+                        into.Add(("image", $"headshot {Initials(headshot.Name)} {Size(headshot.Data)}"));
                     return;
                 case ListView list:
                     var index = 0;
@@ -157,6 +157,9 @@ namespace AndroidHost
         // A headshot shows the person's initials: the first letter of each word of the name.
         static string Initials(string name) =>
             string.Concat((name ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(w => char.ToUpper(w[0])));
+
+        // The picture's size in pixels, which tells a photo from the drawn initials.
+        static string Size(byte[] picture) => SkiaSharp.SKBitmap.DecodeBounds(picture) is var info && info.Width > 0 ? $"{info.Width}x{info.Height}" : "?";
 
         static Action Taps(Element element)
         {
