@@ -96,6 +96,17 @@ namespace Spot.Tests
         }
 
         [Fact]
+        public async Task ACallIsRetriedUntilTheServerIsBack()
+        {
+            api.Dispose();
+            var created = client.CreateSpot("Room 9", "", "", "", "");
+            await Task.Delay(500);
+            api.Start();
+
+            Assert.Equal("Room 9", (await created)?.Name);
+        }
+
+        [Fact]
         public async Task EveryCallGivesNullWithTheServerDown()
         {
             api.Dispose();

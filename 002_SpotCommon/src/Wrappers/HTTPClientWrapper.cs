@@ -71,7 +71,7 @@ namespace Spot.Common.Wrappers
             var contentParsed = ParseContent(content);
             await _policy.ExecuteAsync(async token =>
             {
-                using (var request = new HttpRequestMessage(method, url))
+                var request = new HttpRequestMessage(method, url);
                 {
                     AddHeaders(headersParsed, request);
                     // The same content instance is attached on every retry, so it must stay
@@ -100,7 +100,7 @@ namespace Spot.Common.Wrappers
             var contentParsed = ParseContent(content);
             await _policy.ExecuteAsync(async token =>
             {
-                using (var request = new HttpRequestMessage(method, url))
+                var request = new HttpRequestMessage(method, url);
                 {
                     AddHeaders(headersParsed, request);
                     request.Content = contentParsed;
