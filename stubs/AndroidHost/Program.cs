@@ -170,11 +170,11 @@ namespace AndroidHost
             }
         }
 
-        // Taps what shows the text: in the top popup first, else on the page.
+        // Taps what shows the text: in the top popup, which covers the page, else on the page.
         static bool Tap(string text)
         {
             if (!inFront || Screen.Shown() is not Page page) return false;
-            var layers = new[] { PopupNavigation.Instance.PopupStack.LastOrDefault(), page }.Where(p => p != null);
+            var layers = new[] { PopupNavigation.Instance.PopupStack.LastOrDefault() ?? page };
             foreach (var screen in layers.Select(p => new Screen(p)))
             {
                 var target = screen.Targets.FirstOrDefault(t => t.Parts.Contains(text)) ?? screen.Targets.FirstOrDefault(t => t.Parts.Any(p => p.Contains(text)));
@@ -189,7 +189,7 @@ namespace AndroidHost
         static bool Type(string rest)
         {
             if (!inFront || Screen.Shown() is not Page page) return false;
-            var layers = new[] { PopupNavigation.Instance.PopupStack.LastOrDefault(), page }.Where(p => p != null).ToList();
+            var layers = new[] { PopupNavigation.Instance.PopupStack.LastOrDefault() ?? page };
             var entries = layers.SelectMany(p => new Screen(p).Entries.Select(e => (Name: e.Placeholder, Entry: e))
                 .Concat(Screen.Named(p).Where(n => n.Entry != null && n.Entry.IsVisible))).Where(n => !string.IsNullOrEmpty(n.Name));
             var field = entries.Where(n => rest == n.Name || rest.StartsWith(n.Name + " ")).OrderByDescending(n => n.Name.Length).FirstOrDefault();
