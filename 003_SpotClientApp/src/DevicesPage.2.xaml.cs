@@ -106,6 +106,10 @@ namespace SpotClientApp
 			rootLayout.Children.Add(devicesLayout);
 			rootLayout.Children.Add(new BoxView { VerticalOptions = LayoutOptions.FillAndExpand });
 			rootLayout.Children.Add(new ConnectWithQR());
+			var connectByNumber = new HyperlinkButton { Text = Translate("EnterDeviceID"), HorizontalOptions = LayoutOptions.Center };
+			connectByNumber.SetBinding(View.MarginProperty, Converted("0,16,0,0", "PaddingMarginConverter"));
+			connectByNumber.SetBinding(HyperlinkButton.TappedProperty, "ConnectByNumberCommand");
+			rootLayout.Children.Add(connectByNumber);
 
 			Content = rootLayout;
 		}

@@ -21,7 +21,7 @@ namespace SpotClientLib.Model
 
         public static int ExpireTimeout = 30000;
         public static readonly int QR_CODE_FIELDS = 4;
-        public static readonly string[] CLIENT_URLS_SCHEME = new string[] { "https://spot-portal.example/deeplink/launcher?qr=", "https://launcher-service.example/deeplink/launcher?qr=" };
+        public static readonly string[] CLIENT_URLS_SCHEME = new string[] { "https://deeplinks.example/deeplink/launcher?qr=", "https://deeplinks-service.example/deeplink/launcher?qr=" };
 
         public string HardwareId { get; set; }
         public string Flavour { get; set; }

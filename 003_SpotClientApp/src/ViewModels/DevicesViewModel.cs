@@ -72,6 +72,7 @@ namespace SpotClientApp.ViewModels
             {
                 SetProperty(ref _showDevicesLayout, value);
                 OnPropertyChanged(nameof(Title));
+                OnPropertyChanged(nameof(Subtitle));
             }
         }
 
@@ -119,7 +120,6 @@ namespace SpotClientApp.ViewModels
             _searchTimer = new Timer(TIMEOUT_SEARCH_SECS * 1000);
             _searchTimer.Elapsed += OnTimedEvent;
             _searchTimer.AutoReset = false;
-            _searchTimer.Enabled = true;
 
             _locationObserver = locationObserver;
             _locationObserver.Authorized += LocationObserver_Authorized;
@@ -183,6 +183,8 @@ namespace SpotClientApp.ViewModels
                 case SpotServiceEventType.DEVICE_NOT_FOUND:
                 case SpotServiceEventType.CANNOT_REQUEST_TOKEN:
                 case SpotServiceEventType.CANNOT_GET_TOKEN:
+                case SpotServiceEventType.CONNECTED:
+                case SpotServiceEventType.DISCONNECTED:
                     SelectedSpot = null;
                     Device.BeginInvokeOnMainThread(async () =>
                     {

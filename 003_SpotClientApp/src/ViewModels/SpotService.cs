@@ -386,6 +386,7 @@ namespace SpotClientApp.ViewModels
                 {
                     if (spot != null && Spots != null)
                     {
+                        spot.BluetoothFound = true;
                         if (Spots.Contains(spot))
                         {
                             _log.Debug("Spot " + spot.Name + " removed");
@@ -510,7 +511,7 @@ namespace SpotClientApp.ViewModels
             // Strips the first matching scheme prefix; the rest must be the ten digit identifier.
             connString = RemoveClientUrlScheme(connString);
 
-            spot = await FindSpot(connString);
+            spot = await (FindSpot(connString) ?? Task.FromResult<SpotClientLib.Model.Spot>(null));
 
             if (spot == null)
             {
