@@ -23,10 +23,16 @@ namespace Xamarin.Forms.Platform.Android
             Forms.Enable(application);
             application.DescendantAdded += (s, e) => Forms.Enable(e.Element);
             application.ModalPushing += (s, e) => Forms.Enable(e.Modal);
+            // A main page appears when it is put on the screen and disappears when another replaces it.
+            application.PropertyChanging += (s, e) =>
+            {
+                if (e.PropertyName == nameof(application.MainPage)) application.MainPage?.SendDisappearing();
+            };
             application.PropertyChanged += (s, e) =>
             {
-                if (e.PropertyName == nameof(application.MainPage) && application.MainPage != null) Forms.Enable(application.MainPage);
+                if (e.PropertyName == nameof(application.MainPage) && application.MainPage != null) { Forms.Enable(application.MainPage); application.MainPage.SendAppearing(); }
             };
+            application.MainPage?.SendAppearing();
             SendLink(Intent);
         }
 
