@@ -141,6 +141,9 @@ namespace Spot.Tests
 
             phone.Type("tap Enter device number");
             phone.WaitFor("--- ConnectByNumberPage");
+            phone.Type("type Device number 0000000000");
+            phone.Type("tap Connect");
+            phone.WaitFor("label: Enter the ten-digit number shown on the device.");
             phone.Type("type Device number " + Number(device));
             phone.Type("tap Connect");
             phone.WaitFor("label: Connected to Room A");

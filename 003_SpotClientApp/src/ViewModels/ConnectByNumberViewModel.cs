@@ -49,9 +49,9 @@ namespace SpotClientApp.ViewModels
                 try
                 {
                     SpotClientLib.Model.Spot spot = await App.Service.FindSpot(deviceId);
-                    // A well-formed number for a spot that does not exist gives null here;
-                    // Connect(null) reports that through the service's error event, not through
-                    // Error.
+                    // A well-formed number for a spot that does not exist gives null here, which
+                    // shows the error too.
+                    Error = spot == null;
                     App.Service.Connect(spot);
                 }
                 catch (System.NullReferenceException)
