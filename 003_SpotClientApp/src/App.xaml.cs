@@ -201,9 +201,10 @@ namespace SpotClientApp
             Device.BeginInvokeOnMainThread(
             async () =>
             {
-                // The field is set before the await, so a second call on the UI thread finds it
-                // non-null and does not push a second notice.
-                if (_connectivityPopup == null)
+                // The push puts the notice on the stack at once, so a second call on the UI thread
+                // finds it there and does not push a second one; a notice popped with every popup
+                // (on an error, or by Back) is pushed again.
+                if (!Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Contains(_connectivityPopup))
                 {
                     _connectivityPopup = new LoadingOverlayPopup(AppResources.NetworkLost);
                     await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(_connectivityPopup);
@@ -221,9 +222,8 @@ namespace SpotClientApp
                     if (_connectivityPopup != null)
                     {
                         await Rg.Plugins.Popup.Services.PopupNavigation.Instance.RemovePageAsync(_connectivityPopup);
-                        // Cleared only after removal succeeds. If RemovePageAsync throws, the
-                        // error is swallowed and the field stays set, so ShowNetworkLostAlert
-                        // pushes nothing.
+                        // Cleared only after removal succeeds. If RemovePageAsync throws (the
+                        // notice was popped already), the error is swallowed and the field stays set.
                         _connectivityPopup = null;
                     }
                 }

@@ -162,6 +162,7 @@ namespace AndroidHost
                 case "screen" when rest == "on" || rest == "off":
                     // The screen going off stops the app in front, as a lock does; it comes back when the screen is on.
                     Phone.Send(new Intent(rest == "on" ? Intent.ActionScreenOn : Intent.ActionScreenOff));
+                    BluetoothRadio.ScreenOff = rest == "off";
                     if (rest == "off" && inFront) { Behind(); screenOff = true; }
                     if (rest == "on" && screenOff) { Front(); screenOff = false; }
                     return true;

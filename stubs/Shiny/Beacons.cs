@@ -92,6 +92,9 @@ namespace Shiny.Beacons
         /// <summary>The regions being ranged now.</summary>
         public static BeaconRegion[] Regions { get { lock (ranging) return ranging.Select(r => r.Region).Distinct().ToArray(); } }
 
+        /// <summary>Android 8.1 and later pause the scans while the screen is off: nothing is reported then.</summary>
+        public static bool ScreenOff { get; set; }
+
         public static void Hear(Beacon beacon)
         {
             lock (heard) heard[(beacon.Uuid, beacon.Major, beacon.Minor)] = beacon;
@@ -110,6 +113,7 @@ namespace Shiny.Beacons
         static void Report(Beacon[] beacons)
         {
             (BeaconRegion Region, IObserver<Beacon> Observer)[] listeners;
+            if (ScreenOff) return;
             lock (ranging) listeners = ranging.ToArray();
             foreach (var beacon in beacons)
                 foreach (var listener in listeners.Where(l => l.Region.IsBeaconInRegion(beacon)))

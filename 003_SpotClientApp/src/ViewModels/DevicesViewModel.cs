@@ -89,7 +89,7 @@ namespace SpotClientApp.ViewModels
 
         public string Title => ShowDevicesLayout ? AppResources.DeviceList : AppResources.AppName;
         public string Subtitle => ShowDevicesLayout ?
-            string.Format(Spots.Count == 1 ? AppResources.DevicesPage_NearbyDevice : AppResources.DevicesPage_NearbyDevices, Spots.Count) : "";
+            string.Format(Spots?.Count == 1 ? AppResources.DevicesPage_NearbyDevice : AppResources.DevicesPage_NearbyDevices, Spots?.Count) : "";
 
         public bool HasConnectivity => _spotService.Status == ServiceStatus.Connected || _spotService.IsConnecting;
 
