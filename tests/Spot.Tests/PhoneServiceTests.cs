@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
@@ -171,8 +170,9 @@ namespace Spot.Tests
                 ["grant_type"] = "authorization_code", ["code"] = code, ["client_id"] = "test", ["redirect_uri"] = "http://test/"
             })).Result.Content.ReadAsStringAsync().Result;
             http.DefaultRequestHeaders.Add("Authorization", "Bearer " + JsonDocument.Parse(token).RootElement.GetProperty("access_token").GetString());
-            string Time(double minutes) => $"{{\"dateTime\": \"{DateTime.UtcNow.AddMinutes(minutes):s}\", \"timeZone\": \"UTC\"}}";
-            var body = $"{{\"subject\": \"Sync\", \"start\": {Time(-1)}, \"end\": {Time(30)}, \"body\": {{\"contentType\": \"html\", " +
+            string Time(DateTime at) => $"{{\"dateTime\": \"{at:s}\", \"timeZone\": \"UTC\"}}";
+            // From midnight, so that it comes first of the meetings under way and is the next one.
+            var body = $"{{\"subject\": \"Sync\", \"start\": {Time(DateTime.UtcNow.Date)}, \"end\": {Time(DateTime.UtcNow.AddMinutes(30))}, \"body\": {{\"contentType\": \"html\", " +
                 "\"content\": \"<a href=\\\"https://teams.microsoft.com/l/meetup-join/19%3ameeting_sync%40thread.v2/0\\\">Join</a>\"}}";
             var created = http.PostAsync("/v1.0/me/calendar/events", new StringContent(body, Encoding.UTF8, "application/json")).Result;
             var id = JsonDocument.Parse(created.Content.ReadAsStringAsync().Result).RootElement.GetProperty("id").GetString();
