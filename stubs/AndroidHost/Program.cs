@@ -34,6 +34,11 @@ namespace AndroidHost
             if (Environment.GetEnvironmentVariable("SPOT_SIGNIN_CACHE") == null)
                 Environment.SetEnvironmentVariable("SPOT_SIGNIN_CACHE", Path.Combine(Phone.Storage, "signin.json"));
             JNIEnv.Called += call => Console.Error.WriteLine("jni: " + call);
+            // The app's timeouts a test may shorten, in milliseconds.
+            if (int.TryParse(Environment.GetEnvironmentVariable("SPOT_KEEPALIVE_TIMEOUT"), out var timeout))
+                SpotClientApp.Services.Signaling.KEEPALIVE_TIMEOUT = timeout;
+            if (int.TryParse(Environment.GetEnvironmentVariable("SPOT_AUTODISCONNECT_TIMEOUT"), out timeout))
+                SpotClientApp.ViewModels.SpotService.AUTODISCONNECT_TIMEOUT = timeout;
 
             Phone.Post(() =>
             {

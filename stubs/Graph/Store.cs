@@ -1,5 +1,6 @@
 // Stand-in for Microsoft Graph: the in-memory store of users, calendars and drives, loaded from
-// graph-data.json (event days count from today, in UTC), and the JSON shapes GraphAPI parses.
+// graph-data.json (an event is on a day counted from today at a UTC time, or "in" minutes from the
+// start of the stand-in), and the JSON shapes GraphAPI parses.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -98,8 +99,8 @@ namespace Graph
                             ContentType = "html",
                             Body = (string)e["body"],
                             Location = (string)e["location"],
-                            Start = DateTime.UtcNow.Date.AddDays((int)e["day"]) + TimeSpan.Parse((string)e["at"]),
-                            End = DateTime.UtcNow.Date.AddDays((int)e["day"]) + TimeSpan.Parse((string)e["at"]) + TimeSpan.FromMinutes((int)e["minutes"]),
+                            Start = StartOf(e),
+                            End = StartOf(e) + TimeSpan.FromMinutes((int)e["minutes"]),
                             Organizer = new Attendee { Address = (string)e["organizer"] ?? user.Mail },
                             Attendees = e["attendees"].Select(a => new Attendee { Address = (string)a }).ToList()
                         }).ToList()
@@ -109,6 +110,9 @@ namespace Graph
             foreach (var json in data["drives"])
                 AddDrive(json, null);
         }
+
+        static DateTime StartOf(JToken e) => e["in"] != null ? DateTime.UtcNow.AddMinutes((int)e["in"])
+            : DateTime.UtcNow.Date.AddDays((int)e["day"]) + TimeSpan.Parse((string)e["at"]);
 
         static void AddDrive(JToken json, User owner)
         {

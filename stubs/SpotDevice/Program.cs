@@ -79,9 +79,12 @@ namespace SpotDevice
                         Console.WriteLine($"Credentials: {user} {Encoding.UTF8.GetString(Tea.Decrypt(password))}");
                         break;
                     case JsonMessageProtocol.DISCONNECT_CMD:
-                    case JsonMessageProtocol.DEVICE_LOST_CMD:
                         holder = null;
                         Console.WriteLine($"Free ({message.Command} from app {message.Source})");
+                        break;
+                    // The app no longer hears this spot's beacon; it stays connected until it disconnects.
+                    case JsonMessageProtocol.DEVICE_LOST_CMD:
+                        Console.WriteLine($"Lost by app {message.Source}");
                         break;
                 }
             }

@@ -1,6 +1,6 @@
-using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
+using static Spot.Tests.Phone;
 
 namespace Spot.Tests
 {
@@ -18,47 +18,10 @@ namespace Spot.Tests
             this.servers = servers;
         }
 
-        // Starts the app, signs the user in and allows location: DevicesPage looks for devices.
-        Phone SignedIn(string user = "ada@example.org", bool denyFirst = false)
-        {
-            var phone = new Phone(servers, user);
-            phone.WaitFor("prompt: Allow android.settings.REQUEST_IGNORE_BATTERY_OPTIMIZATIONS");
-            phone.Type("deny");
-            phone.Type("tap Sign in with Microsoft");
-            phone.WaitFor("popup LocationInfo:");
-            phone.Type("tap OK");
-            phone.WaitFor("prompt: Allow android.permission.ACCESS_COARSE_LOCATION");
-            if (denyFirst)
-            {
-                phone.Type("deny");
-                phone.WaitFor("label: Allow location");
-                phone.Type("tap Open location settings");
-                phone.WaitFor("prompt: Allow android.permission.ACCESS_COARSE_LOCATION");
-            }
-            phone.Type("allow");
-            phone.WaitFor("label: Looking for nearby devices");
-            return phone;
-        }
-
-        // The device's ten-digit number: the beacon's major is its first five digits, minor the last five.
-        static string Number(StandIn device) => Regex.Match(device.Output, @"Number: (\d{10})").Groups[1].Value;
-
-        static string QR(StandIn device) => Regex.Match(device.Output, @"QR: (\S+)").Groups[1].Value;
-
-        static string Beacon(StandIn device, string proximity) => $"beacon {Number(device).Substring(0, 5)} {Number(device).Substring(5)} {proximity}";
-
-        // The last screen printed, once the app has settled.
-        static string Screen(Phone phone)
-        {
-            Thread.Sleep(1000);
-            var output = phone.Output;
-            return output.Substring(output.LastIndexOf("\n--- "));
-        }
-
         [Fact]
         public void HeardBeaconsAreListedAndALostOneLeaves()
         {
-            using var phone = SignedIn(denyFirst: true);
+            using var phone = SignedIn(servers, denyFirst: true);
             var device = phone.Device("Room A");
 
             phone.Type(Beacon(device, "near"));
@@ -75,8 +38,8 @@ namespace Spot.Tests
         [Fact]
         public void TappingASpotConnectsAndASpotInUseIsRefused()
         {
-            using var phone = SignedIn();
-            using var other = SignedIn("ben@example.org");
+            using var phone = SignedIn(servers);
+            using var other = SignedIn(servers, "ben@example.org");
             var device = phone.Device("Room A");
             phone.Type(Beacon(device, "near"));
             other.Type(Beacon(device, "near"));
@@ -96,7 +59,7 @@ namespace Spot.Tests
         [Fact]
         public void AScannedQRCodeConnectsAndBadTextIsRefused()
         {
-            using var phone = SignedIn();
+            using var phone = SignedIn(servers);
             var device = phone.Device("Room A");
 
             phone.Type("network off");
@@ -125,7 +88,7 @@ namespace Spot.Tests
         [Fact]
         public void TheDeviceNumberConnectsAndAWrongOneShowsTheError()
         {
-            using var phone = SignedIn();
+            using var phone = SignedIn(servers);
             var device = phone.Device("Room A");
             phone.Type(Beacon(device, "near"));
             phone.WaitFor("row: Room A");
@@ -152,7 +115,7 @@ namespace Spot.Tests
         [Fact]
         public void ALinkOpensTheAppAndConnects()
         {
-            using var phone = SignedIn();
+            using var phone = SignedIn(servers);
             var device = phone.Device("Room A");
 
             phone.Type("home");
@@ -164,7 +127,7 @@ namespace Spot.Tests
         [Fact]
         public void ASpotFoundInTheBackgroundPostsTheBeaconNotification()
         {
-            using var phone = SignedIn();
+            using var phone = SignedIn(servers);
             var device = phone.Device("Room A");
 
             phone.Type("home");

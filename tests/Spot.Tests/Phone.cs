@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Spot.Tests
@@ -48,24 +49,71 @@ namespace Spot.Tests
         readonly List<StandIn> devices = new List<StandIn>();
         public readonly string Storage = Path.Combine(Path.GetTempPath(), "spot-phone-" + Guid.NewGuid().ToString("N"));
 
-        /// <summary>Starts the app; user is the account an interactive sign-in signs in (none: the user cancels).</summary>
-        public Phone(PhoneServers servers, string user = null)
+        /// <summary>
+        /// Starts the app; user is the account an interactive sign-in signs in (none: the user cancels);
+        /// settings are the host's environment beyond, or instead of, the servers'.
+        /// </summary>
+        public Phone(PhoneServers servers, string user = null, IDictionary<string, string> settings = null)
         {
             this.servers = servers;
-            host = StandIn.Start("AndroidHost", $"\"{Storage}\"", Settings(new Dictionary<string, string>
+            host = StandIn.Start("AndroidHost", $"\"{Storage}\"", Settings(new Dictionary<string, string>(settings ?? new Dictionary<string, string>())
             {
                 ["SPOT_SIGNIN_USER"] = user ?? "",
                 ["SPOT_SIGNIN_CACHE"] = Path.Combine(Storage, "signin.json"),
             }));
         }
 
-        Dictionary<string, string> Settings(Dictionary<string, string> more) => new Dictionary<string, string>
+        /// <summary>Starts the app, signs the user in and allows location: DevicesPage looks for devices.</summary>
+        public static Phone SignedIn(PhoneServers servers, string user = "ada@example.org", bool denyFirst = false, IDictionary<string, string> settings = null)
         {
-            ["SPOT_API_URL"] = servers.ApiUrl,
-            ["SPOT_GRAPH_URL"] = servers.GraphUrl,
-            ["SPOT_LOGIN_URL"] = servers.GraphUrl,
-            ["SPOT_BROKER_HOST"] = "localhost",
-        }.Concat(more).ToDictionary(p => p.Key, p => p.Value);
+            var phone = new Phone(servers, user, settings);
+            phone.WaitFor("prompt: Allow android.settings.REQUEST_IGNORE_BATTERY_OPTIMIZATIONS");
+            phone.Type("deny");
+            phone.Type("tap Sign in with Microsoft");
+            phone.WaitFor("popup LocationInfo:");
+            phone.Type("tap OK");
+            phone.WaitFor("prompt: Allow android.permission.ACCESS_COARSE_LOCATION");
+            if (denyFirst)
+            {
+                phone.Type("deny");
+                phone.WaitFor("label: Allow location");
+                phone.Type("tap Open location settings");
+                phone.WaitFor("prompt: Allow android.permission.ACCESS_COARSE_LOCATION");
+            }
+            phone.Type("allow");
+            phone.WaitFor("label: Looking for nearby devices");
+            return phone;
+        }
+
+        // The device's ten-digit number: the beacon's major is its first five digits, minor the last five.
+        public static string Number(StandIn device) => Regex.Match(device.Output, @"Number: (\d{10})").Groups[1].Value;
+
+        public static string QR(StandIn device) => Regex.Match(device.Output, @"QR: (\S+)").Groups[1].Value;
+
+        public static string Beacon(StandIn device, string proximity) => $"beacon {Number(device).Substring(0, 5)} {Number(device).Substring(5)} {proximity}";
+
+        /// <summary>The last screen printed, once the app has settled; the next WaitFor sees only what comes after.</summary>
+        public static string Screen(Phone phone)
+        {
+            Thread.Sleep(1000);
+            phone.host.Skip();
+            var output = phone.Output;
+            return output.Substring(output.LastIndexOf("\n--- "));
+        }
+
+        Dictionary<string, string> Settings(Dictionary<string, string> more)
+        {
+            var all = new Dictionary<string, string>
+            {
+                ["SPOT_API_URL"] = servers.ApiUrl,
+                ["SPOT_GRAPH_URL"] = servers.GraphUrl,
+                ["SPOT_LOGIN_URL"] = servers.GraphUrl,
+                ["SPOT_BROKER_HOST"] = "localhost",
+            };
+            foreach (var setting in more)
+                all[setting.Key] = setting.Value;
+            return all;
+        }
 
         /// <summary>Everything the host printed: the screens, and on its log the jni: lines of the Java calls.</summary>
         public string Output => host.Output;

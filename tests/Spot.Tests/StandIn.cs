@@ -92,6 +92,12 @@ namespace Spot.Tests
             }
         }
 
+        /// <summary>Passes over what was printed so far: the next WaitFor sees only what comes after.</summary>
+        public void Skip()
+        {
+            lock (lines) cursor = lines.Count;
+        }
+
         void Keep(string line)
         {
             if (line == null)

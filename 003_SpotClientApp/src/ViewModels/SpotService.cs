@@ -623,6 +623,8 @@ namespace SpotClientApp.ViewModels
         {
             if (CurrentSpot != null)
             {
+                // A pending auto-disconnect ends with this connection, so it cannot drop the next one.
+                AutoDisconnect = false;
                 if (sendMessage)
                 {
                     _signaling.Disconnect(CurrentSpot?.Reference);
