@@ -39,7 +39,7 @@ namespace SpotClientApp.Controls.Calendar
         public IAsyncCommand LaunchMeetingCommand { get; }
         public IAsyncCommand EventDetailsCommand { get; }
         /// <summary>
-        /// Skips links of type Other, so an entry whose only links are Other has no online link and
+        /// Skips links of type Unknown, so an entry whose only links are Unknown has no online link and
         /// launching does nothing.
         /// </summary>
         public MeetingLink OnlineLink => _item?.MeetingLinks?.Count > 0 ? _item?.MeetingLinks?.Where(c => c.Type != LinkType.Unknown).FirstOrDefault() : null;
