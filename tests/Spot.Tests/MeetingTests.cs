@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
-using Newtonsoft.Json.Linq;
 using Xunit;
 using static Spot.Tests.Phone;
 
@@ -35,31 +30,8 @@ namespace Spot.Tests
             settings ??= new Dictionary<string, string>();
             settings["TZ"] = $"Etc/GMT{-Offset:+0;-0;+0}";
             var phone = SignedIn(servers, user, settings: settings);
-            device = phone.Device("Room A");
-            phone.Type(Beacon(device, "near"));
-            phone.WaitFor("row: Room A");
-            phone.Type("tap Room A");
-            phone.WaitFor("label: Connected to Room A");
-            device.WaitFor("Connected app");
+            device = phone.Connect("Room A");
             return phone;
-        }
-
-        // Puts a meeting in the user's calendar through the Graph stand-in, signed in as them.
-        void AddMeeting(string user, string subject, DateTime start)
-        {
-            using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            var login = $"{servers.GraphUrl}/common/oauth2/v2.0/";
-            var code = http.GetAsync(login + $"authorize?client_id=tests&response_type=code&redirect_uri=tests://auth&login_hint={user}").Result.Headers.Location;
-            var token = JObject.Parse(http.PostAsync(login + "token", new FormUrlEncodedContent(new Dictionary<string, string>
-            {
-                ["grant_type"] = "authorization_code", ["client_id"] = "tests", ["redirect_uri"] = "tests://auth",
-                ["code"] = HttpUtility.ParseQueryString(code.Query)["code"]
-            })).Result.Content.ReadAsStringAsync().Result);
-            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)token["access_token"]);
-            JObject At(DateTime time) => new JObject { ["dateTime"] = time.ToString("s"), ["timeZone"] = "UTC" };
-            var meeting = new JObject { ["subject"] = subject, ["start"] = At(start), ["end"] = At(start.AddMinutes(30)) };
-            var posted = http.PostAsync($"{servers.GraphUrl}/v1.0/me/calendar/events", new StringContent(meeting.ToString(), Encoding.UTF8, "application/json")).Result;
-            Assert.True(posted.IsSuccessStatusCode);
         }
 
         [Fact]
@@ -82,7 +54,7 @@ namespace Spot.Tests
             {
                 phone.WaitFor("label: No meetings today");
                 var start = DateTime.UtcNow.AddMinutes(30);
-                AddMeeting("cleo@example.org", "Coffee", start);
+                servers.AddMeeting("cleo@example.org", "Coffee", start, start.AddMinutes(30));
                 phone.Type("tap Refresh list");
                 phone.WaitFor("label: Coffee");
                 Assert.Contains($"label: {start.AddHours(Offset):HH:mm} - {start.AddHours(Offset).AddMinutes(30):HH:mm}", Screen(phone));

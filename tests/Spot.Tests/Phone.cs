@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Web;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Spot.Tests
@@ -23,6 +28,30 @@ namespace Spot.Tests
             graph = StandIn.Start("Graph", port.ToString());
             graph.WaitFor("listening");
             GraphUrl = $"http://127.0.0.1:{port}";
+        }
+
+        /// <summary>
+        /// Puts a meeting in the user's calendar through the Graph stand-in, signed in as them, with an
+        /// HTML body when one is given; the action returned deletes it.
+        /// </summary>
+        public Action AddMeeting(string user, string subject, DateTime start, DateTime end, string html = null)
+        {
+            var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(GraphUrl) };
+            var code = http.GetAsync($"/common/oauth2/v2.0/authorize?client_id=tests&response_type=code&redirect_uri=tests://auth&login_hint={user}").Result.Headers.Location;
+            var token = JObject.Parse(http.PostAsync("/common/oauth2/v2.0/token", new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["grant_type"] = "authorization_code", ["client_id"] = "tests", ["redirect_uri"] = "tests://auth",
+                ["code"] = HttpUtility.ParseQueryString(code.Query)["code"]
+            })).Result.Content.ReadAsStringAsync().Result);
+            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)token["access_token"]);
+            JObject At(DateTime time) => new JObject { ["dateTime"] = time.ToString("s"), ["timeZone"] = "UTC" };
+            var meeting = new JObject { ["subject"] = subject, ["start"] = At(start), ["end"] = At(end) };
+            if (html != null)
+                meeting["body"] = new JObject { ["contentType"] = "html", ["content"] = html };
+            var posted = http.PostAsync("/v1.0/me/calendar/events", new StringContent(meeting.ToString(), Encoding.UTF8, "application/json")).Result;
+            Assert.True(posted.IsSuccessStatusCode);
+            var id = (string)JObject.Parse(posted.Content.ReadAsStringAsync().Result)["id"];
+            return () => http.DeleteAsync("/v1.0/me/calendar/events/" + id).Wait();
         }
 
         public void Dispose()
@@ -128,6 +157,18 @@ namespace Spot.Tests
             var device = StandIn.Start("SpotDevice", $"\"{name}\"", Settings(new Dictionary<string, string>()));
             devices.Add(device);
             device.WaitFor("Commands:");
+            return device;
+        }
+
+        /// <summary>A room device beside the phone, heard nearby and tapped: ConnectedPage.</summary>
+        public StandIn Connect(string room)
+        {
+            var device = Device(room);
+            Type(Beacon(device, "near"));
+            WaitFor("row: " + room);
+            Type("tap " + room);
+            WaitFor("label: Connected to " + room);
+            device.WaitFor("Connected app");
             return device;
         }
 

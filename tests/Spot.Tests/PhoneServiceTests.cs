@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Net.Http;
-using System.Text;
-using System.Text.Json;
 using System.Threading;
 using Xunit;
+using static Spot.Tests.Phone;
 
 namespace Spot.Tests
 {
@@ -24,30 +21,6 @@ namespace Spot.Tests
             this.servers = servers;
         }
 
-        // Signed in on DevicesPage, with location allowed.
-        Phone SignedIn()
-        {
-            var phone = new Phone(servers, "ada@example.org");
-            phone.WaitFor("prompt: Allow android.settings.REQUEST_IGNORE_BATTERY_OPTIMIZATIONS");
-            phone.Type("deny");
-            phone.Type("tap Sign in with Microsoft");
-            phone.WaitFor("popup LocationInfo");
-            phone.Type("tap OK");
-            phone.WaitFor("prompt: Allow android.permission.ACCESS");
-            phone.Type("allow");
-            phone.WaitFor("Looking for nearby devices");
-            return phone;
-        }
-
-        // The room's beacon is heard and the user taps its row.
-        static void TapRoom(Phone phone, StandIn device, string room)
-        {
-            var number = device.Output.Split("Number: ")[1].Substring(0, 10);
-            phone.Type($"beacon {int.Parse(number[..5])} {int.Parse(number[5..])} near");
-            phone.WaitFor("row: " + room);
-            phone.Type("tap " + room);
-        }
-
         // The user scans the room's QR code.
         static void ScanQr(Phone phone, StandIn device)
         {
@@ -55,25 +28,18 @@ namespace Spot.Tests
             phone.WaitFor("prompt: Allow android.permission.CAMERA");
             phone.Type("allow");
             phone.WaitFor("camera:");
-            phone.Type("scan " + device.Output.Split("QR: ")[1].Split('\n')[0].Trim());
-        }
-
-        static StandIn Connect(Phone phone, string room)
-        {
-            var device = phone.Device(room);
-            TapRoom(phone, device, room);
-            phone.WaitFor("Connected to " + room);
-            device.WaitFor("Connected app");
-            return device;
+            phone.Type("scan " + QR(device));
         }
 
         [Fact]
         public void TheNetworkLostNoticeFollowsTheNetworkAfterAnErrorClearedIt()
         {
-            using var phone = SignedIn();
+            using var phone = SignedIn(servers);
             var device = phone.Device("Room Offline");
             device.Dispose(); // it no longer answers, so connecting to it ends in an error
-            TapRoom(phone, device, "Room Offline");
+            phone.Type(Beacon(device, "near"));
+            phone.WaitFor("row: Room Offline");
+            phone.Type("tap Room Offline");
             phone.WaitFor("label: Connecting...");
             phone.Type("network off");
             phone.WaitFor("label: No network connection");
@@ -92,7 +58,7 @@ namespace Spot.Tests
         [Fact]
         public void TheNotificationBringsTheAppBackAndItsStopActionClosesIt()
         {
-            using var phone = SignedIn();
+            using var phone = SignedIn(servers);
             var device = phone.Device("Room Notify");
             ScanQr(phone, device); // a spot not heard by beacon leaves the list on disconnecting
             device.WaitFor("Connected app");
@@ -112,8 +78,8 @@ namespace Spot.Tests
         [Fact]
         public void TheConnectedSpotDoesNotExpireWhileTheScreenIsOff()
         {
-            using var phone = SignedIn();
-            var device = Connect(phone, "Room Locked");
+            using var phone = SignedIn(servers);
+            var device = phone.Connect("Room Locked");
             phone.Type("screen off");
             phone.WaitFor("--- home");
             // With the screen off the radio hears no beacon: a spot not refreshed expires within 60 s.
@@ -127,12 +93,14 @@ namespace Spot.Tests
         [Fact]
         public void EachEventReachesTheJavaVmWithItsNameAndCount()
         {
-            var meeting = Meeting("ada@example.org");
+            // From midnight, so that it comes first of the meetings under way and is the next one.
+            var removeMeeting = servers.AddMeeting("ada@example.org", "Sync", DateTime.UtcNow.Date, DateTime.UtcNow.AddMinutes(30),
+                "<a href=\"https://teams.microsoft.com/l/meetup-join/19%3ameeting_sync%40thread.v2/0\">Join</a>");
             try
             {
-                using var phone = SignedIn();
+                using var phone = SignedIn(servers);
                 Assert.Contains("jni: ly/count/android/sdk/Solverix.onStart(Landroid/app/Activity;)V", phone.Output);
-                var device = Connect(phone, "Room Events");
+                var device = phone.Connect("Room Events");
                 Assert.Contains(RecordEvent + "(\"BLE sign in\", null, 1)", phone.Output);
 
                 phone.Type("tap Refresh list");
@@ -155,28 +123,8 @@ namespace Spot.Tests
             }
             finally
             {
-                meeting();
+                removeMeeting();
             }
-        }
-
-        // A Teams meeting under way in the user's calendar; the action returned deletes it.
-        Action Meeting(string user)
-        {
-            var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(servers.GraphUrl) };
-            var login = http.GetAsync($"/common/oauth2/v2.0/authorize?response_type=code&client_id=test&redirect_uri=http://test/&login_hint={user}").Result;
-            var code = login.Headers.Location.Query.Split("code=")[1];
-            var token = http.PostAsync("/common/oauth2/v2.0/token", new FormUrlEncodedContent(new Dictionary<string, string>
-            {
-                ["grant_type"] = "authorization_code", ["code"] = code, ["client_id"] = "test", ["redirect_uri"] = "http://test/"
-            })).Result.Content.ReadAsStringAsync().Result;
-            http.DefaultRequestHeaders.Add("Authorization", "Bearer " + JsonDocument.Parse(token).RootElement.GetProperty("access_token").GetString());
-            string Time(DateTime at) => $"{{\"dateTime\": \"{at:s}\", \"timeZone\": \"UTC\"}}";
-            // From midnight, so that it comes first of the meetings under way and is the next one.
-            var body = $"{{\"subject\": \"Sync\", \"start\": {Time(DateTime.UtcNow.Date)}, \"end\": {Time(DateTime.UtcNow.AddMinutes(30))}, \"body\": {{\"contentType\": \"html\", " +
-                "\"content\": \"<a href=\\\"https://teams.microsoft.com/l/meetup-join/19%3ameeting_sync%40thread.v2/0\\\">Join</a>\"}}";
-            var created = http.PostAsync("/v1.0/me/calendar/events", new StringContent(body, Encoding.UTF8, "application/json")).Result;
-            var id = JsonDocument.Parse(created.Content.ReadAsStringAsync().Result).RootElement.GetProperty("id").GetString();
-            return () => http.DeleteAsync("/v1.0/me/calendar/events/" + id).Wait();
         }
     }
 }
