@@ -176,28 +176,25 @@ namespace AndroidHost
             }
         }
 
-        // Taps what shows the text: in the top popup, which covers the page, else on the page.
+        // The popup on top, which covers the page, else the page: what a touch reaches; null when the app is not in front.
+        static Page Touched() => inFront && Screen.Shown() is Page page ? PopupNavigation.Instance.PopupStack.LastOrDefault() ?? page : null;
+
+        // Taps what shows the text on the page or popup a touch reaches.
         static bool Tap(string text)
         {
-            if (!inFront || Screen.Shown() is not Page page) return false;
-            var layers = new[] { PopupNavigation.Instance.PopupStack.LastOrDefault() ?? page };
-            foreach (var screen in layers.Select(p => new Screen(p)))
-            {
-                var target = screen.Targets.FirstOrDefault(t => t.Parts.Contains(text)) ?? screen.Targets.FirstOrDefault(t => t.Parts.Any(p => p.Contains(text)));
-                if (target == null) continue;
-                target.Tap();
-                return true;
-            }
-            return false;
+            if (Touched() is not Page touched) return false;
+            var screen = new Screen(touched);
+            var target = screen.Targets.FirstOrDefault(t => t.Parts.Contains(text)) ?? screen.Targets.FirstOrDefault(t => t.Parts.Any(p => p.Contains(text)));
+            target?.Tap();
+            return target != null;
         }
 
         // type <field> <text>: the field is named by its placeholder or its x:Name; the longest that matches wins.
         static bool Type(string rest)
         {
-            if (!inFront || Screen.Shown() is not Page page) return false;
-            var layers = new[] { PopupNavigation.Instance.PopupStack.LastOrDefault() ?? page };
-            var entries = layers.SelectMany(p => new Screen(p).Entries.Select(e => (Name: e.Placeholder, Entry: e))
-                .Concat(Screen.Named(p).Where(n => n.Entry != null && n.Entry.IsVisible))).Where(n => !string.IsNullOrEmpty(n.Name));
+            if (Touched() is not Page touched) return false;
+            var entries = new Screen(touched).Entries.Select(e => (Name: e.Placeholder, Entry: e))
+                .Concat(Screen.Named(touched).Where(n => n.Entry != null && n.Entry.IsVisible)).Where(n => !string.IsNullOrEmpty(n.Name));
             var field = entries.Where(n => rest == n.Name || rest.StartsWith(n.Name + " ")).OrderByDescending(n => n.Name.Length).FirstOrDefault();
             if (field.Entry == null) return false;
             field.Entry.Text = rest.Substring(field.Name.Length).Trim();

@@ -126,10 +126,15 @@ namespace Android.App
 
         internal void Background()
         {
+            Stop();
+            Phone.Change();
+        }
+
+        void Stop()
+        {
             Pause();
             OnStop();
             Application.Tell(c => c.OnActivityStopped(this));
-            Phone.Change();
         }
 
         void Pause()
@@ -196,9 +201,7 @@ namespace Android.App
             IsFinishing = true;
             Phone.Post(() =>
             {
-                Pause();
-                OnStop();
-                Application.Tell(c => c.OnActivityStopped(this));
+                Stop();
                 OnDestroy();
                 IsDestroyed = true;
                 Application.Tell(c => c.OnActivityDestroyed(this));
