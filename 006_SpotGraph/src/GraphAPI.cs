@@ -1043,15 +1043,14 @@ namespace SpotGraph
 					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/drives/{driveId}/items/{folderId}:/{fileName}:/createUploadSession");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
-				// The body is a bare JProperty, serialized as "item": {...} rather than wrapped in
-				// an object. conflictBehavior "rename" makes the service pick a new name instead
-				// of failing when fileName already exists in the folder.
-				var bodyJson = new JProperty("item", new JObject
+				// The body is an object holding the "item" property. conflictBehavior "rename" makes
+				// the service pick a new name instead of failing when fileName already exists in the folder.
+				var bodyJson = new JObject { new JProperty("item", new JObject
 				{
 					new JProperty("@odata.type", "microsoft.graph.driveItemUploadableProperties"),
 					new JProperty("@microsoft.graph.conflictBehavior", "rename"),
 					new JProperty("name", fileName ?? ""),
-				});
+				}) };
 
 				message.Content = new StringContent(bodyJson.ToString());
 				message.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");

@@ -13,6 +13,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Primitives;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace Graph
@@ -39,7 +40,14 @@ namespace Graph
                     if (ctx.Request.Path.StartsWithSegments("/v1.0") && (ctx.Items["user"] = Login.UserOf(ctx.Request.Headers.Authorization)) == null)
                         await Api.Error(401, "InvalidAuthenticationToken", "The access token is missing, unknown or expired.").ExecuteAsync(ctx);
                     else
-                        await next();
+                        try
+                        {
+                            await next();
+                        }
+                        catch (JsonReaderException) when (!ctx.Response.HasStarted)
+                        {
+                            await Api.Error(400, "BadRequest", "The request body is not a JSON object.").ExecuteAsync(ctx);
+                        }
                 }
                 finally
                 {
@@ -72,12 +80,8 @@ namespace Graph
 
         public static IResult NotFound() => Error(404, "itemNotFound", "The resource could not be found.");
 
-        public static async Task<JObject> Body(HttpContext ctx)
-        {
-            var text = (await new StreamReader(ctx.Request.Body).ReadToEndAsync()).Trim();
-            // createUploadSession sends its "item" property without the enclosing braces.
-            return JObject.Parse(text.StartsWith("{") ? text : "{" + text + "}");
-        }
+        /// <summary>The request's JSON object; any other body throws JsonReaderException, which the gate answers with 400.</summary>
+        public static async Task<JObject> Body(HttpContext ctx) => JObject.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
 
         public static async Task<byte[]> Bytes(HttpContext ctx)
         {
