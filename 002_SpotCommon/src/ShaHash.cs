@@ -11,7 +11,10 @@ namespace Spot.Common
         /// </summary>
         public static string GetSha256Hash(string textToHash)
         {
-            return GetShaHash(textToHash, new SHA256CryptoServiceProvider());
+            using (var shaProvider = new SHA256CryptoServiceProvider())
+            {
+                return GetShaHash(textToHash, shaProvider);
+            }
         }
 
         public static string GetShaHash(string textToHash, HashAlgorithm shaProvider)
