@@ -84,6 +84,15 @@ namespace Spot.Tests
                 .Select(m => m.Groups[1].Value).Distinct().ToList();
             Assert.True(keys.Count > 60);
             Assert.All(keys, key => Assert.True(app.Resources.TryGetValue(key, out _), key));
+
+            // A nearby row takes its spot's proximity, and a 64-high line of the 736-high design is
+            // scaled to the phone's 1920 pixels at density 2.625.
+            var row = new SpotRow { Proximity = SpotClientLib.Model.BLEProximity.Near };
+            Assert.Equal(SpotClientLib.Model.BLEProximity.Near, row.Proximity);
+            Assert.Equal(63.602, row.FindByName<Label>("name").HeightRequest);
+            // A meeting a day and more ahead counts its days in the hours left.
+            item.Start = DateTime.Now.AddDays(1).AddHours(2).AddMinutes(5).AddSeconds(30);
+            Assert.Equal("26 hours 5 minutes", ((IValueConverter)app.Resources["EventScheduled"]).Convert(item, typeof(string), null, null));
         }
 
         static IEnumerable<string> Texts(Element element)

@@ -97,11 +97,11 @@ namespace SpotClientApp.Controls
                         _source = ImageSource.FromStream(() => new MemoryStream(Data));
                     else
                     {
-                        var bmp = new SKBitmap(WIDTH, HEIGHT, false);
+                        using var bmp = new SKBitmap(WIDTH, HEIGHT, false);
 
                         using (var canvas = new SKCanvas(bmp))
                         {
-                            var font = new SKPaint { TextSize = 48, Style = SKPaintStyle.StrokeAndFill, Color = SKColors.White };
+                            using var font = new SKPaint { TextSize = 48, Style = SKPaintStyle.StrokeAndFill, Color = SKColors.White };
 
                             idx = (idx + 1) % Colours.Length;
 
@@ -122,7 +122,11 @@ namespace SpotClientApp.Controls
 
                         // The rendered image replaces Data, so Data holds the encoded initials
                         // image from here on.
-                        Data = SKImage.FromBitmap(bmp).Encode().ToArray();
+                        using (var image = SKImage.FromBitmap(bmp))
+                        using (var encoded = image.Encode())
+                        {
+                            Data = encoded.ToArray();
+                        }
 
                         _source = ImageSource.FromStream(() => new MemoryStream(Data));
                     }

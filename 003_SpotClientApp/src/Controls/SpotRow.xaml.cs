@@ -26,7 +26,7 @@ namespace SpotClientApp.Controls {
             BindableProperty.Create(nameof(Reference), typeof(string), typeof(SpotRow));
 
         public static readonly BindableProperty ProximityProperty =
-            BindableProperty.Create(nameof(Proximity), typeof(int), typeof(SpotRow), default(int));
+            BindableProperty.Create(nameof(Proximity), typeof(BLEProximity), typeof(SpotRow), default(BLEProximity));
 
         public static readonly BindableProperty SelectedSpotProperty =
             BindableProperty.Create(nameof(SelectedSpot), typeof(Spot), typeof(SpotRow));
@@ -86,7 +86,7 @@ namespace SpotClientApp.Controls {
             catch (Exception e) {
                 // Any exception is logged and swallowed, so a failed visual update never escapes
                 // the property setter that raised it.
-                _log.Error(e.Message, e);
+                _log.Error(e, e.Message);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace SpotClientApp.Converters
         public static double Scale(double valueToScale, bool width = false)
         {
             var metrics = DeviceDisplay.MainDisplayInfo;
-            double screenDensity = Math.Ceiling(metrics.Density);
+            double screenDensity = metrics.Density;
             var screenHeight = metrics.Height / screenDensity;
             var screenWidth = metrics.Width / screenDensity;
             var screenValue = width ? screenWidth : screenHeight;

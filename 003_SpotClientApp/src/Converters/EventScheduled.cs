@@ -30,10 +30,10 @@ namespace SpotClientApp.Converters
                 }
                 else
                 {
-                    // Uses only the Hours and Minutes parts, so days are dropped: 1 day 2 h 5 min
-                    // shows "2 hours 5 minutes". Under one minute left gives an empty string.
+                    // Whole hours include the days: 1 day 2 h 5 min shows "26 hours 5 minutes".
+                    // Under one minute left gives an empty string.
                     var dif = eventItem.Start - now;
-                    var hours = dif.Hours;
+                    var hours = (int)dif.TotalHours;
                     var mins = dif.Minutes;
                     if (hours > 0)
                     {

@@ -7,7 +7,7 @@ using Xamarin.Forms;
 namespace SpotClientApp.Converters
 {
     /// <summary>
-    /// Returns true when the value is a non-empty string or any DateTime, which can be bound to
+    /// Returns true when the value is a string that is not blank or any DateTime, which can be bound to
     /// IsVisible.
     /// </summary>
     class StringIsNullOrWhiteSpaceToVisibilityConverter : IValueConverter
@@ -23,7 +23,7 @@ namespace SpotClientApp.Converters
             }
             else
                 stringValue = (string)value;
-            return !string.IsNullOrEmpty(stringValue);
+            return !string.IsNullOrWhiteSpace(stringValue);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

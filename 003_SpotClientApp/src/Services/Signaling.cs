@@ -154,7 +154,7 @@ namespace SpotClientApp.Services
                     TokenExpiredReceived?.Invoke(this, message.Source);
                     break;
                 case JsonMessageProtocol.KEEPALIVE_CMD:
-                    _lastKeepAliveReceived = DateTime.Now;
+                    _lastKeepAliveReceived = DateTime.UtcNow;
                     break;
                 case JsonMessageProtocol.CONNECTED_CMD:
                     // The payload must be "True" or "False"; any other text makes bool.Parse
@@ -163,7 +163,7 @@ namespace SpotClientApp.Services
                     {
                         // An accepted connect counts as a keep-alive, so the timeout runs from the
                         // connect.
-                        _lastKeepAliveReceived = DateTime.Now;
+                        _lastKeepAliveReceived = DateTime.UtcNow;
                         ConnectedReceived?.Invoke(this, message.Source);
                     }
                     else
@@ -179,7 +179,7 @@ namespace SpotClientApp.Services
 
             // Duration() makes the gap positive, so a clock set back still counts against the
             // timeout.
-            var timeSinceLastKeepAlive = DateTime.Now - _lastKeepAliveReceived;
+            var timeSinceLastKeepAlive = DateTime.UtcNow - _lastKeepAliveReceived;
 
             // Example: last keep-alive at 10:00:00, checked at 10:02:01, gives 121000 ms over
             // 120000, so the device is disconnected.

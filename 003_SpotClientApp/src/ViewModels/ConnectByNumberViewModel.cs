@@ -36,8 +36,7 @@ namespace SpotClientApp.ViewModels
 
         /// <summary>
         /// Spaces are removed so "00012 00034" is accepted. An identifier that is not ten
-        /// characters makes FindSpot return a null task, and awaiting it throws
-        /// NullReferenceException, which shows the error.
+        /// characters makes FindSpot give null, which shows the error.
         /// </summary>
         private async Task OnConnectByNumberCommand()
         {

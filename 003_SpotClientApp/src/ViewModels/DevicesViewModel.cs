@@ -229,6 +229,8 @@ namespace SpotClientApp.ViewModels
 
         private void StartSearch()
         {
+            // Stopped first, so a running countdown starts again from the full time.
+            _searchTimer.Stop();
             _searchTimer.Start();
             Searching = true;
         }
@@ -271,9 +273,9 @@ namespace SpotClientApp.ViewModels
             {
                 var result = new System.Threading.Tasks.TaskCompletionSource<bool>();
                 var locationInfoView = _popupFactory.GetLocationInfoPage(result);
-                _popupNavigation.PushAsync(locationInfoView);
+                await _popupNavigation.PushAsync(locationInfoView);
                 await result.Task;
-                _popupNavigation.RemovePageAsync(locationInfoView);
+                await _popupNavigation.RemovePageAsync(locationInfoView);
             }
         }
 

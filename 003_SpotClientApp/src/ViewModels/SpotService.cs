@@ -39,6 +39,7 @@ namespace SpotClientApp.ViewModels
         private Timer _resetMessageServiceTimer;
         private bool _connecting;
         private Timer _connectingTimer;
+        private Timer _autoDisconnectTimer;
         private readonly IClient _client;
         private readonly ILogger _log = Log.ForContext<SpotService>();
 
@@ -247,9 +248,8 @@ namespace SpotClientApp.ViewModels
         {
             if (identifier.Length != SpotIdLength)
             {
-                // Returns a null Task, not a Task holding null, so awaiting it throws
-                // NullReferenceException; the connect-by-number screen catches that.
-                return null;
+                // A Task holding null, as for a number that no spot has.
+                return Task.FromResult<SpotClientLib.Model.Spot>(null);
             }
 
             int major;
@@ -358,14 +358,15 @@ namespace SpotClientApp.ViewModels
 
             AutoDisconnect = true;
 
-            var timer = new Timer(AUTODISCONNECT_TIMEOUT);
+            // Each call makes a new timer and ends the one before, so only the last loss counts.
+            _autoDisconnectTimer?.Dispose();
+            var timer = _autoDisconnectTimer = new Timer(AUTODISCONNECT_TIMEOUT);
             timer.Elapsed += (o, ea) =>
             {
                 // Read when the timer fires, so a beacon found in the meantime cancels the
                 // disconnect.
                 if (AutoDisconnect)
                 {
-                    // Each call makes a new timer; earlier ones still fire and recheck the flag.
                     Disconnect(true);
                 }
             };
@@ -511,7 +512,7 @@ namespace SpotClientApp.ViewModels
             // Strips the first matching scheme prefix; the rest must be the ten digit identifier.
             connString = RemoveClientUrlScheme(connString);
 
-            spot = await (FindSpot(connString) ?? Task.FromResult<SpotClientLib.Model.Spot>(null));
+            spot = await FindSpot(connString);
 
             if (spot == null)
             {
@@ -538,13 +539,16 @@ namespace SpotClientApp.ViewModels
             }
 
             // Only one connect at a time; _connecting is cleared by connected, refused or the
-            // connecting timeout.
-            if (_connecting)
+            // connecting timeout. Checked and set under the lock, so two calls at once start one.
+            lock (_lock)
             {
-                return;
-            }
+                if (_connecting)
+                {
+                    return;
+                }
 
-            _connecting = true;
+                _connecting = true;
+            }
 
             // If it's not found and it's from devices list, add it first.
             // If the token has expired, so all the spots are in the list
@@ -682,12 +686,13 @@ namespace SpotClientApp.ViewModels
             _beacons.BeaconFound -= Beacon_BeaconFound;
             _beacons.BeaconLost -= Beacon_BeaconLost;
             _beacons.Shutdown();
+            // Cleared now, so a start that comes before the queued clear below starts again.
+            IsStarted = false;
 
             ExecuteOnMainThreadWithSpotsLock(() =>
             {
                 // Searching stopped, so every listed spot goes, including ones added by number.
                 Spots.Clear();
-                IsStarted = false;
             });
             
         }

@@ -76,12 +76,12 @@ namespace SpotClientApp.Controls.Calendar
             LaunchMeetingCommand = new AsyncCommand(OnLaunchMeetingCommand);
             EventDetailsCommand = new AsyncCommand(OnEventDetailsCommand);
             // Both photo loads start here, unawaited. IsEventLoaded turns true only after both
-            // finish, and it is raised from a pool thread.
+            // finish, and it is raised on the main thread.
             var eventLoadedTask = Task.WhenAll(PopulateOrganiser(), PopulateAttendees());
             Task.Run(async () =>
             {
                 await eventLoadedTask;
-                IsEventLoaded = true;
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => IsEventLoaded = true);
             });
         }
 
@@ -280,6 +280,10 @@ namespace SpotClientApp.Controls.Calendar
                 try
                 {
                     Organiser = new Headshot(_item.OrganizerName, _item.OrganizerEmail, null);
+                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                    {
+                        OnPropertyChanged(nameof(Organiser));
+                    });
                 }
                 catch { }
                 // An expired token still leaves a photo-less headshot, then starts a fresh login
