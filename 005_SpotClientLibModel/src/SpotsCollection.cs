@@ -30,12 +30,12 @@ namespace SpotClientLib.Model
                 return;
             }
 
-            // Raises a notification only when proximity actually changes, sent as an Add of the
-            // same item so observers refresh it.
+            // Raises a notification only when proximity actually changes, sent as a Replace of the
+            // item by itself at its index so observers refresh it.
             if (proximity != this[index].Proximity)
             {
                 this[index].Proximity = proximity;
-                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, this[index]));
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, this[index], this[index], index));
             }
         }
 
