@@ -871,6 +871,10 @@ namespace SpotGraph
 				chunkSize = chunkSize == 0 ? 5242879 : chunkSize; // 5MB
 				using (var fs = _file.Create(downloadPath + fileName))
 				{
+					// An empty file has no byte to ask for: the file just created is all of it.
+					if (item.Size == 0)
+						return true;
+
 					long rangeFrom = 0;
 					// The first range ends at chunkSize itself, so the first request asks for
 					// chunkSize + 1 bytes; with the 5242879 default that is exactly 5 MiB
@@ -1004,7 +1008,7 @@ namespace SpotGraph
 		{
 			try
 			{
-				var message = new HttpRequestMessage(HttpMethod.Put, $"{GraphUrl}/v1.0/me/drive/items/{folderId}:/{fileName}:/content");
+				var message = new HttpRequestMessage(HttpMethod.Put, $"{GraphUrl}/v1.0/me/drive/items/{folderId}:/{Uri.EscapeDataString(fileName)}:/content");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				message.Content = new StreamContent(fileContent);
@@ -1038,9 +1042,9 @@ namespace SpotGraph
 			{
 				HttpRequestMessage message;
 				if (driveId.Length == 0) // If no drive id is provided, upload on users OneDrive
-					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{folderId}:/{fileName}:/createUploadSession");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/me/drive/items/{folderId}:/{Uri.EscapeDataString(fileName)}:/createUploadSession");
 				else
-					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/drives/{driveId}/items/{folderId}:/{fileName}:/createUploadSession");
+					message = new HttpRequestMessage(HttpMethod.Post, $"{GraphUrl}/v1.0/drives/{driveId}/items/{folderId}:/{Uri.EscapeDataString(fileName)}:/createUploadSession");
 				message.Headers.Authorization = new AuthenticationHeaderValue("bearer", token);
 
 				// The body is an object holding the "item" property. conflictBehavior "rename" makes

@@ -13,14 +13,14 @@ namespace SpotGraph
 		private HttpClient client = new HttpClient();
 
 		public Task<HttpResponseMessage> SendAsync(HttpRequestMessage request) {
-			// Only exceptions thrown while starting the send are caught here; faults of the
-			// returned task reach the caller when it awaits.
+			// Only exceptions thrown while starting the send are caught here; they are logged and,
+			// like faults of the returned task, reach the caller when it awaits.
 			try {
 				return client.SendAsync(request);
 			}
 			catch (Exception e) {
 				Log.Error(e, e.Message);
-				return null;
+				return Task.FromException<HttpResponseMessage>(e);
 			}
 		}
 	}

@@ -96,8 +96,8 @@ namespace SpotGraph.Model
                 MeetingLinks = links,
                 Location = loc != null ? loc.ToString() : null,
                 BodyPreview = bodyPreview != null ? bodyPreview.ToString() : null,
-                OrganizerName = orgName.ToString(),
-                OrganizerEmail = orgEmail.ToString(),
+                OrganizerName = orgName != null ? orgName.ToString() : null,
+                OrganizerEmail = orgEmail != null ? orgEmail.ToString() : null,
                 SessionToken = token
             };
 

@@ -18,8 +18,8 @@ namespace SpotGraph.Model
         public DateTime LastModifiedDateTime { get; set; }
 
         /// <summary>
-        /// id, name, description and webUrl must be present or ToString throws; the dates fall back
-        /// to DateTime.MinValue and are not converted to local time, unlike CalendarItem.
+        /// id, name and webUrl must be present or ToString throws; a missing description is null; the
+        /// dates fall back to DateTime.MinValue and are not converted to local time, unlike CalendarItem.
         /// </summary>
         public static Drive parseJson(JToken json)
         {
@@ -27,7 +27,7 @@ namespace SpotGraph.Model
             {
                 Id = json["id"].ToString(),
                 Name = json["name"].ToString(),
-                Description = json["description"].ToString(),
+                Description = json["description"]?.ToString(),
                 WebUrl = json["webUrl"].ToString(),
                 CreatedDateTime = json["createdDateTime"] != null ? DateTime.Parse(json["createdDateTime"].ToString()) : DateTime.MinValue,
                 LastModifiedDateTime = json["lastModifiedDateTime"] != null ? DateTime.Parse(json["lastModifiedDateTime"].ToString()) : DateTime.MinValue
