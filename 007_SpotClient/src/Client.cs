@@ -143,9 +143,8 @@ namespace SpotClient
 		{
 			try
 			{
-				// The partner value is placed into the query unescaped, so characters such as & or
-				// spaces change the request.
-				string url = $"{BaseURL}/CustomAppearance?partner={partner}";
+				// The partner value is escaped, so characters such as & or spaces stay in it.
+				string url = $"{BaseURL}/CustomAppearance?partner={Uri.EscapeDataString(partner)}";
 
 				var headers = new List<KeyValuePair<string, string>>()
 				{
@@ -174,7 +173,7 @@ namespace SpotClient
 		{
 			try
 			{
-				string url = $"{BaseURL}/CustomShortcuts?partner={partner}";
+				string url = $"{BaseURL}/CustomShortcuts?partner={Uri.EscapeDataString(partner)}";
 
 				var headers = new List<KeyValuePair<string, string>>()
 				{
