@@ -42,7 +42,7 @@ namespace SpotClientApp.Droid.Background
         }
 
         /// <summary>
-        /// Only unsubscribes the events; a timer that is already running keeps going.
+        /// Unsubscribes the events and ends a timer that is running.
         /// </summary>
         public void Stop()
         {
@@ -51,6 +51,9 @@ namespace SpotClientApp.Droid.Background
                 _screenLockNotifier.ScreenLocked -= ScreenLocked;
                 _screenLockNotifier.ScreenUnlocked -= ScreenUnlocked;
             }
+
+            _currentSpotLastTimeTimer?.Dispose();
+            _currentSpotLastTimeTimer = null;
         }
 
         void ScreenLocked(object sender, EventArgs e)
