@@ -8,7 +8,7 @@ using Xunit;
 namespace Spot.Tests
 {
     /// <summary>
-    /// The analytics binding (001) as the app's Analytics drives it: each call reaches the Java VM
+    /// The analytics binding (LY.Count.Android.Sdk) as the app's Analytics drives it: each call reaches the Java VM
     /// stand-in with the SDK's class, the method, its signature and the argument values.
     /// </summary>
     public class AnalyticsTests
