@@ -23,7 +23,7 @@ using Xunit;
 namespace Spot.Tests
 {
     /// <summary>
-    /// The shared app (003) on the phone stand-in: the App and each page, popup and templated
+    /// The shared app (SpotClientApp) on the phone stand-in: the App and each page, popup and templated
     /// control load with every resource, converter and string they name.
     /// </summary>
     public class ClientAppTests
@@ -72,7 +72,7 @@ namespace Spot.Tests
 
             // Each string the XAML translates is shown by the page or control that names it.
             var shown = pages.Concat<Element>(templated).SelectMany(Texts).ToHashSet();
-            var src = Path.Combine(StandIn.Root, "003_SpotClientApp", "src");
+            var src = Path.Combine(StandIn.Root, "SpotClientApp");
             var files = Directory.GetFiles(src, "*.*", SearchOption.AllDirectories).Where(f => !f.Contains("Resx") && !f.Contains("obj")).ToList();
             Assert.All(files.Where(f => f.EndsWith(".xaml")).SelectMany(f => Regex.Matches(File.ReadAllText(f), @"Translate (?:Text=)?(\w+)")).Select(m => m.Groups[1].Value),
                 key => Assert.Contains(AppResources.ResourceManager.GetString(key), shown));
