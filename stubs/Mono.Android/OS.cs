@@ -133,7 +133,7 @@ namespace Android.Views
     }
 }
 
-// Namespaces 004 imports and uses nothing from.
+// Namespaces SpotClientApp.Droid imports and uses nothing from.
 namespace Android.Graphics
 {
     public struct Color { }
