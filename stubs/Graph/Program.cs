@@ -1,5 +1,5 @@
 // Stand-in for Microsoft Graph and its login service, which cannot be had here: it answers the
-// requests of GraphAPI (006_SpotGraph) and of stubs/Microsoft.Identity.Client on 127.0.0.1 from an
+// requests of GraphAPI (SpotGraph) and of stubs/Microsoft.Identity.Client on 127.0.0.1 from an
 // in-memory store that starts from graph-data.json beside it. Usage: Graph <port> [file keeping the sign-ins]
 using System;
 using System.Collections.Generic;
