@@ -8,8 +8,7 @@ namespace SpotClientLib.Model
     {
         public bool ContainsSpotByReference(Spot spot)
         {
-            var x = this.FirstOrDefault(s => s.Reference == spot.Reference);
-            return x != null;
+            return this.FirstOrDefault(s => s.Reference == spot.Reference) != null;
         }
 
         public int IndexByMajorMinor(int major, int minor) {
