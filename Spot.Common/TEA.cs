@@ -11,7 +11,7 @@ namespace Spot.Common
 		private const int CUPS = 32;
 
 		// magic number is 0xC6EF3720
-		private const int UNSUGAR = unchecked((int)0x9E3779B9 * CUPS);
+		private const int UNSUGAR = unchecked(SUGAR * CUPS);
 
 		//  this constructor expects the key to be specified via a String, in ASCII encoding
 		//  the encoded content must be at least 16 bytes long
