@@ -13,8 +13,8 @@ namespace Spot.Common
 			ntpData[0] = 0x1B;
 			// Takes only the first resolved address; the socket below is IPv4, so an IPv6-only
 			// first result would fail.
-			IPAddress addresses = Dns.GetHostEntry(Environment.GetEnvironmentVariable("SPOT_NTP_HOST") ?? "time.windows.com").AddressList[0];
-			IPEndPoint ipEndPoint = new IPEndPoint(addresses, 123);
+			IPAddress address = Dns.GetHostEntry(Environment.GetEnvironmentVariable("SPOT_NTP_HOST") ?? "time.windows.com").AddressList[0];
+			IPEndPoint ipEndPoint = new IPEndPoint(address, 123);
 
 			using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
 			{
@@ -35,8 +35,7 @@ namespace Spot.Common
 			fractPart = SwapEndianness(fractPart);
 			// The fraction is scaled to milliseconds: 0x80000000 * 1000 / 2^32 = 500 ms.
 			ulong milliseconds = (intPart * 1000) + ((fractPart * 1000) / 0x100000000L);
-			DateTime networkDateTime = (new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc)).AddMilliseconds((long)milliseconds);
-			return networkDateTime;
+			return (new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc)).AddMilliseconds((long)milliseconds);
 		}
 
 		private uint SwapEndianness(ulong x)
