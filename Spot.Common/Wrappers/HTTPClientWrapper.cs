@@ -173,9 +173,7 @@ namespace Spot.Common.Wrappers
             {
                 // TypeNameHandling.None keeps the JSON from choosing which .NET types get created.
                 var js = new JsonSerializer { TypeNameHandling = TypeNameHandling.None };
-                var searchResult = js.Deserialize<T>(jtr);
-
-                return searchResult;
+                return js.Deserialize<T>(jtr);
             }
         }
 
