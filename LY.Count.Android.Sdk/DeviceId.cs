@@ -44,20 +44,20 @@ namespace LY.Count.Android.Sdk
         }
 
         /// <summary>
-        /// Cached JNI constructor ID for the (SolverixStore, Type) constructor. It is filled on
+        /// Cached JNI constructor ID for the (CountlyStore, Type) constructor. It is filled on
         /// first use and reused for every later instance of this exact class.
         /// </summary>
-        static IntPtr id_ctor_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_;
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/constructor[@name='DeviceId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.SolverixStore'] and parameter[2][@type='ly.count.android.sdk.DeviceId.Type']]"
-        [Register (".ctor", "(Lly/count/android/sdk/SolverixStore;Lly/count/android/sdk/DeviceId$Type;)V", "")]
-        public unsafe DeviceId (global::LY.Count.Android.Sdk.SolverixStore p0, global::LY.Count.Android.Sdk.DeviceId.Type p1) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        static IntPtr id_ctor_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_;
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/constructor[@name='DeviceId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.CountlyStore'] and parameter[2][@type='ly.count.android.sdk.DeviceId.Type']]"
+        [Register (".ctor", "(Lly/count/android/sdk/CountlyStore;Lly/count/android/sdk/DeviceId$Type;)V", "")]
+        public unsafe DeviceId (global::LY.Count.Android.Sdk.CountlyStore p0, global::LY.Count.Android.Sdk.DeviceId.Type p1) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A handle is already set when the runtime is wrapping an existing Java object through
             // the activation path, and then no second Java instance may be created.
             if (Handle != IntPtr.Zero)
                 return;
 
-            const string __id = "(Lly/count/android/sdk/SolverixStore;Lly/count/android/sdk/DeviceId$Type;)V";
+            const string __id = "(Lly/count/android/sdk/CountlyStore;Lly/count/android/sdk/DeviceId$Type;)V";
             try {
                 JValue* __args = stackalloc JValue [2];
                 __args [0] = new JValue (p0);
@@ -73,12 +73,12 @@ namespace LY.Count.Android.Sdk
                     return;
                 }
 
-                if (id_ctor_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_ == IntPtr.Zero)
-                    id_ctor_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lly/count/android/sdk/SolverixStore;Lly/count/android/sdk/DeviceId$Type;)V");
+                if (id_ctor_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_ == IntPtr.Zero)
+                    id_ctor_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lly/count/android/sdk/CountlyStore;Lly/count/android/sdk/DeviceId$Type;)V");
                 SetHandle (
-                    global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_, __args),
+                    global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_, __args),
                     JniHandleOwnership.TransferLocalRef);
-                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_, __args);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_, __args);
             } finally {
                 // Keeps both managed wrappers reachable until the Java constructor has returned,
                 // so their Java references stay valid while they are held in the argument array.
@@ -87,10 +87,10 @@ namespace LY.Count.Android.Sdk
             }
         }
 
-        static IntPtr id_ctor_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_;
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/constructor[@name='DeviceId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.SolverixStore'] and parameter[2][@type='java.lang.String']]"
-        [Register (".ctor", "(Lly/count/android/sdk/SolverixStore;Ljava/lang/String;)V", "")]
-        public unsafe DeviceId (global::LY.Count.Android.Sdk.SolverixStore p0, string p1) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        static IntPtr id_ctor_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_;
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/constructor[@name='DeviceId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.CountlyStore'] and parameter[2][@type='java.lang.String']]"
+        [Register (".ctor", "(Lly/count/android/sdk/CountlyStore;Ljava/lang/String;)V", "")]
+        public unsafe DeviceId (global::LY.Count.Android.Sdk.CountlyStore p0, string p1) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             if (Handle != IntPtr.Zero)
                 return;
@@ -98,7 +98,7 @@ namespace LY.Count.Android.Sdk
             // The Java string is made before the try block, so the finally block always has a
             // local reference to delete, even when the constructor call throws.
             IntPtr native_p1 = JNIEnv.NewString (p1);
-            const string __id = "(Lly/count/android/sdk/SolverixStore;Ljava/lang/String;)V";
+            const string __id = "(Lly/count/android/sdk/CountlyStore;Ljava/lang/String;)V";
             try {
                 JValue* __args = stackalloc JValue [2];
                 __args [0] = new JValue (p0);
@@ -113,12 +113,12 @@ namespace LY.Count.Android.Sdk
                     return;
                 }
 
-                if (id_ctor_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ == IntPtr.Zero)
-                    id_ctor_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lly/count/android/sdk/SolverixStore;Ljava/lang/String;)V");
+                if (id_ctor_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ == IntPtr.Zero)
+                    id_ctor_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lly/count/android/sdk/CountlyStore;Ljava/lang/String;)V");
                 SetHandle (
-                    global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_, __args),
+                    global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_, __args),
                     JniHandleOwnership.TransferLocalRef);
-                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_, __args);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_, __args);
             } finally {
                 // The local reference to the Java string belongs to this wrapper alone and is
                 // freed here. The new Java object keeps its own reference if it needs the value.
@@ -176,23 +176,23 @@ namespace LY.Count.Android.Sdk
             }
         }
 
-        static Delegate cb_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_;
+        static Delegate cb_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_;
         #pragma warning disable 0169
-        static Delegate GetChangeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_Handler ()
+        static Delegate GetChangeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_Handler ()
         {
-            if (cb_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ == null)
-                cb_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr>) n_ChangeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_);
-            return cb_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_;
+            if (cb_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ == null)
+                cb_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr>) n_ChangeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_);
+            return cb_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_;
         }
 
         /// <summary>
         /// Java entry point for C# overrides of ChangeToDeveloperId. Arguments are borrowed
         /// references, so none of them is freed here.
         /// </summary>
-        static IntPtr n_ChangeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+        static IntPtr n_ChangeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
             global::LY.Count.Android.Sdk.DeviceId __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::LY.Count.Android.Sdk.SolverixStore p0 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::LY.Count.Android.Sdk.CountlyStore p0 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (native_p0, JniHandleOwnership.DoNotTransfer);
             string p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
             // Converts the managed result back into a new local Java string for the Java caller,
             // which takes that reference.
@@ -200,13 +200,13 @@ namespace LY.Count.Android.Sdk
         }
 #pragma warning restore 0169
 
-        static IntPtr id_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_;
-        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='changeToDeveloperId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.SolverixStore'] and parameter[2][@type='java.lang.String']]"
-        [Register ("changeToDeveloperId", "(Lly/count/android/sdk/SolverixStore;Ljava/lang/String;)Ljava/lang/String;", "GetChangeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_Handler")]
-        protected virtual unsafe string ChangeToDeveloperId (global::LY.Count.Android.Sdk.SolverixStore p0, string p1)
+        static IntPtr id_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_;
+        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='changeToDeveloperId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.CountlyStore'] and parameter[2][@type='java.lang.String']]"
+        [Register ("changeToDeveloperId", "(Lly/count/android/sdk/CountlyStore;Ljava/lang/String;)Ljava/lang/String;", "GetChangeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_Handler")]
+        protected virtual unsafe string ChangeToDeveloperId (global::LY.Count.Android.Sdk.CountlyStore p0, string p1)
         {
-            if (id_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ == IntPtr.Zero)
-                id_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "changeToDeveloperId", "(Lly/count/android/sdk/SolverixStore;Ljava/lang/String;)Ljava/lang/String;");
+            if (id_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ == IntPtr.Zero)
+                id_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "changeToDeveloperId", "(Lly/count/android/sdk/CountlyStore;Ljava/lang/String;)Ljava/lang/String;");
             // The Java copy of the developer ID is released in the finally block whether the call
             // returns or throws.
             IntPtr native_p1 = JNIEnv.NewString (p1);
@@ -217,47 +217,47 @@ namespace LY.Count.Android.Sdk
                 // Virtual dispatch for this exact class; for a subclass a nonvirtual call is made
                 // so that calling base from an override ends up in the Java code.
                 if (base.GetType () == ThresholdType)
-                    return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                    return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
                 else
                     return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass,
-                        id_changeToDeveloperId_Lly_count_android_sdk_SolverixStore_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                        id_changeToDeveloperId_Lly_count_android_sdk_CountlyStore_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
             } finally {
                 JNIEnv.DeleteLocalRef (native_p1);
                 global::System.GC.KeepAlive (p0);
             }
         }
 
-        static Delegate cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_;
+        static Delegate cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_;
         #pragma warning disable 0169
-        static Delegate GetChangeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_Handler ()
+        static Delegate GetChangeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_Handler ()
         {
-            if (cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ == null)
-                cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, IntPtr>) n_ChangeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_);
-            return cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_;
+            if (cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ == null)
+                cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, IntPtr>) n_ChangeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_);
+            return cb_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_;
         }
 
         /// <summary>
         /// Callback for C# overrides of ChangeToId. All four arguments stay owned by the Java
         /// caller, which is why DoNotTransfer is used.
         /// </summary>
-        static void n_ChangeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
+        static void n_ChangeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
         {
             global::LY.Count.Android.Sdk.DeviceId __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.Content.Context p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-            global::LY.Count.Android.Sdk.SolverixStore p1 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (native_p1, JniHandleOwnership.DoNotTransfer);
+            global::LY.Count.Android.Sdk.CountlyStore p1 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (native_p1, JniHandleOwnership.DoNotTransfer);
             global::LY.Count.Android.Sdk.DeviceId.Type p2 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (native_p2, JniHandleOwnership.DoNotTransfer);
             string p3 = JNIEnv.GetString (native_p3, JniHandleOwnership.DoNotTransfer);
             __this.ChangeToId (p0, p1, p2, p3);
         }
 #pragma warning restore 0169
 
-        static IntPtr id_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_;
-        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='changeToId' and count(parameter)=4 and parameter[1][@type='android.content.Context'] and parameter[2][@type='ly.count.android.sdk.SolverixStore'] and parameter[3][@type='ly.count.android.sdk.DeviceId.Type'] and parameter[4][@type='java.lang.String']]"
-        [Register ("changeToId", "(Landroid/content/Context;Lly/count/android/sdk/SolverixStore;Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V", "GetChangeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_Handler")]
-        public virtual unsafe void ChangeToId (global::Android.Content.Context p0, global::LY.Count.Android.Sdk.SolverixStore p1, global::LY.Count.Android.Sdk.DeviceId.Type p2, string p3)
+        static IntPtr id_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_;
+        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='changeToId' and count(parameter)=4 and parameter[1][@type='android.content.Context'] and parameter[2][@type='ly.count.android.sdk.CountlyStore'] and parameter[3][@type='ly.count.android.sdk.DeviceId.Type'] and parameter[4][@type='java.lang.String']]"
+        [Register ("changeToId", "(Landroid/content/Context;Lly/count/android/sdk/CountlyStore;Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V", "GetChangeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_Handler")]
+        public virtual unsafe void ChangeToId (global::Android.Content.Context p0, global::LY.Count.Android.Sdk.CountlyStore p1, global::LY.Count.Android.Sdk.DeviceId.Type p2, string p3)
         {
-            if (id_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ == IntPtr.Zero)
-                id_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "changeToId", "(Landroid/content/Context;Lly/count/android/sdk/SolverixStore;Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V");
+            if (id_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ == IntPtr.Zero)
+                id_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "changeToId", "(Landroid/content/Context;Lly/count/android/sdk/CountlyStore;Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V");
             // Made before the try block so the finally block can always delete it, also when p3 is
             // null.
             IntPtr native_p3 = JNIEnv.NewString (p3);
@@ -270,9 +270,9 @@ namespace LY.Count.Android.Sdk
                 // A subclass gets a nonvirtual call so that a base call from an override reaches
                 // the Java method and does not loop back through the managed override.
                 if (base.GetType () == ThresholdType)
-                    JNIEnv.CallVoidMethod  (Handle, id_changeToId_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_, __args);
+                    JNIEnv.CallVoidMethod  (Handle, id_changeToId_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_, __args);
                 else
-                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "changeToId", "(Landroid/content/Context;Lly/count/android/sdk/SolverixStore;Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V"), __args);
+                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "changeToId", "(Landroid/content/Context;Lly/count/android/sdk/CountlyStore;Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V"), __args);
             } finally {
                 // Frees the local Java string. The Context, store and type wrappers are only kept
                 // alive, since they own their references.
@@ -319,35 +319,35 @@ namespace LY.Count.Android.Sdk
                 return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getType", "()Lly/count/android/sdk/DeviceId$Type;")), JniHandleOwnership.TransferLocalRef);
         }
 
-        static Delegate cb_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z;
+        static Delegate cb_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z;
         #pragma warning disable 0169
-        static Delegate GetInit_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ZHandler ()
+        static Delegate GetInit_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ZHandler ()
         {
-            if (cb_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z == null)
-                cb_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, bool>) n_Init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z);
-            return cb_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z;
+            if (cb_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z == null)
+                cb_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, bool>) n_Init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z);
+            return cb_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z;
         }
 
         /// <summary>
         /// Java hands the boolean as a plain value; the two object references are borrowed and not
         /// freed.
         /// </summary>
-        static void n_Init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, bool p2)
+        static void n_Init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, bool p2)
         {
             global::LY.Count.Android.Sdk.DeviceId __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.Content.Context p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-            global::LY.Count.Android.Sdk.SolverixStore p1 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (native_p1, JniHandleOwnership.DoNotTransfer);
+            global::LY.Count.Android.Sdk.CountlyStore p1 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (native_p1, JniHandleOwnership.DoNotTransfer);
             __this.Init (p0, p1, p2);
         }
 #pragma warning restore 0169
 
-        static IntPtr id_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z;
-        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='init' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='ly.count.android.sdk.SolverixStore'] and parameter[3][@type='boolean']]"
-        [Register ("init", "(Landroid/content/Context;Lly/count/android/sdk/SolverixStore;Z)V", "GetInit_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ZHandler")]
-        public virtual unsafe void Init (global::Android.Content.Context p0, global::LY.Count.Android.Sdk.SolverixStore p1, bool p2)
+        static IntPtr id_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z;
+        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='init' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='ly.count.android.sdk.CountlyStore'] and parameter[3][@type='boolean']]"
+        [Register ("init", "(Landroid/content/Context;Lly/count/android/sdk/CountlyStore;Z)V", "GetInit_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ZHandler")]
+        public virtual unsafe void Init (global::Android.Content.Context p0, global::LY.Count.Android.Sdk.CountlyStore p1, bool p2)
         {
-            if (id_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z == IntPtr.Zero)
-                id_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Lly/count/android/sdk/SolverixStore;Z)V");
+            if (id_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z == IntPtr.Zero)
+                id_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Lly/count/android/sdk/CountlyStore;Z)V");
             try {
                 JValue* __args = stackalloc JValue [3];
                 __args [0] = new JValue (p0);
@@ -356,52 +356,52 @@ namespace LY.Count.Android.Sdk
                 // The boolean is passed by value in the argument array, so only the two object
                 // arguments need to be kept alive below.
                 if (base.GetType () == ThresholdType)
-                    JNIEnv.CallVoidMethod  (Handle, id_init_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Z, __args);
+                    JNIEnv.CallVoidMethod  (Handle, id_init_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Z, __args);
                 else
-                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Lly/count/android/sdk/SolverixStore;Z)V"), __args);
+                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Lly/count/android/sdk/CountlyStore;Z)V"), __args);
             } finally {
                 global::System.GC.KeepAlive (p0);
                 global::System.GC.KeepAlive (p1);
             }
         }
 
-        static Delegate cb_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_;
+        static Delegate cb_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_;
         #pragma warning disable 0169
-        static Delegate GetRevertFromDeveloperId_Lly_count_android_sdk_SolverixStore_Handler ()
+        static Delegate GetRevertFromDeveloperId_Lly_count_android_sdk_CountlyStore_Handler ()
         {
-            if (cb_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_ == null)
-                cb_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr>) n_RevertFromDeveloperId_Lly_count_android_sdk_SolverixStore_);
-            return cb_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_;
+            if (cb_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_ == null)
+                cb_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_ = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr, IntPtr>) n_RevertFromDeveloperId_Lly_count_android_sdk_CountlyStore_);
+            return cb_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_;
         }
 
         /// <summary>
         /// Callback for C# overrides of RevertFromDeveloperId; the managed result is given back to
         /// Java as a new local string.
         /// </summary>
-        static IntPtr n_RevertFromDeveloperId_Lly_count_android_sdk_SolverixStore_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+        static IntPtr n_RevertFromDeveloperId_Lly_count_android_sdk_CountlyStore_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
             global::LY.Count.Android.Sdk.DeviceId __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::LY.Count.Android.Sdk.SolverixStore p0 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::LY.Count.Android.Sdk.CountlyStore p0 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (native_p0, JniHandleOwnership.DoNotTransfer);
             return JNIEnv.NewString (__this.RevertFromDeveloperId (p0));
         }
 #pragma warning restore 0169
 
-        static IntPtr id_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_;
-        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='revertFromDeveloperId' and count(parameter)=1 and parameter[1][@type='ly.count.android.sdk.SolverixStore']]"
-        [Register ("revertFromDeveloperId", "(Lly/count/android/sdk/SolverixStore;)Ljava/lang/String;", "GetRevertFromDeveloperId_Lly_count_android_sdk_SolverixStore_Handler")]
-        protected virtual unsafe string RevertFromDeveloperId (global::LY.Count.Android.Sdk.SolverixStore p0)
+        static IntPtr id_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_;
+        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='revertFromDeveloperId' and count(parameter)=1 and parameter[1][@type='ly.count.android.sdk.CountlyStore']]"
+        [Register ("revertFromDeveloperId", "(Lly/count/android/sdk/CountlyStore;)Ljava/lang/String;", "GetRevertFromDeveloperId_Lly_count_android_sdk_CountlyStore_Handler")]
+        protected virtual unsafe string RevertFromDeveloperId (global::LY.Count.Android.Sdk.CountlyStore p0)
         {
-            if (id_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_ == IntPtr.Zero)
-                id_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_ = JNIEnv.GetMethodID (class_ref, "revertFromDeveloperId", "(Lly/count/android/sdk/SolverixStore;)Ljava/lang/String;");
+            if (id_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_ == IntPtr.Zero)
+                id_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_ = JNIEnv.GetMethodID (class_ref, "revertFromDeveloperId", "(Lly/count/android/sdk/CountlyStore;)Ljava/lang/String;");
             try {
                 JValue* __args = stackalloc JValue [1];
                 __args [0] = new JValue (p0);
                 // The string returned by Java is turned into a managed string, and that call also
                 // frees the local reference it was given.
                 if (base.GetType () == ThresholdType)
-                    return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_revertFromDeveloperId_Lly_count_android_sdk_SolverixStore_, __args), JniHandleOwnership.TransferLocalRef);
+                    return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_revertFromDeveloperId_Lly_count_android_sdk_CountlyStore_, __args), JniHandleOwnership.TransferLocalRef);
                 else
-                    return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "revertFromDeveloperId", "(Lly/count/android/sdk/SolverixStore;)Ljava/lang/String;"), __args), JniHandleOwnership.TransferLocalRef);
+                    return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "revertFromDeveloperId", "(Lly/count/android/sdk/CountlyStore;)Ljava/lang/String;"), __args), JniHandleOwnership.TransferLocalRef);
             } finally {
                 global::System.GC.KeepAlive (p0);
             }
@@ -454,36 +454,36 @@ namespace LY.Count.Android.Sdk
             }
         }
 
-        static Delegate cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_;
+        static Delegate cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_;
         #pragma warning disable 0169
-        static Delegate GetSwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Handler ()
+        static Delegate GetSwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Handler ()
         {
-            if (cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ == null)
-                cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr>) n_SwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_);
-            return cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_;
+            if (cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ == null)
+                cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr>) n_SwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_);
+            return cb_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_;
         }
 
         /// <summary>
         /// Callback for C# overrides of SwitchToIdType. The argument order here is type, Context,
         /// store, as in the Java signature.
         /// </summary>
-        static void n_SwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
+        static void n_SwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
         {
             global::LY.Count.Android.Sdk.DeviceId __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::LY.Count.Android.Sdk.DeviceId.Type p0 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (native_p0, JniHandleOwnership.DoNotTransfer);
             global::Android.Content.Context p1 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p1, JniHandleOwnership.DoNotTransfer);
-            global::LY.Count.Android.Sdk.SolverixStore p2 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (native_p2, JniHandleOwnership.DoNotTransfer);
+            global::LY.Count.Android.Sdk.CountlyStore p2 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (native_p2, JniHandleOwnership.DoNotTransfer);
             __this.SwitchToIdType (p0, p1, p2);
         }
 #pragma warning restore 0169
 
-        static IntPtr id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_;
-        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='switchToIdType' and count(parameter)=3 and parameter[1][@type='ly.count.android.sdk.DeviceId.Type'] and parameter[2][@type='android.content.Context'] and parameter[3][@type='ly.count.android.sdk.SolverixStore']]"
-        [Register ("switchToIdType", "(Lly/count/android/sdk/DeviceId$Type;Landroid/content/Context;Lly/count/android/sdk/SolverixStore;)V", "GetSwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_Handler")]
-        protected virtual unsafe void SwitchToIdType (global::LY.Count.Android.Sdk.DeviceId.Type p0, global::Android.Content.Context p1, global::LY.Count.Android.Sdk.SolverixStore p2)
+        static IntPtr id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_;
+        // Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='DeviceId']/method[@name='switchToIdType' and count(parameter)=3 and parameter[1][@type='ly.count.android.sdk.DeviceId.Type'] and parameter[2][@type='android.content.Context'] and parameter[3][@type='ly.count.android.sdk.CountlyStore']]"
+        [Register ("switchToIdType", "(Lly/count/android/sdk/DeviceId$Type;Landroid/content/Context;Lly/count/android/sdk/CountlyStore;)V", "GetSwitchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_Handler")]
+        protected virtual unsafe void SwitchToIdType (global::LY.Count.Android.Sdk.DeviceId.Type p0, global::Android.Content.Context p1, global::LY.Count.Android.Sdk.CountlyStore p2)
         {
-            if (id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ == IntPtr.Zero)
-                id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_ = JNIEnv.GetMethodID (class_ref, "switchToIdType", "(Lly/count/android/sdk/DeviceId$Type;Landroid/content/Context;Lly/count/android/sdk/SolverixStore;)V");
+            if (id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ == IntPtr.Zero)
+                id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_ = JNIEnv.GetMethodID (class_ref, "switchToIdType", "(Lly/count/android/sdk/DeviceId$Type;Landroid/content/Context;Lly/count/android/sdk/CountlyStore;)V");
             try {
                 JValue* __args = stackalloc JValue [3];
                 __args [0] = new JValue (p0);
@@ -492,9 +492,9 @@ namespace LY.Count.Android.Sdk
                 // Virtual call for this exact class; for a subclass, a nonvirtual call to this
                 // class's switchToIdType.
                 if (base.GetType () == ThresholdType)
-                    JNIEnv.CallVoidMethod  (Handle, id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_SolverixStore_, __args);
+                    JNIEnv.CallVoidMethod  (Handle, id_switchToIdType_Lly_count_android_sdk_DeviceId_Type_Landroid_content_Context_Lly_count_android_sdk_CountlyStore_, __args);
                 else
-                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "switchToIdType", "(Lly/count/android/sdk/DeviceId$Type;Landroid/content/Context;Lly/count/android/sdk/SolverixStore;)V"), __args);
+                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "switchToIdType", "(Lly/count/android/sdk/DeviceId$Type;Landroid/content/Context;Lly/count/android/sdk/CountlyStore;)V"), __args);
             } finally {
                 // The three wrappers are kept alive until the call has returned, since only their
                 // handles are in the argument array.

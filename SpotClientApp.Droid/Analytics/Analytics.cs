@@ -24,10 +24,10 @@ namespace SpotClientApp.Droid.Analytics
 
         public void Event(string name, int count = 1, IDictionary<string, string> properties = null)
         {
-            // While _debug is true, no call reaches Solverix.
+            // While _debug is true, no call reaches Countly.
             if (_debug) return;
 
-            Solverix.SharedInstance().RecordEvent(name, properties, count);
+            Countly.SharedInstance().RecordEvent(name, properties, count);
         }
 
         public void Init(string appKey = null, string server = null, System.Type analyticsType = null, object instance = null)
@@ -38,12 +38,12 @@ namespace SpotClientApp.Droid.Analytics
             if (string.IsNullOrEmpty(appKey)) appKey = OfuscationHelper.Decrypter(_offuscateAppKey);
             if (string.IsNullOrEmpty(server)) server = _server;
 
-            // The instance is cast to an Activity; if it is not one, null is passed to Solverix.
-            Solverix.SharedInstance().Init(instance as Android.App.Activity, server, appKey);
+            // The instance is cast to an Activity; if it is not one, null is passed to Countly.
+            Countly.SharedInstance().Init(instance as Android.App.Activity, server, appKey);
 
             // Crash reporting is turned on only after Init, so crashes before Init are not
             // reported.
-            Solverix.SharedInstance().EnableCrashReporting();
+            Countly.SharedInstance().EnableCrashReporting();
 
         }
 
@@ -51,14 +51,14 @@ namespace SpotClientApp.Droid.Analytics
         {
             if (_debug) return;
 
-            Solverix.SharedInstance().OnStart(activity as Android.App.Activity);
+            Countly.SharedInstance().OnStart(activity as Android.App.Activity);
         }
 
         public void SessionEnd()
         {
             if (_debug) return;
 
-            Solverix.SharedInstance().OnStop();
+            Countly.SharedInstance().OnStop();
         }
     }
 }

@@ -223,7 +223,7 @@ namespace Android.Runtime
             if (!isStatic || (ret[0] != 'L' && ret[0] != '[')) return NewOf(ret);
             lock (sync)
             {
-                // A static method gives the same object each time (Solverix.sharedInstance()).
+                // A static method gives the same object each time (Countly.sharedInstance()).
                 var key = new IntPtr(-(long)methodId);
                 if (!statics.TryGetValue(key, out var h)) statics[key] = h = NewOf(ret);
                 return h;

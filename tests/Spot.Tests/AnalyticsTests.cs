@@ -13,14 +13,14 @@ namespace Spot.Tests
     /// </summary>
     public class AnalyticsTests
     {
-        const string Class = "ly/count/android/sdk/Solverix";
+        const string Class = "ly/count/android/sdk/Countly";
 
         static JavaCall[] After(int mark) => JNIEnv.Calls.Skip(mark).ToArray();
 
         [Fact]
         public void SharedInstanceIsOneObject()
         {
-            Assert.Same(Solverix.SharedInstance(), Solverix.SharedInstance());
+            Assert.Same(Countly.SharedInstance(), Countly.SharedInstance());
         }
 
         [Fact]
@@ -29,18 +29,18 @@ namespace Spot.Tests
             var activity = new Activity();
             var mark = JNIEnv.Calls.Length;
 
-            Solverix.SharedInstance().Init(activity, "https://analytics.example", "app-key");
-            Solverix.SharedInstance().EnableCrashReporting();
-            Solverix.SharedInstance().OnStart(activity);
-            Solverix.SharedInstance().OnStop();
+            Countly.SharedInstance().Init(activity, "https://analytics.example", "app-key");
+            Countly.SharedInstance().EnableCrashReporting();
+            Countly.SharedInstance().OnStart(activity);
+            Countly.SharedInstance().OnStop();
 
             var calls = After(mark).Where(c => c.Method != "sharedInstance").ToArray();
             Assert.All(calls, c => Assert.Equal(Class, c.Class));
-            Assert.All(calls, c => Assert.Same(Solverix.SharedInstance(), c.Target));
+            Assert.All(calls, c => Assert.Same(Countly.SharedInstance(), c.Target));
             Assert.Equal(new[]
             {
-                "init(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;",
-                "enableCrashReporting()Lly/count/android/sdk/Solverix;",
+                "init(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;",
+                "enableCrashReporting()Lly/count/android/sdk/Countly;",
                 "onStart(Landroid/app/Activity;)V",
                 "onStop()V",
             }, calls.Select(c => c.Method + c.Signature));
@@ -54,8 +54,8 @@ namespace Spot.Tests
         {
             var mark = JNIEnv.Calls.Length;
 
-            Solverix.SharedInstance().RecordEvent("QR code sign in", new Dictionary<string, string> { ["spot"] = "1234", ["via"] = "qr" }, 3);
-            Solverix.SharedInstance().RecordEvent("Launch", null, 1);
+            Countly.SharedInstance().RecordEvent("QR code sign in", new Dictionary<string, string> { ["spot"] = "1234", ["via"] = "qr" }, 3);
+            Countly.SharedInstance().RecordEvent("Launch", null, 1);
 
             var calls = After(mark).Where(c => c.Method == "recordEvent").ToArray();
             Assert.All(calls, c => Assert.Equal("(Ljava/lang/String;Ljava/util/Map;I)V", c.Signature));

@@ -12,7 +12,7 @@ namespace Spot.Tests
     [Collection("Phone")]
     public class PhoneServiceTests
     {
-        const string RecordEvent = "jni: ly/count/android/sdk/Solverix.recordEvent(Ljava/lang/String;Ljava/util/Map;I)V";
+        const string RecordEvent = "jni: ly/count/android/sdk/Countly.recordEvent(Ljava/lang/String;Ljava/util/Map;I)V";
 
         readonly PhoneServers servers;
 
@@ -99,7 +99,7 @@ namespace Spot.Tests
             try
             {
                 using var phone = SignedIn(servers);
-                Assert.Contains("jni: ly/count/android/sdk/Solverix.onStart(Landroid/app/Activity;)V", phone.Output);
+                Assert.Contains("jni: ly/count/android/sdk/Countly.onStart(Landroid/app/Activity;)V", phone.Output);
                 var device = phone.Connect("Room Events");
                 Assert.Contains(RecordEvent + "(\"BLE sign in\", null, 1)", phone.Output);
 
@@ -119,7 +119,7 @@ namespace Spot.Tests
                 Assert.Contains(RecordEvent + "(\"QR code sign in\", null, 1)", phone.Output);
 
                 phone.Type("notify Stop");
-                phone.WaitFor("jni: ly/count/android/sdk/Solverix.onStop()V");
+                phone.WaitFor("jni: ly/count/android/sdk/Countly.onStop()V");
             }
             finally
             {

@@ -128,11 +128,11 @@ namespace Spot.Tests
         public void TheAnalyticsSessionBeginsWithTheActivityAndEndsWithIt()
         {
             using var phone = new Phone(servers);
-            phone.WaitFor("jni: ly/count/android/sdk/Solverix.onStart(Landroid/app/Activity;)V(SpotClientApp.Droid.MainActivity)");
+            phone.WaitFor("jni: ly/count/android/sdk/Countly.onStart(Landroid/app/Activity;)V(SpotClientApp.Droid.MainActivity)");
             phone.WaitFor(BatteryPrompt);
             phone.Type("deny");
             phone.Type("back");
-            phone.WaitFor("jni: ly/count/android/sdk/Solverix.onStop()V()");
+            phone.WaitFor("jni: ly/count/android/sdk/Countly.onStop()V()");
         }
     }
 }

@@ -3,8 +3,8 @@ using Android.Runtime;
 
 namespace LY.Count.Android.Sdk
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']"
-	public partial class Solverix {
+	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']"
+	public partial class Countly {
 
 		/// <summary>
 		/// Cached callback delegate; null until the first time the Java side asks for the handler.
@@ -27,7 +27,7 @@ namespace LY.Count.Android.Sdk
 		{
 			// DoNotTransfer because the JNI runtime owns native__this for the duration of the
 			// callback; taking ownership would delete a reference the caller still relies on.
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnStop ();
 		}
 #pragma warning restore 0169
@@ -61,7 +61,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_RecordEvent_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The string is copied into managed memory; the JNI local reference stays owned by the
 			// caller.
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -103,7 +103,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_RecordEvent_Ljava_lang_String_I (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.RecordEvent (p0, p1);
 		}
@@ -141,7 +141,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_RecordEvent_Ljava_lang_String_ID (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1, double p2)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.RecordEvent (p0, p1, p2);
 		}
@@ -181,7 +181,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_RecordEvent_Ljava_lang_String_Ljava_util_Map_I (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, int p2)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// Wraps the incoming java.util.Map as a string-to-string dictionary without taking
 			// over its reference.
@@ -229,7 +229,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_RecordEvent_Ljava_lang_String_Ljava_util_Map_ID (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, int p2, double p3)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			System.Collections.Generic.IDictionary<string, string> p1 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p1, JniHandleOwnership.DoNotTransfer);
 			__this.RecordEvent (p0, p1, p2, p3);
@@ -274,7 +274,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_RecordEvent_Ljava_lang_String_Ljava_util_Map_IDD (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, int p2, double p3, double p4)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			System.Collections.Generic.IDictionary<string, string> p1 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p1, JniHandleOwnership.DoNotTransfer);
 			__this.RecordEvent (p0, p1, p2, p3, p4);
@@ -320,31 +320,31 @@ namespace LY.Count.Android.Sdk
 
 		static IntPtr n_RecordView_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			// The returned Solverix is passed back to Java as a new local reference, which the JNI
+			// The returned Countly is passed back to Java as a new local reference, which the JNI
 			// caller then owns.
 			return JNIEnv.ToLocalJniHandle (__this.RecordView (p0));
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_recordView_Ljava_lang_String_;
-		[Register ("recordView", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetRecordView_Ljava_lang_String_Handler")]
-		public virtual unsafe Solverix RecordView (string p0)
+		[Register ("recordView", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetRecordView_Ljava_lang_String_Handler")]
+		public virtual unsafe Countly RecordView (string p0)
 		{
 			if (id_recordView_Ljava_lang_String_ == IntPtr.Zero)
-				id_recordView_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "recordView", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_recordView_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "recordView", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			IntPtr native_p0 = JNIEnv.NewString (p0);
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
 				// TransferLocalRef hands the returned local reference to the wrapper, so it is not
 				// deleted here.
-				Solverix __ret;
+				Countly __ret;
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallObjectMethod (Handle, id_recordView_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallObjectMethod (Handle, id_recordView_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "recordView", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "recordView", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				// Only the argument string is freed; the result's reference belongs to __ret.
@@ -363,7 +363,7 @@ namespace LY.Count.Android.Sdk
 
 		static IntPtr n_RemoveConsent_arrayLjava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string[] p0 = (string[]) JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (string));
 			var __ret = JNIEnv.ToLocalJniHandle (__this.RemoveConsent (p0));
 			// Writes any changes the managed override made to p0 back into the Java array the
@@ -376,22 +376,22 @@ namespace LY.Count.Android.Sdk
 #pragma warning restore 0169
 
 		static IntPtr id_removeConsent_arrayLjava_lang_String_;
-		[Register ("removeConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetRemoveConsent_arrayLjava_lang_String_Handler")]
-		public virtual unsafe Solverix RemoveConsent (string[] p0)
+		[Register ("removeConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetRemoveConsent_arrayLjava_lang_String_Handler")]
+		public virtual unsafe Countly RemoveConsent (string[] p0)
 		{
 			if (id_removeConsent_arrayLjava_lang_String_ == IntPtr.Zero)
-				id_removeConsent_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "removeConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_removeConsent_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "removeConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// Builds a fresh Java String[] from p0; the changes it receives are copied back into
 			// p0 in the finally block.
 			IntPtr native_p0 = JNIEnv.NewArray (p0);
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				Solverix __ret;
+				Countly __ret;
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallObjectMethod (Handle, id_removeConsent_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallObjectMethod (Handle, id_removeConsent_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "removeConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "removeConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				if (p0 != null) {
@@ -417,7 +417,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_SendEventsForced (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SendEventsForced ();
 		}
 #pragma warning restore 0169
@@ -449,7 +449,7 @@ namespace LY.Count.Android.Sdk
 
 		static void n_SendEventsIfNeeded (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SendEventsIfNeeded ();
 		}
 #pragma warning restore 0169
@@ -476,29 +476,29 @@ namespace LY.Count.Android.Sdk
 		}
 
 		/// <summary>
-		/// JNI passes the Java boolean as a managed bool here; the returned Solverix goes back to
+		/// JNI passes the Java boolean as a managed bool here; the returned Countly goes back to
 		/// Java as a local reference.
 		/// </summary>
 		static IntPtr n_SetAutoTrackingUseShortName_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.SetAutoTrackingUseShortName (p0));
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_setAutoTrackingUseShortName_Z;
-		[Register ("setAutoTrackingUseShortName", "(Z)Lly/count/android/sdk/Solverix;", "GetSetAutoTrackingUseShortName_ZHandler")]
-		public virtual unsafe Solverix SetAutoTrackingUseShortName (bool p0)
+		[Register ("setAutoTrackingUseShortName", "(Z)Lly/count/android/sdk/Countly;", "GetSetAutoTrackingUseShortName_ZHandler")]
+		public virtual unsafe Countly SetAutoTrackingUseShortName (bool p0)
 		{
 			if (id_setAutoTrackingUseShortName_Z == IntPtr.Zero)
-				id_setAutoTrackingUseShortName_Z = JNIEnv.GetMethodID (class_ref, "setAutoTrackingUseShortName", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setAutoTrackingUseShortName_Z = JNIEnv.GetMethodID (class_ref, "setAutoTrackingUseShortName", "(Z)Lly/count/android/sdk/Countly;");
 			// No try/finally is needed here: the only argument is a primitive, so no local
 			// reference has to be released.
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallObjectMethod (Handle, id_setAutoTrackingUseShortName_Z, __args), JniHandleOwnership.TransferLocalRef);
-			return global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAutoTrackingUseShortName", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallObjectMethod (Handle, id_setAutoTrackingUseShortName_Z, __args), JniHandleOwnership.TransferLocalRef);
+			return global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAutoTrackingUseShortName", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static Delegate cb_setAutomaticStarRatingSessionLimit_I;
@@ -512,24 +512,24 @@ namespace LY.Count.Android.Sdk
 
 		static IntPtr n_SetAutomaticStarRatingSessionLimit_I (IntPtr jnienv, IntPtr native__this, int p0)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.SetAutomaticStarRatingSessionLimit (p0));
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_setAutomaticStarRatingSessionLimit_I;
-		[Register ("setAutomaticStarRatingSessionLimit", "(I)Lly/count/android/sdk/Solverix;", "GetSetAutomaticStarRatingSessionLimit_IHandler")]
-		public virtual unsafe Solverix SetAutomaticStarRatingSessionLimit (int p0)
+		[Register ("setAutomaticStarRatingSessionLimit", "(I)Lly/count/android/sdk/Countly;", "GetSetAutomaticStarRatingSessionLimit_IHandler")]
+		public virtual unsafe Countly SetAutomaticStarRatingSessionLimit (int p0)
 		{
 			if (id_setAutomaticStarRatingSessionLimit_I == IntPtr.Zero)
-				id_setAutomaticStarRatingSessionLimit_I = JNIEnv.GetMethodID (class_ref, "setAutomaticStarRatingSessionLimit", "(I)Lly/count/android/sdk/Solverix;");
+				id_setAutomaticStarRatingSessionLimit_I = JNIEnv.GetMethodID (class_ref, "setAutomaticStarRatingSessionLimit", "(I)Lly/count/android/sdk/Countly;");
 			// The int limit is passed through unchanged; any range check is left to the Java
 			// method.
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallObjectMethod (Handle, id_setAutomaticStarRatingSessionLimit_I, __args), JniHandleOwnership.TransferLocalRef);
-			return global::Java.Lang.Object.GetObject<Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAutomaticStarRatingSessionLimit", "(I)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallObjectMethod (Handle, id_setAutomaticStarRatingSessionLimit_I, __args), JniHandleOwnership.TransferLocalRef);
+			return global::Java.Lang.Object.GetObject<Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAutomaticStarRatingSessionLimit", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static Delegate cb_setConsent_arrayLjava_lang_String_Z;
@@ -543,7 +543,7 @@ namespace LY.Count.Android.Sdk
 
 		static IntPtr n_SetConsent_arrayLjava_lang_String_Z (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, bool p1)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			Countly __this = global::Java.Lang.Object.GetObject<Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string[] p0 = (string[]) JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (string));
 			// Runs the managed SetConsent first, then copies any array changes back into the Java
 			// array before returning the result handle.

@@ -2,9 +2,9 @@ using System;
 using Android.Runtime;
 
 namespace LY.Count.Android.Sdk {
-	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']"
-	[global::Android.Runtime.Register ("ly/count/android/sdk/SolverixStore", DoNotGenerateAcw=true)]
-	public class SolverixStore : global::Java.Lang.Object {
+	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']"
+	[global::Android.Runtime.Register ("ly/count/android/sdk/CountlyStore", DoNotGenerateAcw=true)]
+	public class CountlyStore : global::Java.Lang.Object {
 		/// <summary>
 		/// Global class reference, cached after the first lookup. Other statics are keyed to this
 		/// class, so it must stay a single shared handle.
@@ -14,7 +14,7 @@ namespace LY.Count.Android.Sdk {
 			get {
 				// The lookup fills java_class_handle on the first call only. Later calls return
 				// the cached reference without searching the class loader again.
-				return JNIEnv.FindClass ("ly/count/android/sdk/SolverixStore", ref java_class_handle);
+				return JNIEnv.FindClass ("ly/count/android/sdk/CountlyStore", ref java_class_handle);
 			}
 		}
 
@@ -31,14 +31,14 @@ namespace LY.Count.Android.Sdk {
 		/// Java call.
 		/// </summary>
 		protected override global::System.Type ThresholdType {
-			get { return typeof (SolverixStore); }
+			get { return typeof (CountlyStore); }
 		}
 
 		/// <summary>
 		/// Used by the runtime to wrap a Java instance it already has. The transfer value says
 		/// whether this wrapper takes over the reference or makes its own copy.
 		/// </summary>
-		protected SolverixStore (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		protected CountlyStore (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -60,14 +60,14 @@ namespace LY.Count.Android.Sdk {
 		{
 			// DoNotTransfer is used because the JNI frame owns native__this. Taking ownership here
 			// would free a reference the caller still relies on.
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.IsEmptyConnections;
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_isEmptyConnections;
 		public virtual unsafe bool IsEmptyConnections {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='isEmptyConnections' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='isEmptyConnections' and count(parameter)=0]"
 			[Register ("isEmptyConnections", "()Z", "GetIsEmptyConnectionsHandler")]
 			get {
 				// Method IDs stay valid while the class is loaded, so one lookup is enough.
@@ -99,7 +99,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static void n_AddConnection_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The Java string is copied into a managed string. The JNI reference stays with the
 			// caller.
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -108,7 +108,7 @@ namespace LY.Count.Android.Sdk {
 #pragma warning restore 0169
 
 		static IntPtr id_addConnection_Ljava_lang_String_;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='addConnection' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='addConnection' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("addConnection", "(Ljava/lang/String;)V", "GetAddConnection_Ljava_lang_String_Handler")]
 		public unsafe virtual void AddConnection (string p0)
 		{
@@ -147,7 +147,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static void n_AddEvent_Ljava_lang_String_Ljava_util_Map_JIIIDD (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, long p2, int p3, int p4, int p5, double p6, double p7)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// Wraps the Java Map as a managed dictionary without taking ownership of the incoming
 			// reference.
@@ -157,7 +157,7 @@ namespace LY.Count.Android.Sdk {
 #pragma warning restore 0169
 
 		static IntPtr id_addEvent_Ljava_lang_String_Ljava_util_Map_JIIIDD;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='addEvent' and count(parameter)=8 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.util.Map'] and parameter[3][@type='long'] and parameter[4][@type='int'] and parameter[5][@type='int'] and parameter[6][@type='int'] and parameter[7][@type='double'] and parameter[8][@type='double']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='addEvent' and count(parameter)=8 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.util.Map'] and parameter[3][@type='long'] and parameter[4][@type='int'] and parameter[5][@type='int'] and parameter[6][@type='int'] and parameter[7][@type='double'] and parameter[8][@type='double']]"
 		[Register ("addEvent", "(Ljava/lang/String;Ljava/util/Map;JIIIDD)V", "GetAddEvent_Ljava_lang_String_Ljava_util_Map_JIIIDDHandler")]
 		public unsafe virtual void AddEvent (string p0, global::System.Collections.Generic.IDictionary<string, string> p1, long p2, int p3, int p4, int p5, double p6, double p7)
 		{
@@ -207,7 +207,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static IntPtr n_Connections (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Returns a new local reference to a Java String[] built from the managed result. Java
 			// takes ownership of it on return.
 			return JNIEnv.NewArray (__this.Connections ());
@@ -218,7 +218,7 @@ namespace LY.Count.Android.Sdk {
 		/// Signature "()[Ljava/lang/String;" declares a String array return value.
 		/// </summary>
 		static IntPtr id_connections;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='connections' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='connections' and count(parameter)=0]"
 		[Register ("connections", "()[Ljava/lang/String;", "GetConnectionsHandler")]
 		public virtual unsafe string[] Connections ()
 		{
@@ -244,14 +244,14 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static IntPtr n_Events (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Same conversion as n_Connections, applied to the event strings.
 			return JNIEnv.NewArray (__this.Events ());
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_events;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='events' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='events' and count(parameter)=0]"
 		[Register ("events", "()[Ljava/lang/String;", "GetEventsHandler")]
 		public virtual unsafe string[] Events ()
 		{
@@ -277,7 +277,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static IntPtr n_EventsList (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Builds a Java List from the managed list and returns it as a local reference owned
 			// by the caller.
 			return global::Android.Runtime.JavaList<global::LY.Count.Android.Sdk.Event>.ToLocalJniHandle (__this.EventsList ());
@@ -289,7 +289,7 @@ namespace LY.Count.Android.Sdk {
 		/// Event.
 		/// </summary>
 		static IntPtr id_eventsList;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='eventsList' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='eventsList' and count(parameter)=0]"
 		[Register ("eventsList", "()Ljava/util/List;", "GetEventsListHandler")]
 		public virtual unsafe global::System.Collections.Generic.IList<global::LY.Count.Android.Sdk.Event> EventsList ()
 		{
@@ -317,7 +317,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static IntPtr n_GetPreference_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// The managed result is turned into a new Java string, which is returned as a local
 			// reference owned by Java.
@@ -326,7 +326,7 @@ namespace LY.Count.Android.Sdk {
 #pragma warning restore 0169
 
 		static IntPtr id_getPreference_Ljava_lang_String_;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='getPreference' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='getPreference' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("getPreference", "(Ljava/lang/String;)Ljava/lang/String;", "GetGetPreference_Ljava_lang_String_Handler")]
 		public unsafe virtual string GetPreference (string p0)
 		{
@@ -364,14 +364,14 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static void n_RemoveConnection_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.RemoveConnection (p0);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_removeConnection_Ljava_lang_String_;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='removeConnection' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='removeConnection' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("removeConnection", "(Ljava/lang/String;)V", "GetRemoveConnection_Ljava_lang_String_Handler")]
 		public unsafe virtual void RemoveConnection (string p0)
 		{
@@ -406,7 +406,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static void n_RemoveEvents_Ljava_util_Collection_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Wraps the incoming Java Collection as a managed collection of Event without taking
 			// ownership of the reference.
 			global::System.Collections.Generic.ICollection<global::LY.Count.Android.Sdk.Event> p0 = global::Android.Runtime.JavaCollection<global::LY.Count.Android.Sdk.Event>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -415,7 +415,7 @@ namespace LY.Count.Android.Sdk {
 #pragma warning restore 0169
 
 		static IntPtr id_removeEvents_Ljava_util_Collection_;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='removeEvents' and count(parameter)=1 and parameter[1][@type='java.util.Collection']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='removeEvents' and count(parameter)=1 and parameter[1][@type='java.util.Collection']]"
 		[Register ("removeEvents", "(Ljava/util/Collection;)V", "GetRemoveEvents_Ljava_util_Collection_Handler")]
 		public unsafe virtual void RemoveEvents (global::System.Collections.Generic.ICollection<global::LY.Count.Android.Sdk.Event> p0)
 		{
@@ -452,7 +452,7 @@ namespace LY.Count.Android.Sdk {
 		[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
 		static void n_SetPreference_Ljava_lang_String_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			global::LY.Count.Android.Sdk.SolverixStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.CountlyStore __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStore> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Both strings are copied out. The caller keeps ownership of the two JNI references.
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			string p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
@@ -461,7 +461,7 @@ namespace LY.Count.Android.Sdk {
 #pragma warning restore 0169
 
 		static IntPtr id_setPreference_Ljava_lang_String_Ljava_lang_String_;
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='SolverixStore']/method[@name='setPreference' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='CountlyStore']/method[@name='setPreference' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
 		[Register ("setPreference", "(Ljava/lang/String;Ljava/lang/String;)V", "GetSetPreference_Ljava_lang_String_Ljava_lang_String_Handler")]
 		public unsafe virtual void SetPreference (string p0, string p1)
 		{

@@ -7,26 +7,26 @@ namespace LY.Count.Android.Sdk {
 	/// </para>
 	/// </summary>
 	/// <java-name>
-	/// ly/count/android/sdk/Solverix
+	/// ly/count/android/sdk/Countly
 	/// </java-name>
-	[global::Android.Runtime.Register ("ly/count/android/sdk/Solverix", DoNotGenerateAcw=true)]
-	public partial class Solverix : global::Java.Lang.Object {
+	[global::Android.Runtime.Register ("ly/count/android/sdk/Countly", DoNotGenerateAcw=true)]
+	public partial class Countly : global::Java.Lang.Object {
 		/// <summary>
 		/// Constants marked with Register mirror Java static finals. Being C# const, their values
 		/// are compiled into every assembly that uses them, so changing one here does not reach
 		/// callers until they are rebuilt.
 		/// </summary>
 		[global::Android.Runtime.Register ("CONSENT_BROADCAST")]
-		public const string ConsentBroadcast = (string) "ly.count.android.sdk.Solverix.CONSENT_BROADCAST";
-		[global::Android.Runtime.Register ("SOLVERIX_SDK_NAME")]
-		protected const string SolverixSdkName = (string) "java-native-android";
-		[global::Android.Runtime.Register ("SOLVERIX_SDK_VERSION_STRING")]
-		public const string SolverixSdkVersionString = (string) "18.04";
+		public const string ConsentBroadcast = (string) "ly.count.android.sdk.Countly.CONSENT_BROADCAST";
+		[global::Android.Runtime.Register ("COUNTLY_SDK_NAME")]
+		protected const string CountlySdkName = (string) "java-native-android";
+		[global::Android.Runtime.Register ("COUNTLY_SDK_VERSION_STRING")]
+		public const string CountlySdkVersionString = (string) "18.04";
 		[global::Android.Runtime.Register ("DEFAULT_APP_VERSION")]
 		protected const string DefaultAppVersion = (string) "1.0";
 
 		[global::Android.Runtime.Register ("TAG")]
-		public const string Tag = (string) "Solverix";
+		public const string Tag = (string) "Countly";
 
 		static IntPtr certificatePinCertificates_jfieldId;
 		static IntPtr isAttributionEnabled_jfieldId;
@@ -84,27 +84,27 @@ namespace LY.Count.Android.Sdk {
 		static IntPtr id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_;
 		static IntPtr id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_;
 		static IntPtr id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_;
-		static Delegate cb_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ILly_count_android_sdk_SolverixStarRating_RatingCallback_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_;
-		static IntPtr id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ILly_count_android_sdk_SolverixStarRating_RatingCallback_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_;
-		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_;
-		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_;
-		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_Z;
-		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_Z;
-		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_ZIII;
-		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_ZIII;
-		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_;
-		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_;
-		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_Z;
-		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_Z;
-		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_I;
-		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_I;
+		static Delegate cb_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ILly_count_android_sdk_CountlyStarRating_RatingCallback_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_;
+		static IntPtr id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ILly_count_android_sdk_CountlyStarRating_RatingCallback_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_;
+		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_;
+		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_;
+		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_Z;
+		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_Z;
+		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_ZIII;
+		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_arrayLjava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_ZIII;
+		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_;
+		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_;
+		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_Z;
+		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_Z;
+		static Delegate cb_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_I;
+		static IntPtr id_initMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_I;
 		static Delegate cb_logException_Ljava_lang_Exception_;
 		static IntPtr id_logException_Ljava_lang_Exception_;
 		static IntPtr id_onCreate_Landroid_app_Activity_;
 		static Delegate cb_onRegistrationId_Ljava_lang_String_;
 		static IntPtr id_onRegistrationId_Ljava_lang_String_;
-		static Delegate cb_onRegistrationId_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_;
-		static IntPtr id_onRegistrationId_Ljava_lang_String_Lly_count_android_sdk_Solverix_SolverixMessagingMode_;
+		static Delegate cb_onRegistrationId_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_;
+		static IntPtr id_onRegistrationId_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_;
 		static Delegate cb_onStart_Landroid_app_Activity_;
 		static IntPtr id_onStart_Landroid_app_Activity_;
 		static IntPtr id_setConsent_arrayLjava_lang_String_Z;
@@ -144,8 +144,8 @@ namespace LY.Count.Android.Sdk {
 		static Delegate cb_setViewTracking_Z;
 		static IntPtr id_setViewTracking_Z;
 		static IntPtr id_sharedInstance;
-		static Delegate cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_;
-		static IntPtr id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_;
+		static Delegate cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_;
+		static IntPtr id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_;
 		static Delegate cb_stackOverflow;
 		static IntPtr id_stackOverflow;
 		static Delegate cb_startEvent_Ljava_lang_String_;
@@ -291,7 +291,7 @@ namespace LY.Count.Android.Sdk {
 				// FindClass resolves the class once and keeps a global reference in
 				// java_class_handle. Later reads only return the cached handle, so this property
 				// can run on every access.
-				return JNIEnv.FindClass ("ly/count/android/sdk/Solverix", ref java_class_handle);
+				return JNIEnv.FindClass ("ly/count/android/sdk/Countly", ref java_class_handle);
 			}
 		}
 
@@ -311,7 +311,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		protected override global::System.Type ThresholdType {
 			[global::System.Runtime.CompilerServices.MethodImpl (global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-			get { return typeof (Solverix); }
+			get { return typeof (Countly); }
 		}
 
 		/// <summary>
@@ -320,7 +320,7 @@ namespace LY.Count.Android.Sdk {
 		/// whether to take ownership of javaReference.
 		/// </summary>
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Style", "IDE0060:Remove unused parameter", Justification = "This is used in the actual connector")]
-		protected Solverix (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		protected Countly (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -344,8 +344,8 @@ namespace LY.Count.Android.Sdk {
 			// Java calls this when Java code reads the property on an instance backed by a managed
 			// subclass. The instance handle is only borrowed from the JNI frame, so DoNotTransfer
 			// leaves its ownership with the caller. The null-forgiving operator assumes the handle
-			// always maps to a live Solverix wrapper.
-			Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			// always maps to a live Countly wrapper.
+			Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Reading the virtual property here runs the managed override, if one exists. Java
 			// code therefore sees the subclass value, not the library default.
 			return __this.AutomaticStarRatingSessionLimit;
@@ -358,7 +358,7 @@ namespace LY.Count.Android.Sdk {
 		/// managed side, so whatever int the library holds comes back unchanged.
 		/// </summary>
 		public virtual unsafe int AutomaticStarRatingSessionLimit {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='getAutomaticStarRatingSessionLimit' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='getAutomaticStarRatingSessionLimit' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getAutomaticStarRatingSessionLimit", "()I", "GetGetAutomaticStarRatingSessionLimitHandler")]
 			get {
 				// The method ID is cached after the first lookup on class_ref. IDs stay valid
@@ -392,7 +392,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_GetDeviceID (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The returned string must be a new JNI reference that Java takes over. The managed
 			// string cannot be handed back directly.
 			return JNIEnv.NewString (__this.DeviceID);
@@ -401,7 +401,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr id_getDeviceID;
 		public virtual unsafe string DeviceID {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='getDeviceID' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='getDeviceID' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getDeviceID", "()Ljava/lang/String;", "GetGetDeviceIDHandler")]
 			get {
 				if (id_getDeviceID == IntPtr.Zero)
@@ -428,7 +428,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_GetDeviceIDType (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The enum value is turned into a local reference for Java to consume. A null
 			// DeviceIDType becomes a zero handle, which Java sees as null.
 			return JNIEnv.ToLocalJniHandle (__this.DeviceIDType);
@@ -443,7 +443,7 @@ namespace LY.Count.Android.Sdk {
 		/// getDeviceIDType
 		/// </java-name>
 		public virtual unsafe global::LY.Count.Android.Sdk.DeviceId.Type DeviceIDType {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='getDeviceIDType' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='getDeviceIDType' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getDeviceIDType", "()Lly/count/android/sdk/DeviceId$Type;", "GetGetDeviceIDTypeHandler")]
 			get {
 				if (id_getDeviceIDType == IntPtr.Zero)
@@ -470,7 +470,7 @@ namespace LY.Count.Android.Sdk {
 
 		static bool n_HasBeenCalledOnStart (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return __this.HasBeenCalledOnStart;
 		}
 #pragma warning restore 0169
@@ -481,7 +481,7 @@ namespace LY.Count.Android.Sdk {
 		/// library state and does not count managed calls.
 		/// </summary>
 		public virtual unsafe bool HasBeenCalledOnStart {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='hasBeenCalledOnStart' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='hasBeenCalledOnStart' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("hasBeenCalledOnStart", "()Z", "GetHasBeenCalledOnStartHandler")]
 			get {
 				if (id_hasBeenCalledOnStart == IntPtr.Zero)
@@ -508,7 +508,7 @@ namespace LY.Count.Android.Sdk {
 
 		static bool n_IsDeviceAppCrawler (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return __this.IsDeviceAppCrawler;
 		}
 #pragma warning restore 0169
@@ -519,7 +519,7 @@ namespace LY.Count.Android.Sdk {
 		/// ignored depends on separate settings.
 		/// </summary>
 		public virtual unsafe bool IsDeviceAppCrawler {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='isDeviceAppCrawler' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='isDeviceAppCrawler' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("isDeviceAppCrawler", "()Z", "GetIsDeviceAppCrawlerHandler")]
 			get {
 				if (id_isDeviceAppCrawler == IntPtr.Zero)
@@ -546,7 +546,7 @@ namespace LY.Count.Android.Sdk {
 
 		static bool n_IsHttpPostForced (IntPtr jnienv, IntPtr native__this)
 		{
-			Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return __this.IsHttpPostForced;
 		}
 #pragma warning restore 0169
@@ -557,7 +557,7 @@ namespace LY.Count.Android.Sdk {
 		/// through its setter.
 		/// </summary>
 		public virtual unsafe bool IsHttpPostForced {
-			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='isHttpPostForced' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='isHttpPostForced' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("isHttpPostForced", "()Z", "GetIsHttpPostForcedHandler")]
 			get {
 				if (id_isHttpPostForced == IntPtr.Zero)

@@ -2,16 +2,16 @@ using System;
 using Android.Runtime;
 
 namespace LY.Count.Android.Sdk {
-	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']"
-	public partial class Solverix : global::Java.Lang.Object {
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='enableCertificatePinning' and count(parameter)=1 and parameter[1][@type='java.util.List']]"
-		[global::Android.Runtime.Register ("enableCertificatePinning", "(Ljava/util/List;)Lly/count/android/sdk/Solverix;", "")]
-		public static unsafe global::LY.Count.Android.Sdk.Solverix? EnableCertificatePinning (global::System.Collections.Generic.IList<string>? p0)
+	// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']"
+	public partial class Countly : global::Java.Lang.Object {
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='enableCertificatePinning' and count(parameter)=1 and parameter[1][@type='java.util.List']]"
+		[global::Android.Runtime.Register ("enableCertificatePinning", "(Ljava/util/List;)Lly/count/android/sdk/Countly;", "")]
+		public static unsafe global::LY.Count.Android.Sdk.Countly? EnableCertificatePinning (global::System.Collections.Generic.IList<string>? p0)
 		{
 			// The static method ID is looked up once and cached. If two threads race here, both
 			// store the same ID, so the lookup is only repeated.
 			if (id_enableCertificatePinning_Ljava_util_List_ == IntPtr.Zero)
-				id_enableCertificatePinning_Ljava_util_List_ = JNIEnv.GetStaticMethodID (class_ref, "enableCertificatePinning", "(Ljava/util/List;)Lly/count/android/sdk/Solverix;");
+				id_enableCertificatePinning_Ljava_util_List_ = JNIEnv.GetStaticMethodID (class_ref, "enableCertificatePinning", "(Ljava/util/List;)Lly/count/android/sdk/Countly;");
 		
 			// This creates a new Java list holding copies of the strings. It is a local reference
 			// that the finally block must delete. Without that, repeated calls can overflow the
@@ -22,7 +22,7 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (native_p0);
 				// TransferLocalRef hands the returned local reference to the wrapper, so it must
 				// not be deleted here as well.
-				global::LY.Count.Android.Sdk.Solverix __ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enableCertificatePinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
+				global::LY.Count.Android.Sdk.Countly __ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enableCertificatePinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -51,27 +51,27 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static global::System.IntPtr n_EnableCrashReporting (global::System.IntPtr jnienv, global::System.IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The returned wrapper is turned into a fresh local handle. If the override returns
 			// null, Java receives a null reference.
 			return JNIEnv.ToLocalJniHandle (__this.EnableCrashReporting ());
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='enableCrashReporting' and count(parameter)=0]"
-		[global::Android.Runtime.Register ("enableCrashReporting", "()Lly/count/android/sdk/Solverix;", "GetEnableCrashReportingHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? EnableCrashReporting ()
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='enableCrashReporting' and count(parameter)=0]"
+		[global::Android.Runtime.Register ("enableCrashReporting", "()Lly/count/android/sdk/Countly;", "GetEnableCrashReportingHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly? EnableCrashReporting ()
 		{
 			// This is the same lazy, cache-once ID lookup as the static methods. The cached ID
 			// belongs to class_ref and is valid only on the exact bound type.
 			if (id_enableCrashReporting == IntPtr.Zero)
-				id_enableCrashReporting = JNIEnv.GetMethodID (class_ref, "enableCrashReporting", "()Lly/count/android/sdk/Solverix;");
+				id_enableCrashReporting = JNIEnv.GetMethodID (class_ref, "enableCrashReporting", "()Lly/count/android/sdk/Countly;");
 			// Virtual dispatch is used only when this object is exactly the bound type. For a
 			// managed subclass, the call goes non-virtually to the Java implementation in
 			// ThresholdClass. Otherwise Java would route the call back into the managed override
 			// and recurse forever.
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_enableCrashReporting), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_enableCrashReporting), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableCrashReporting", "()Lly/count/android/sdk/Solverix;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableCrashReporting", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
 		}
 		static Delegate? cb_enableParameterTamperingProtection_Ljava_lang_String_;
 		static Delegate GetEnableParameterTamperingProtection_Ljava_lang_String_Handler ()
@@ -89,18 +89,18 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static global::System.IntPtr n_EnableParameterTamperingProtection_Ljava_lang_String_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The Java string is copied, so the managed value does not depend on the caller's
 			// reference after this line.
 			global::System.String p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			return JNIEnv.ToLocalJniHandle (__this.EnableParameterTamperingProtection (p0));
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='enableParameterTamperingProtection' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetEnableParameterTamperingProtection_Ljava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? EnableParameterTamperingProtection (string? p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='enableParameterTamperingProtection' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		[global::Android.Runtime.Register ("enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetEnableParameterTamperingProtection_Ljava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly? EnableParameterTamperingProtection (string? p0)
 		{
 			if (id_enableParameterTamperingProtection_Ljava_lang_String_ == IntPtr.Zero)
-				id_enableParameterTamperingProtection_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_enableParameterTamperingProtection_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// A new Java string is created from the managed one, and the finally block deletes
 			// this local reference. No KeepAlive is needed because Java holds its own copy of the
 			// characters.
@@ -111,21 +111,21 @@ namespace LY.Count.Android.Sdk {
 				// The subclass check is the same as in EnableCrashReporting. The non-virtual path
 				// looks up its method ID on every call and never caches it.
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_enableParameterTamperingProtection_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_enableParameterTamperingProtection_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='enablePublicKeyPinning' and count(parameter)=1 and parameter[1][@type='java.util.List']]"
-		[global::Android.Runtime.Register ("enablePublicKeyPinning", "(Ljava/util/List;)Lly/count/android/sdk/Solverix;", "")]
-		public static unsafe global::LY.Count.Android.Sdk.Solverix? EnablePublicKeyPinning (global::System.Collections.Generic.IList<string>? p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='enablePublicKeyPinning' and count(parameter)=1 and parameter[1][@type='java.util.List']]"
+		[global::Android.Runtime.Register ("enablePublicKeyPinning", "(Ljava/util/List;)Lly/count/android/sdk/Countly;", "")]
+		public static unsafe global::LY.Count.Android.Sdk.Countly? EnablePublicKeyPinning (global::System.Collections.Generic.IList<string>? p0)
 		{
 			// This is the same pattern as EnableCertificatePinning: a static call with a lazily
 			// cached static method ID.
 			if (id_enablePublicKeyPinning_Ljava_util_List_ == IntPtr.Zero)
-				id_enablePublicKeyPinning_Ljava_util_List_ = JNIEnv.GetStaticMethodID (class_ref, "enablePublicKeyPinning", "(Ljava/util/List;)Lly/count/android/sdk/Solverix;");
+				id_enablePublicKeyPinning_Ljava_util_List_ = JNIEnv.GetStaticMethodID (class_ref, "enablePublicKeyPinning", "(Ljava/util/List;)Lly/count/android/sdk/Countly;");
 		
 			// This is a new local list reference that the finally block deletes. p0 stays alive
 			// until then through KeepAlive.
@@ -133,7 +133,7 @@ namespace LY.Count.Android.Sdk {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				global::LY.Count.Android.Sdk.Solverix __ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enablePublicKeyPinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
+				global::LY.Count.Android.Sdk.Countly __ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enablePublicKeyPinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -158,12 +158,12 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static bool n_EndEvent_Ljava_lang_String_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.String p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			bool __ret = __this.EndEvent (p0);
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='endEvent' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='endEvent' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("endEvent", "(Ljava/lang/String;)Z", "GetEndEvent_Ljava_lang_String_Handler")]
 		public virtual unsafe bool EndEvent (string? p0)
 		{
@@ -200,7 +200,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static bool n_EndEvent_Ljava_lang_String_Ljava_util_Map_ID (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0, global::System.IntPtr native_p1, int p2, double p3)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.String p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			// The Java map is wrapped for managed use without taking ownership of the caller's
 			// reference. A null map gives a null dictionary.
@@ -208,7 +208,7 @@ namespace LY.Count.Android.Sdk {
 			bool __ret = __this.EndEvent (p0, p1, p2, p3);
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='endEvent' and count(parameter)=4 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.util.Map'] and parameter[3][@type='int'] and parameter[4][@type='double']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='endEvent' and count(parameter)=4 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.util.Map'] and parameter[3][@type='int'] and parameter[4][@type='double']]"
 		[global::Android.Runtime.Register ("endEvent", "(Ljava/lang/String;Ljava/util/Map;ID)Z", "GetEndEvent_Ljava_lang_String_Ljava_util_Map_IDHandler")]
 		public virtual unsafe bool EndEvent (string? p0, global::System.Collections.Generic.IDictionary<string, string>? p1, int p2, double p3)
 		{
@@ -255,12 +255,12 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static bool n_GetConsent_Ljava_lang_String_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.String p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			bool __ret = __this.GetConsent (p0);
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='getConsent' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='getConsent' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getConsent", "(Ljava/lang/String;)Z", "GetGetConsent_Ljava_lang_String_Handler")]
 		public virtual unsafe bool GetConsent (string? p0)
 		{
@@ -293,7 +293,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static global::System.IntPtr n_GiveConsent_arrayLjava_lang_String_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.String[]? p0 = (string[]?) JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (string));
 			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GiveConsent (p0));
 			// Any changes the override made to the managed array are written back into the
@@ -303,21 +303,21 @@ namespace LY.Count.Android.Sdk {
 				JNIEnv.CopyArray (p0, native_p0);
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='giveConsent' and count(parameter)=1 and parameter[1][@type='java.lang.String[]']]"
-		[global::Android.Runtime.Register ("giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetGiveConsent_arrayLjava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? GiveConsent (string[]? p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='giveConsent' and count(parameter)=1 and parameter[1][@type='java.lang.String[]']]"
+		[global::Android.Runtime.Register ("giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetGiveConsent_arrayLjava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly? GiveConsent (string[]? p0)
 		{
 			if (id_giveConsent_arrayLjava_lang_String_ == IntPtr.Zero)
-				id_giveConsent_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_giveConsent_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// This creates a new Java array holding copies of the strings.
 			IntPtr native_p0 = JNIEnv.NewArray (p0);
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_giveConsent_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_giveConsent_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// After the call, the Java array is copied back into p0 so that changes made on
 				// the Java side reach the caller. The local reference is deleted only inside this
@@ -344,10 +344,10 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static void n_Halt (global::System.IntPtr jnienv, global::System.IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			__this.Halt ();
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='halt' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='halt' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("halt", "()V", "GetHaltHandler")]
 		public virtual unsafe void Halt ()
 		{
@@ -372,11 +372,11 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static bool n_IfShouldIgnoreCrawlers (global::System.IntPtr jnienv, global::System.IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			bool __ret = __this.IfShouldIgnoreCrawlers ();
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='ifShouldIgnoreCrawlers' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='ifShouldIgnoreCrawlers' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ifShouldIgnoreCrawlers", "()Z", "GetIfShouldIgnoreCrawlersHandler")]
 		public virtual unsafe bool IfShouldIgnoreCrawlers ()
 		{
@@ -405,7 +405,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static global::System.IntPtr n_Init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0, global::System.IntPtr native_p1, global::System.IntPtr native_p2)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// An existing managed wrapper for the context may be returned here instead of a new
 			// one.
 			global::Android.Content.Context? p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -414,12 +414,12 @@ namespace LY.Count.Android.Sdk {
 			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2));
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='init' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? Init (global::Android.Content.Context? p0, string? p1, string? p2)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='init' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String']]"
+		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly? Init (global::Android.Content.Context? p0, string? p1, string? p2)
 		{
 			if (id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// Only the strings need new Java references. The context already has a Java handle and
 			// is passed straight through.
 			IntPtr native_p1 = JNIEnv.NewString (p1);
@@ -432,9 +432,9 @@ namespace LY.Count.Android.Sdk {
 				__args [1] = new JValue (native_p1);
 				__args [2] = new JValue (native_p2);
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p2);
@@ -457,7 +457,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static global::System.IntPtr n_Init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0, global::System.IntPtr native_p1, global::System.IntPtr native_p2, global::System.IntPtr native_p3)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Android.Content.Context? p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p2 = JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
@@ -465,12 +465,12 @@ namespace LY.Count.Android.Sdk {
 			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3));
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='init' and count(parameter)=4 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String']]"
-		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? Init (global::Android.Content.Context? p0, string? p1, string? p2, string? p3)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='init' and count(parameter)=4 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String']]"
+		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly? Init (global::Android.Content.Context? p0, string? p1, string? p2, string? p3)
 		{
 			if (id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// Three new local string references are created here. All three are deleted in the
 			// finally block, including when the call throws.
 			IntPtr native_p1 = JNIEnv.NewString (p1);
@@ -483,9 +483,9 @@ namespace LY.Count.Android.Sdk {
 				__args [2] = new JValue (native_p2);
 				__args [3] = new JValue (native_p3);
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p2);
@@ -508,7 +508,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static global::System.IntPtr n_Init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ (global::System.IntPtr jnienv, global::System.IntPtr native__this, global::System.IntPtr native_p0, global::System.IntPtr native_p1, global::System.IntPtr native_p2, global::System.IntPtr native_p3, global::System.IntPtr native_p4)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Android.Content.Context? p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p2 = JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
@@ -516,17 +516,17 @@ namespace LY.Count.Android.Sdk {
 			// The Java enum value is mapped to its managed binding wrapper without taking
 			// ownership of the reference.
 			global::LY.Count.Android.Sdk.DeviceId.Type p4 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (native_p4, JniHandleOwnership.DoNotTransfer)!;
-			// The returned Solverix is passed back as a new local reference, or as null if the
+			// The returned Countly is passed back as a new local reference, or as null if the
 			// override returns null.
 			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3, p4));
 			return __ret;
 		}
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='init' and count(parameter)=5 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String'] and parameter[5][@type='ly.count.android.sdk.DeviceId.Type']]"
-		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Solverix;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix? Init (global::Android.Content.Context? p0, string? p1, string? p2, string? p3, global::LY.Count.Android.Sdk.DeviceId.Type? p4)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='init' and count(parameter)=5 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String'] and parameter[5][@type='ly.count.android.sdk.DeviceId.Type']]"
+		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Countly;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly? Init (global::Android.Content.Context? p0, string? p1, string? p2, string? p3, global::LY.Count.Android.Sdk.DeviceId.Type? p4)
 		{
 			if (id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ == IntPtr.Zero)
-				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Solverix;");
+				id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_ = JNIEnv.GetMethodID (class_ref, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Countly;");
 			IntPtr native_p1 = JNIEnv.NewString (p1);
 			IntPtr native_p2 = JNIEnv.NewString (p2);
 			IntPtr native_p3 = JNIEnv.NewString (p3);
@@ -538,9 +538,9 @@ namespace LY.Count.Android.Sdk {
 				__args [3] = new JValue (native_p3);
 				__args [4] = new JValue (p4);
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p2);

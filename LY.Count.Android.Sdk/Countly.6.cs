@@ -2,13 +2,13 @@ using System;
 using Android.Runtime;
 
 namespace LY.Count.Android.Sdk {
-	public partial class Solverix : global::Java.Lang.Object {
+	public partial class Countly : global::Java.Lang.Object {
 		/// <summary>
 		/// <para>Names for features that can be controlled individually (for example with disableForDeviceID(s))</para>
 		/// </summary>
-		// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/class[@name='Solverix.SolverixFeatureNames']"
-		[global::Android.Runtime.Register ("ly/count/android/sdk/Solverix$SolverixFeatureNames", DoNotGenerateAcw=true)]
-		public class SolverixFeatureNames : global::Java.Lang.Object {
+		// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/class[@name='Countly.CountlyFeatureNames']"
+		[global::Android.Runtime.Register ("ly/count/android/sdk/Countly$CountlyFeatureNames", DoNotGenerateAcw=true)]
+		public class CountlyFeatureNames : global::Java.Lang.Object {
 
 			/// <summary>
 			/// Caches the global class reference that FindClass fills on first use, so later reads
@@ -17,7 +17,7 @@ namespace LY.Count.Android.Sdk {
 			internal static IntPtr java_class_handle;
 			internal static IntPtr class_ref {
 				get {
-					return JNIEnv.FindClass ("ly/count/android/sdk/Solverix$SolverixFeatureNames", ref java_class_handle);
+					return JNIEnv.FindClass ("ly/count/android/sdk/Countly$CountlyFeatureNames", ref java_class_handle);
 				}
 			}
 
@@ -30,22 +30,22 @@ namespace LY.Count.Android.Sdk {
 			}
 
 			protected override global::System.Type ThresholdType {
-				get { return typeof (SolverixFeatureNames); }
+				get { return typeof (CountlyFeatureNames); }
 			}
 
 			/// <summary>
 			/// Wraps an existing Java object. The transfer mode decides whether this wrapper takes
 			/// over the incoming reference or leaves it to the caller.
 			/// </summary>
-			protected SolverixFeatureNames (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+			protected CountlyFeatureNames (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 			static IntPtr id_ctor;
 			/// <java-name>
 			/// &lt;init&gt;
 			/// </java-name>
-			// Metadata.xml XPath constructor reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/class[@name='Solverix.SolverixFeatureNames']/constructor[@name='Solverix.SolverixFeatureNames' and count(parameter)=0]"
+			// Metadata.xml XPath constructor reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/class[@name='Countly.CountlyFeatureNames']/constructor[@name='Countly.CountlyFeatureNames' and count(parameter)=0]"
 			[Register (".ctor", "()V", "")]
-			public SolverixFeatureNames () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			public CountlyFeatureNames () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				// A non-zero Handle means the Java side already created the object and is
 				// activating this managed peer, so no second Java instance may be created.
@@ -55,7 +55,7 @@ namespace LY.Count.Android.Sdk {
 				// A managed subclass needs a Java instance of its own registered type rather than
 				// of this class. Creation goes through the subclass type and the "()V" signature,
 				// so the Java constructor of that subclass runs.
-				if (GetType () != typeof (SolverixFeatureNames)) {
+				if (GetType () != typeof (CountlyFeatureNames)) {
 					SetHandle (
 							global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "()V"),
 							JniHandleOwnership.TransferLocalRef);
@@ -123,11 +123,11 @@ namespace LY.Count.Android.Sdk {
 			public const string Views = (string) "views";
 		}
 		/// <summary>
-		/// <para>Specify which mode to run Solverix in</para>
+		/// <para>Specify which mode to run Countly in</para>
 		/// </summary>
-		// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/class[@name='Solverix.SolverixMessagingMode']"
-		[global::Android.Runtime.Register ("ly/count/android/sdk/Solverix$SolverixMessagingMode", DoNotGenerateAcw=true)]
-		public sealed partial class SolverixMessagingMode : global::Java.Lang.Enum {
+		// Metadata.xml XPath class reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/class[@name='Countly.CountlyMessagingMode']"
+		[global::Android.Runtime.Register ("ly/count/android/sdk/Countly$CountlyMessagingMode", DoNotGenerateAcw=true)]
+		public sealed partial class CountlyMessagingMode : global::Java.Lang.Enum {
 			/// <summary>
 			/// Holds the class reference that the enum constant getters below use. It is filled on
 			/// the first access to class_ref.
@@ -135,7 +135,7 @@ namespace LY.Count.Android.Sdk {
 			internal static IntPtr java_class_handle;
 			internal static IntPtr class_ref {
 				get {
-					return JNIEnv.FindClass ("ly/count/android/sdk/Solverix$SolverixMessagingMode", ref java_class_handle);
+					return JNIEnv.FindClass ("ly/count/android/sdk/Countly$CountlyMessagingMode", ref java_class_handle);
 				}
 			}
 
@@ -144,10 +144,10 @@ namespace LY.Count.Android.Sdk {
 			}
 
 			protected override global::System.Type ThresholdType {
-				get { return typeof (SolverixMessagingMode); }
+				get { return typeof (CountlyMessagingMode); }
 			}
 
-			internal SolverixMessagingMode (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+			internal CountlyMessagingMode (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 			/// <summary>
 			/// Java method and field IDs are looked up once and then cached, because a JNI lookup
@@ -162,16 +162,16 @@ namespace LY.Count.Android.Sdk {
 			/// PRODUCTION
 			/// </java-name>
 			[Register ("PRODUCTION")]
-			public static global::LY.Count.Android.Sdk.Solverix.SolverixMessagingMode Production {
+			public static global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode Production {
 				// Each read fetches the static Java field again. The returned wrapper stands for
 				// the same Java enum constant every time, so compare the values and not the
 				// wrapper objects.
 				get {
 					if (PRODUCTION_jfieldId == IntPtr.Zero)
-						PRODUCTION_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PRODUCTION", "Lly/count/android/sdk/Solverix$SolverixMessagingMode;");
+						PRODUCTION_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PRODUCTION", "Lly/count/android/sdk/Countly$CountlyMessagingMode;");
 					// TransferLocalRef hands the local reference returned by GetStaticObjectField
 					// to the wrapper, which then releases it.
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix.SolverixMessagingMode> (JNIEnv.GetStaticObjectField (class_ref, PRODUCTION_jfieldId), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode> (JNIEnv.GetStaticObjectField (class_ref, PRODUCTION_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 			}
 
@@ -179,23 +179,23 @@ namespace LY.Count.Android.Sdk {
 			/// TEST
 			/// </java-name>
 			[Register ("TEST")]
-			public static global::LY.Count.Android.Sdk.Solverix.SolverixMessagingMode Test {
+			public static global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode Test {
 				get {
 					if (TEST_jfieldId == IntPtr.Zero)
-						TEST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "TEST", "Lly/count/android/sdk/Solverix$SolverixMessagingMode;");
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix.SolverixMessagingMode> (JNIEnv.GetStaticObjectField (class_ref, TEST_jfieldId), JniHandleOwnership.TransferLocalRef);
+						TEST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "TEST", "Lly/count/android/sdk/Countly$CountlyMessagingMode;");
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode> (JNIEnv.GetStaticObjectField (class_ref, TEST_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='setRequiresConsent' and count(parameter)=1 and parameter[1][@type='boolean']]"
-		[Register ("setRequiresConsent", "(Z)Lly/count/android/sdk/Solverix;", "GetSetRequiresConsent_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetRequiresConsent (bool p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='setRequiresConsent' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		[Register ("setRequiresConsent", "(Z)Lly/count/android/sdk/Countly;", "GetSetRequiresConsent_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetRequiresConsent (bool p0)
 		{
 			// The method ID is resolved against this class once and cached. The nonvirtual branch
 			// below resolves its ID again on every call.
 			if (id_setRequiresConsent_Z == IntPtr.Zero)
-				id_setRequiresConsent_Z = JNIEnv.GetMethodID (class_ref, "setRequiresConsent", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setRequiresConsent_Z = JNIEnv.GetMethodID (class_ref, "setRequiresConsent", "(Z)Lly/count/android/sdk/Countly;");
 
 			try {
 				JValue* __args = stackalloc JValue [1];
@@ -206,9 +206,9 @@ namespace LY.Count.Android.Sdk {
 				// because a virtual call would dispatch back into the managed override and
 				// recurse.
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setRequiresConsent_Z, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setRequiresConsent_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiresConsent", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiresConsent", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -232,8 +232,8 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static IntPtr n_SetShouldIgnoreCrawlers_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			// The returned Solverix becomes a new local reference, which Java then owns as the
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			// The returned Countly becomes a new local reference, which Java then owns as the
 			// method's return value.
 			return JNIEnv.ToLocalJniHandle (__this.SetShouldIgnoreCrawlers (p0));
 		}
@@ -248,26 +248,26 @@ namespace LY.Count.Android.Sdk {
 		/// <para>NOTE: This has to be called before Init</para>
 		/// </summary>
 		/// <returns>
-		/// <para>Returns the same Solverix object for convenient linking</para>
+		/// <para>Returns the same Countly object for convenient linking</para>
 		/// </returns>
 		/// <since version="1.0.6"/>
 		/// <java-name>
 		/// setShouldIgnoreCrawlers
 		/// </java-name>
-		[Register ("setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Solverix;", "GetSetShouldIgnoreCrawlers_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetShouldIgnoreCrawlers (bool p0)
+		[Register ("setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Countly;", "GetSetShouldIgnoreCrawlers_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetShouldIgnoreCrawlers (bool p0)
 		{
 			if (id_setShouldIgnoreCrawlers_Z == IntPtr.Zero)
-				id_setShouldIgnoreCrawlers_Z = JNIEnv.GetMethodID (class_ref, "setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setShouldIgnoreCrawlers_Z = JNIEnv.GetMethodID (class_ref, "setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Countly;");
 
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
 
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setShouldIgnoreCrawlers_Z, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setShouldIgnoreCrawlers_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -285,7 +285,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_SetStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The strings are read without taking ownership of the JNI references. A null Java
 			// string arrives here as null even though the managed signature does not allow null.
 			string? p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -299,17 +299,17 @@ namespace LY.Count.Android.Sdk {
 		/// <para>Set texts to customise dialog pop-up when star-rating dialog is shown.</para>
 		/// </summary>
 		/// <returns>
-		/// <para>Return same Solverix object for convenient linking</para>
+		/// <para>Return same Countly object for convenient linking</para>
 		/// </returns>
 		/// <since version="1.0.6"/>
 		/// <java-name>
 		/// setStarRatingDialogTexts
 		/// </java-name>
-		[Register ("setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetSetStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetStarRatingDialogTexts (string p0, string p1, string p2)
+		[Register ("setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetSetStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetStarRatingDialogTexts (string p0, string p1, string p2)
 		{
 			if (id_setStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-				id_setStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_setStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// Each managed string becomes a new Java local reference, and the finally block must
 			// delete it. Without that, repeated calls on a long-lived native thread fill the local
 			// reference table.
@@ -322,13 +322,13 @@ namespace LY.Count.Android.Sdk {
 				__args [1] = new JValue (native_p1);
 				__args [2] = new JValue (native_p2);
 
-				global::LY.Count.Android.Sdk.Solverix __retval;
+				global::LY.Count.Android.Sdk.Countly __retval;
 				// The same exact-type check decides between a virtual call and a nonvirtual call,
 				// as in SetRequiresConsent.
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef) !;
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef) !;
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef) !;
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef) !;
 				return __retval;
 			} finally {
 				// Deleting the references in finally frees them even when the Java call throws.
@@ -348,7 +348,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_SetStarRatingDisableAskingForEachAppVersion_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return JNIEnv.ToLocalJniHandle (__this.SetStarRatingDisableAskingForEachAppVersion (p0));
 		}
 #pragma warning restore 0169
@@ -357,26 +357,26 @@ namespace LY.Count.Android.Sdk {
 		/// <para>Set if users can be asked for a rating for each app version</para>
 		/// </summary>
 		/// <returns>
-		/// <para>Returns same Solverix object for convenient linking</para>
+		/// <para>Returns same Countly object for convenient linking</para>
 		/// </returns>
 		/// <since version="1.0.6"/>
 		/// <java-name>
 		/// setStarRatingDisableAskingForEachAppVersion
 		/// </java-name>
-		[Register ("setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Solverix;", "GetSetStarRatingDisableAskingForEachAppVersion_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetStarRatingDisableAskingForEachAppVersion (bool p0)
+		[Register ("setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Countly;", "GetSetStarRatingDisableAskingForEachAppVersion_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetStarRatingDisableAskingForEachAppVersion (bool p0)
 		{
 			if (id_setStarRatingDisableAskingForEachAppVersion_Z == IntPtr.Zero)
-				id_setStarRatingDisableAskingForEachAppVersion_Z = JNIEnv.GetMethodID (class_ref, "setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setStarRatingDisableAskingForEachAppVersion_Z = JNIEnv.GetMethodID (class_ref, "setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Countly;");
 
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
 
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setStarRatingDisableAskingForEachAppVersion_Z, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setStarRatingDisableAskingForEachAppVersion_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -391,7 +391,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_SetUserData_Ljava_util_Map_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// A Java Map arrives as a managed dictionary view over the Java object. It is not
 			// copied, so it is only valid while the JNI reference is.
 			global::System.Collections.Generic.IDictionary<string, string>? p0 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
@@ -403,17 +403,17 @@ namespace LY.Count.Android.Sdk {
 		/// <para>Set data for  user profile</para>
 		/// </summary>
 		/// <returns>
-		/// <para>Returns same Solverix object for convenient linking</para>
+		/// <para>Returns same Countly object for convenient linking</para>
 		/// </returns>
 		/// <since version="1.0.6"/>
 		/// <java-name>
 		/// setUserData
 		/// </java-name>
-		[Register ("setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;", "GetSetUserData_Ljava_util_Map_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetUserData (global::System.Collections.Generic.IDictionary<string, string>? p0)
+		[Register ("setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;", "GetSetUserData_Ljava_util_Map_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetUserData (global::System.Collections.Generic.IDictionary<string, string>? p0)
 		{
 			if (id_setUserData_Ljava_util_Map_ == IntPtr.Zero)
-				id_setUserData_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;");
+				id_setUserData_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;");
 			// The managed dictionary is turned into a Java Map local reference. The finally block
 			// deletes that reference after the call.
 			IntPtr native_p0 = global::Android.Runtime.JavaDictionary<string, string>.ToLocalJniHandle (p0);
@@ -421,11 +421,11 @@ namespace LY.Count.Android.Sdk {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
 
-				global::LY.Count.Android.Sdk.Solverix __retval;
+				global::LY.Count.Android.Sdk.Countly __retval;
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef) !;
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef) !;
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef) !;
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef) !;
 				// KeepAlive stops the collector from reclaiming the managed dictionary until the
 				// Java call has returned.
 				global::System.GC.KeepAlive (p0);
@@ -445,7 +445,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_SetUserData_Ljava_util_Map_Ljava_util_Map_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.Collections.Generic.IDictionary<string, string>? p0 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			global::System.Collections.Generic.IDictionary<string, string>? p1 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p1, JniHandleOwnership.DoNotTransfer)!;
 			return JNIEnv.ToLocalJniHandle (__this.SetUserData (p0, p1));
@@ -456,17 +456,17 @@ namespace LY.Count.Android.Sdk {
 		/// <para>Set user data and custom key values for user profile</para>
 		/// </summary>
 		/// <returns>
-		/// <para>Returns same Solverix object for convenient linking</para>
+		/// <para>Returns same Countly object for convenient linking</para>
 		/// </returns>
 		/// <since version="1.0.6"/>
 		/// <java-name>
 		/// setUserData
 		/// </java-name>
-		[Register ("setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Solverix;", "GetSetUserData_Ljava_util_Map_Ljava_util_Map_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetUserData (global::System.Collections.Generic.IDictionary<string, string>? p0, global::System.Collections.Generic.IDictionary<string, string>? p1)
+		[Register ("setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Countly;", "GetSetUserData_Ljava_util_Map_Ljava_util_Map_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetUserData (global::System.Collections.Generic.IDictionary<string, string>? p0, global::System.Collections.Generic.IDictionary<string, string>? p1)
 		{
 			if (id_setUserData_Ljava_util_Map_Ljava_util_Map_ == IntPtr.Zero)
-				id_setUserData_Ljava_util_Map_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Solverix;");
+				id_setUserData_Ljava_util_Map_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Countly;");
 			// Each map is turned into a separate local reference, and each one is deleted in the
 			// finally block.
 			IntPtr native_p0 = global::Android.Runtime.JavaDictionary<string, string>.ToLocalJniHandle (p0);
@@ -476,11 +476,11 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (native_p0);
 				__args [1] = new JValue (native_p1);
 
-				global::LY.Count.Android.Sdk.Solverix __retval;
+				global::LY.Count.Android.Sdk.Countly __retval;
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setUserData_Ljava_util_Map_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef) !;
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setUserData_Ljava_util_Map_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef) !;
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef) !;
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef) !;
 				// Both dictionaries are kept alive until the Java call has returned.
 				global::System.GC.KeepAlive (p0);
 				global::System.GC.KeepAlive (p1);
@@ -501,7 +501,7 @@ namespace LY.Count.Android.Sdk {
 
 		static IntPtr n_SetViewTracking_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			return JNIEnv.ToLocalJniHandle (__this.SetViewTracking (p0));
 		}
 #pragma warning restore 0169
@@ -510,62 +510,62 @@ namespace LY.Count.Android.Sdk {
 		/// <para>Set to automatically track views and record a view event when a view (activity) is shown (needs API level >= 16)</para>
 		/// </summary>
 		/// <returns>
-		/// <para>Returns same Solverix object for convenient linking</para>
+		/// <para>Returns same Countly object for convenient linking</para>
 		/// </returns>
 		/// <since version="1.0.6"/>
 		/// <java-name>
 		/// setViewTracking
 		/// </java-name>
-		[Register ("setViewTracking", "(Z)Lly/count/android/sdk/Solverix;", "GetSetViewTracking_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetViewTracking (bool p0)
+		[Register ("setViewTracking", "(Z)Lly/count/android/sdk/Countly;", "GetSetViewTracking_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetViewTracking (bool p0)
 		{
 			if (id_setViewTracking_Z == IntPtr.Zero)
-				id_setViewTracking_Z = JNIEnv.GetMethodID (class_ref, "setViewTracking", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setViewTracking_Z = JNIEnv.GetMethodID (class_ref, "setViewTracking", "(Z)Lly/count/android/sdk/Countly;");
 
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
 
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (Handle, id_setViewTracking_Z, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setViewTracking_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setViewTracking", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setViewTracking", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='sharedInstance' and count(parameter)=0]"
-		[Register ("sharedInstance", "()Lly/count/android/sdk/Solverix;", "")]
-		public static unsafe global::LY.Count.Android.Sdk.Solverix SharedInstance ()
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='sharedInstance' and count(parameter)=0]"
+		[Register ("sharedInstance", "()Lly/count/android/sdk/Countly;", "")]
+		public static unsafe global::LY.Count.Android.Sdk.Countly SharedInstance ()
 		{
 			// This is a static call, so there is no subclass branch. The ID is looked up on
 			// class_ref only once.
 			if (id_sharedInstance == IntPtr.Zero)
-				id_sharedInstance = JNIEnv.GetStaticMethodID (class_ref, "sharedInstance", "()Lly/count/android/sdk/Solverix;");
+				id_sharedInstance = JNIEnv.GetStaticMethodID (class_ref, "sharedInstance", "()Lly/count/android/sdk/Countly;");
 
 			try {
 				// Wraps the Java instance that the Java method returns. Whether calls return the
 				// same object depends on the Java side.
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallStaticObjectMethod  (class_ref, id_sharedInstance), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_sharedInstance), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
 
 #pragma warning disable 0169
-		static Delegate GetShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_Handler ()
+		static Delegate GetShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_Handler ()
 		{
-			if (cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_ == null)
-				cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr>) n_ShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_);
-			return cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_;
+			if (cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_ == null)
+				cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr>) n_ShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_);
+			return cb_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_;
 		}
 
-		static void n_ShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+		static void n_ShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The activity and the callback are wrapped without taking ownership, because JNI owns
 			// these references for the duration of the call.
 			global::Android.App.Activity? p0 = global::Java.Lang.Object.GetObject<global::Android.App.Activity> (native_p0, JniHandleOwnership.DoNotTransfer)!;
-			global::LY.Count.Android.Sdk.SolverixStarRating.IRatingCallback? p1 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.SolverixStarRating.IRatingCallback> (native_p1, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.CountlyStarRating.IRatingCallback? p1 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.CountlyStarRating.IRatingCallback> (native_p1, JniHandleOwnership.DoNotTransfer)!;
 			__this.ShowStarRating (p0, p1);
 		}
 #pragma warning restore 0169
@@ -577,11 +577,11 @@ namespace LY.Count.Android.Sdk {
 		/// <java-name>
 		/// showStarRating
 		/// </java-name>
-		[Register ("showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/SolverixStarRating$RatingCallback;)V", "GetShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_Handler")]
-		public virtual unsafe void ShowStarRating (global::Android.App.Activity? p0, global::LY.Count.Android.Sdk.SolverixStarRating.IRatingCallback? p1)
+		[Register ("showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/CountlyStarRating$RatingCallback;)V", "GetShowStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_Handler")]
+		public virtual unsafe void ShowStarRating (global::Android.App.Activity? p0, global::LY.Count.Android.Sdk.CountlyStarRating.IRatingCallback? p1)
 		{
-			if (id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_ == IntPtr.Zero)
-				id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_ = JNIEnv.GetMethodID (class_ref, "showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/SolverixStarRating$RatingCallback;)V");
+			if (id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_ == IntPtr.Zero)
+				id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_ = JNIEnv.GetMethodID (class_ref, "showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/CountlyStarRating$RatingCallback;)V");
 
 			try {
 				JValue* __args = stackalloc JValue [2];
@@ -591,9 +591,9 @@ namespace LY.Count.Android.Sdk {
 				__args [1] = new JValue (p1);
 
 				if (((object) this).GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod  (Handle, id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_SolverixStarRating_RatingCallback_, __args);
+					JNIEnv.CallVoidMethod  (Handle, id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_, __args);
 				else
-					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/SolverixStarRating$RatingCallback;)V"), __args);
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/CountlyStarRating$RatingCallback;)V"), __args);
 			} finally {
 				// KeepAlive holds the activity and callback wrappers until the Java call has
 				// finished, so their handles stay valid during the call.
@@ -616,12 +616,12 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static void n_StackOverflow (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			__this.StackOverflow ();
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='stackOverflow' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='stackOverflow' and count(parameter)=0]"
 		[Register ("stackOverflow", "()V", "GetStackOverflowHandler")]
 		public virtual unsafe void StackOverflow ()
 		{
@@ -652,7 +652,7 @@ namespace LY.Count.Android.Sdk {
 		/// </summary>
 		static bool n_StartEvent_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			string? p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
 			bool __ret = __this.StartEvent (p0);
 			return __ret;

@@ -5,7 +5,7 @@ using Android.Runtime;
 
 namespace LY.Count.Android.Sdk
 {
-	public partial class Solverix : global::Java.Lang.Object {
+	public partial class Countly : global::Java.Lang.Object {
 
 		private static Delegate GetIsInitializedHandler ()
 		{
@@ -20,11 +20,11 @@ namespace LY.Count.Android.Sdk
 		{
 			// DoNotTransfer: the handle belongs to the calling JNI frame, so the wrapper must not
 			// take it over or delete it.
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.IsInitialized;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='isInitialized' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='isInitialized' and count(parameter)=0]"
 		public virtual unsafe bool IsInitialized {
 			[Register ("isInitialized", "()Z", "GetIsInitializedHandler")]
 			get {
@@ -51,11 +51,11 @@ namespace LY.Count.Android.Sdk
 
 		private static bool n_IsLoggingEnabled (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.IsLoggingEnabled;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='isLoggingEnabled' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='isLoggingEnabled' and count(parameter)=0]"
 		public virtual unsafe bool IsLoggingEnabled {
 			[Register ("isLoggingEnabled", "()Z", "GetIsLoggingEnabledHandler")]
 			get {
@@ -79,11 +79,11 @@ namespace LY.Count.Android.Sdk
 
 		private static bool n_IsViewTrackingEnabled (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.IsViewTrackingEnabled;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='isViewTrackingEnabled' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='isViewTrackingEnabled' and count(parameter)=0]"
 		public virtual unsafe bool IsViewTrackingEnabled {
 			[Register ("isViewTrackingEnabled", "()Z", "GetIsViewTrackingEnabledHandler")]
 			get {
@@ -109,11 +109,11 @@ namespace LY.Count.Android.Sdk
 
 		private static int n_GetStarRatingsCurrentVersionsSessionCount (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.StarRatingsCurrentVersionsSessionCount;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='getStarRatingsCurrentVersionsSessionCount' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='getStarRatingsCurrentVersionsSessionCount' and count(parameter)=0]"
 		public virtual unsafe int StarRatingsCurrentVersionsSessionCount {
 			[Register ("getStarRatingsCurrentVersionsSessionCount", "()I", "GetGetStarRatingsCurrentVersionsSessionCountHandler")]
 			get {
@@ -135,7 +135,7 @@ namespace LY.Count.Android.Sdk
 
 		private static IntPtr n_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// Null gives a null array. A non-null array is copied, so changes made to p1 only
 			// reach Java through the copy-back below.
@@ -150,19 +150,19 @@ namespace LY.Count.Android.Sdk
 			return __ret;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='CreateFeatureGroup' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String[]']]"
-		[Register ("CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetCreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix CreateFeatureGroup (string p0, string[] p1)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='CreateFeatureGroup' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String[]']]"
+		[Register ("CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetCreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly CreateFeatureGroup (string p0, string[] p1)
 		{
 			// The ID is cached for the exact-type path. The signature has to match the Register
 			// attribute exactly, or GetMethodID fails.
 			if (id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_ == IntPtr.Zero)
-				id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// A null p0 or p1 gives a null handle, which Java receives as null. This is why the
 			// copy-back and delete run only when p1 is not null.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
 			IntPtr native_p1 = JNIEnv.NewArray (p1);
-			global::LY.Count.Android.Sdk.Solverix __ret;
+			global::LY.Count.Android.Sdk.Countly __ret;
 			// The local references are freed in finally, so they do not pile up in the JNI local
 			// table when the Java call throws.
 			try {
@@ -173,9 +173,9 @@ namespace LY.Count.Android.Sdk
 				// (TransferLocalRef). It must not be deleted here as well, or it would be freed
 				// twice.
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 				if (p1 != null) {
@@ -201,21 +201,21 @@ namespace LY.Count.Android.Sdk
 
 		private static IntPtr n_SetConsentFeatureGroup_Ljava_lang_String_Z (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, bool p1)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// ToLocalJniHandle hands Java a fresh local reference to the returned object, which
 			// Java frees when the frame returns.
 			return JNIEnv.ToLocalJniHandle (__this.SetConsentFeatureGroup (p0, p1));
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='SetConsentFeatureGroup' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean']]"
-		[Register ("SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Solverix;", "GetSetConsentFeatureGroup_Ljava_lang_String_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetConsentFeatureGroup (string p0, bool p1)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='SetConsentFeatureGroup' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='boolean']]"
+		[Register ("SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Countly;", "GetSetConsentFeatureGroup_Ljava_lang_String_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetConsentFeatureGroup (string p0, bool p1)
 		{
 			// The "Z" in the signature is a Java boolean. It matches the bool that the handler
 			// delegate declares.
 			if (id_SetConsentFeatureGroup_Ljava_lang_String_Z == IntPtr.Zero)
-				id_SetConsentFeatureGroup_Ljava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Solverix;");
+				id_SetConsentFeatureGroup_Ljava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Countly;");
 			// Only the string needs a JNI local reference. The bool p1 is passed by value in the
 			// JValue.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -223,11 +223,11 @@ namespace LY.Count.Android.Sdk
 				JValue* __args = stackalloc JValue [2];
 				__args [0] = new JValue (native_p0);
 				__args [1] = new JValue (p1);
-				global::LY.Count.Android.Sdk.Solverix __ret;
+				global::LY.Count.Android.Sdk.Countly __ret;
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_SetConsentFeatureGroup_Ljava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_SetConsentFeatureGroup_Ljava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				// Returning inside try still runs the finally, so native_p0 is always freed.
 				return __ret;
 			} finally {
@@ -244,12 +244,12 @@ namespace LY.Count.Android.Sdk
 
 		private static void n_AddAppCrawlerName_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.AddAppCrawlerName (p0);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='addAppCrawlerName' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='addAppCrawlerName' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("addAppCrawlerName", "(Ljava/lang/String;)V", "GetAddAppCrawlerName_Ljava_lang_String_Handler")]
 		public virtual unsafe void AddAppCrawlerName (string p0)
 		{
@@ -279,27 +279,27 @@ namespace LY.Count.Android.Sdk
 
 		private static IntPtr n_AddCrashLog_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			// The returned Solverix instance is handed back to Java, allowing chained calls.
+			// The returned Countly instance is handed back to Java, allowing chained calls.
 			return JNIEnv.ToLocalJniHandle (__this.AddCrashLog (p0));
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='addCrashLog' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetAddCrashLog_Ljava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix AddCrashLog (string p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='addCrashLog' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		[Register ("addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetAddCrashLog_Ljava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly AddCrashLog (string p0)
 		{
 			if (id_addCrashLog_Ljava_lang_String_ == IntPtr.Zero)
-				id_addCrashLog_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_addCrashLog_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			IntPtr native_p0 = JNIEnv.NewString (p0);
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				global::LY.Count.Android.Sdk.Solverix __ret;
+				global::LY.Count.Android.Sdk.Countly __ret;
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_addCrashLog_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_addCrashLog_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -315,11 +315,11 @@ namespace LY.Count.Android.Sdk
 
 		private static bool n_AnyConsentGiven (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.AnyConsentGiven ();
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='anyConsentGiven' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='anyConsentGiven' and count(parameter)=0]"
 		[Register ("anyConsentGiven", "()Z", "GetAnyConsentGivenHandler")]
 		protected unsafe virtual bool AnyConsentGiven ()
 		{
@@ -341,12 +341,12 @@ namespace LY.Count.Android.Sdk
 
 		private static void n_ChangeDeviceId_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			__this.ChangeDeviceId (p0);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='changeDeviceId' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='changeDeviceId' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("changeDeviceId", "(Ljava/lang/String;)V", "GetChangeDeviceId_Ljava_lang_String_Handler")]
 		public virtual unsafe void ChangeDeviceId (string p0)
 		{
@@ -375,7 +375,7 @@ namespace LY.Count.Android.Sdk
 
 		private static void n_ChangeDeviceId_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The enum argument is resolved to its managed wrapper without taking ownership of
 			// Java's reference.
 			global::LY.Count.Android.Sdk.DeviceId.Type p0 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -383,7 +383,7 @@ namespace LY.Count.Android.Sdk
 			__this.ChangeDeviceId (p0, p1);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='changeDeviceId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.DeviceId.Type'] and parameter[2][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='changeDeviceId' and count(parameter)=2 and parameter[1][@type='ly.count.android.sdk.DeviceId.Type'] and parameter[2][@type='java.lang.String']]"
 		[Register ("changeDeviceId", "(Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V", "GetChangeDeviceId_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_Handler")]
 		public virtual unsafe void ChangeDeviceId (global::LY.Count.Android.Sdk.DeviceId.Type p0, string p1)
 		{
@@ -419,22 +419,22 @@ namespace LY.Count.Android.Sdk
 
 		private static IntPtr n_CheckAllConsent (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.CheckAllConsent ());
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='checkAllConsent' and count(parameter)=0]"
-		[Register ("checkAllConsent", "()Lly/count/android/sdk/Solverix;", "GetCheckAllConsentHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix CheckAllConsent ()
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='checkAllConsent' and count(parameter)=0]"
+		[Register ("checkAllConsent", "()Lly/count/android/sdk/Countly;", "GetCheckAllConsentHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly CheckAllConsent ()
 		{
 			if (id_checkAllConsent == IntPtr.Zero)
-				id_checkAllConsent = JNIEnv.GetMethodID (class_ref, "checkAllConsent", "()Lly/count/android/sdk/Solverix;");
+				id_checkAllConsent = JNIEnv.GetMethodID (class_ref, "checkAllConsent", "()Lly/count/android/sdk/Countly;");
 			// A method that takes no arguments passes no JValue array, only the handle and the
 			// method ID.
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_checkAllConsent), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_checkAllConsent), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "checkAllConsent", "()Lly/count/android/sdk/Solverix;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "checkAllConsent", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
 		}
 
 		private static Delegate GetClearAutomaticStarRatingSessionCountHandler ()
@@ -446,11 +446,11 @@ namespace LY.Count.Android.Sdk
 
 		private static void n_ClearAutomaticStarRatingSessionCount (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.ClearAutomaticStarRatingSessionCount ();
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='clearAutomaticStarRatingSessionCount' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='clearAutomaticStarRatingSessionCount' and count(parameter)=0]"
 		[Register ("clearAutomaticStarRatingSessionCount", "()V", "GetClearAutomaticStarRatingSessionCountHandler")]
 		public virtual unsafe void ClearAutomaticStarRatingSessionCount ()
 		{
@@ -473,25 +473,25 @@ namespace LY.Count.Android.Sdk
 
 		private static IntPtr n_CrashTest_I (IntPtr jnienv, IntPtr native__this, int p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.CrashTest (p0));
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='crashTest' and count(parameter)=1 and parameter[1][@type='int']]"
-		[Register ("crashTest", "(I)Lly/count/android/sdk/Solverix;", "GetCrashTest_IHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix CrashTest (int p0)
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='crashTest' and count(parameter)=1 and parameter[1][@type='int']]"
+		[Register ("crashTest", "(I)Lly/count/android/sdk/Countly;", "GetCrashTest_IHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly CrashTest (int p0)
 		{
 			if (id_crashTest_I == IntPtr.Zero)
-				id_crashTest_I = JNIEnv.GetMethodID (class_ref, "crashTest", "(I)Lly/count/android/sdk/Solverix;");
+				id_crashTest_I = JNIEnv.GetMethodID (class_ref, "crashTest", "(I)Lly/count/android/sdk/Countly;");
 			// An int argument needs no JNI reference, so no try/finally cleanup is needed here.
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (p0);
 			// An exception thrown by the Java method surfaces through the JNIEnv call, before
 			// GetObject wraps any result.
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_crashTest_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_crashTest_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "crashTest", "(I)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "crashTest", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		private static Delegate GetDisableLocationHandler ()
@@ -503,21 +503,21 @@ namespace LY.Count.Android.Sdk
 
 		private static IntPtr n_DisableLocation (IntPtr jnienv, IntPtr native__this)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.DisableLocation ());
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Solverix']/method[@name='disableLocation' and count(parameter)=0]"
-		[Register ("disableLocation", "()Lly/count/android/sdk/Solverix;", "GetDisableLocationHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix DisableLocation ()
+		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='disableLocation' and count(parameter)=0]"
+		[Register ("disableLocation", "()Lly/count/android/sdk/Countly;", "GetDisableLocationHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly DisableLocation ()
 		{
 			if (id_disableLocation == IntPtr.Zero)
-				id_disableLocation = JNIEnv.GetMethodID (class_ref, "disableLocation", "()Lly/count/android/sdk/Solverix;");
+				id_disableLocation = JNIEnv.GetMethodID (class_ref, "disableLocation", "()Lly/count/android/sdk/Countly;");
 			// The result wrapper takes over the local reference from the call.
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_disableLocation), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_disableLocation), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "disableLocation", "()Lly/count/android/sdk/Solverix;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "disableLocation", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
 		}
 
 	}

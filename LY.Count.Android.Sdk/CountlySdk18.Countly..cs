@@ -7,25 +7,25 @@ using Java.Interop;
 namespace LY.Count.Android.Sdk
 {
 
-	public partial class Solverix : global::Java.Lang.Object
+	public partial class Countly : global::Java.Lang.Object
 	{
 		/// <summary>
 		/// Forwards to the Java setConsent with the feature names in p0 and the flag in p1, and
 		/// returns the instance that Java hands back so calls can be chained. A null p0 reaches
 		/// Java as a null array.
 		/// </summary>
-		[global::Android.Runtime.Register ("setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Solverix;", "GetSetConsent_arrayLjava_lang_String_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetConsent (string[] p0, bool p1)
+		[global::Android.Runtime.Register ("setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Countly;", "GetSetConsent_arrayLjava_lang_String_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetConsent (string[] p0, bool p1)
 		{
 			// The method ID is looked up once and cached in a static field. Later calls skip the
 			// reflection-style lookup through class_ref.
 			if (id_setConsent_arrayLjava_lang_String_Z == IntPtr.Zero)
-				id_setConsent_arrayLjava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Solverix;");
+				id_setConsent_arrayLjava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Countly;");
 			// This builds a Java String[] that holds a copy of p0. It is a local reference, so it
 			// must be released before the method returns, or the local reference table grows on
 			// every call.
 			IntPtr native_p0 = JNIEnv.NewArray (p0);
-			global::LY.Count.Android.Sdk.Solverix __retval;
+			global::LY.Count.Android.Sdk.Countly __retval;
 			try {
 				global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
 				__args [0] = new JValue (native_p0);
@@ -36,9 +36,9 @@ namespace LY.Count.Android.Sdk
 				// into the managed override and recurse. That method ID is looked up again on
 				// every call rather than cached.
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setConsent_arrayLjava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setConsent_arrayLjava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Cleanup happens only when p0 is non-null, because only then was a Java array
 				// created. The copy runs even if the Java call throws, since it sits in finally.
@@ -77,11 +77,11 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetCustomCrashSegments_Ljava_util_Map_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// This wraps the Java Map rather than copying it. Reads go through to the Java object
 			// for as long as the frame's reference is valid.
 			global::System.Collections.Generic.IDictionary<string, string> p0 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetCustomCrashSegments (p0);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetCustomCrashSegments (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -90,22 +90,22 @@ namespace LY.Count.Android.Sdk
 		/// Sends crash segments as a Java Map&lt;String,String&gt; and returns the chained
 		/// instance.
 		/// </summary>
-		[global::Android.Runtime.Register ("setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;", "GetSetCustomCrashSegments_Ljava_util_Map_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetCustomCrashSegments (global::System.Collections.Generic.IDictionary<string, string> p0)
+		[global::Android.Runtime.Register ("setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;", "GetSetCustomCrashSegments_Ljava_util_Map_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetCustomCrashSegments (global::System.Collections.Generic.IDictionary<string, string> p0)
 		{
 			if (id_setCustomCrashSegments_Ljava_util_Map_ == IntPtr.Zero)
-				id_setCustomCrashSegments_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;");
+				id_setCustomCrashSegments_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;");
 			// This creates a Java map that holds p0's entries as a local reference, which the
 			// finally block below releases.
 			IntPtr native_p0 = global::Android.Runtime.JavaDictionary<string, string>.ToLocalJniHandle (p0);
-			global::LY.Count.Android.Sdk.Solverix __retval;
+			global::LY.Count.Android.Sdk.Countly __retval;
 			try {
 				global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 				__args [0] = new JValue (native_p0);
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setCustomCrashSegments_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setCustomCrashSegments_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Released in finally, so the map's local reference is freed even when the Java
 				// call throws.
@@ -134,9 +134,9 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetCustomUserData_Ljava_util_Map_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::System.Collections.Generic.IDictionary<string, string> p0 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetCustomUserData (p0);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetCustomUserData (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -145,21 +145,21 @@ namespace LY.Count.Android.Sdk
 		/// Sends custom user data as a Java Map&lt;String,String&gt; and returns the chained
 		/// instance.
 		/// </summary>
-		[global::Android.Runtime.Register ("setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;", "GetSetCustomUserData_Ljava_util_Map_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetCustomUserData (global::System.Collections.Generic.IDictionary<string, string> p0)
+		[global::Android.Runtime.Register ("setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;", "GetSetCustomUserData_Ljava_util_Map_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetCustomUserData (global::System.Collections.Generic.IDictionary<string, string> p0)
 		{
 			if (id_setCustomUserData_Ljava_util_Map_ == IntPtr.Zero)
-				id_setCustomUserData_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;");
+				id_setCustomUserData_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;");
 			// The local reference created here is deleted in the finally block below.
 			IntPtr native_p0 = global::Android.Runtime.JavaDictionary<string, string>.ToLocalJniHandle (p0);
-			global::LY.Count.Android.Sdk.Solverix __retval;
+			global::LY.Count.Android.Sdk.Countly __retval;
 			try {
 				global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 				__args [0] = new JValue (native_p0);
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setCustomUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setCustomUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Always runs, so the map handle does not leak when the call fails.
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -186,8 +186,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetDisableUpdateSessionRequests_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetDisableUpdateSessionRequests (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetDisableUpdateSessionRequests (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -196,18 +196,18 @@ namespace LY.Count.Android.Sdk
 		/// Passes the flag straight to Java. No local references are made for a bool, so no
 		/// try/finally is needed.
 		/// </summary>
-		[global::Android.Runtime.Register ("setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Solverix;", "GetSetDisableUpdateSessionRequests_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetDisableUpdateSessionRequests (bool p0)
+		[global::Android.Runtime.Register ("setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Countly;", "GetSetDisableUpdateSessionRequests_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetDisableUpdateSessionRequests (bool p0)
 		{
 			if (id_setDisableUpdateSessionRequests_Z == IntPtr.Zero)
-				id_setDisableUpdateSessionRequests_Z = JNIEnv.GetMethodID (class_ref, "setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setDisableUpdateSessionRequests_Z = JNIEnv.GetMethodID (class_ref, "setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Countly;");
 			// A single JValue slot on the stack, matching the "(Z)" signature.
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setDisableUpdateSessionRequests_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setDisableUpdateSessionRequests_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -227,8 +227,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetEnableAttribution_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetEnableAttribution (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetEnableAttribution (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -236,17 +236,17 @@ namespace LY.Count.Android.Sdk
 		/// <summary>
 		/// Passes the attribution flag to Java and returns the chained instance.
 		/// </summary>
-		[global::Android.Runtime.Register ("setEnableAttribution", "(Z)Lly/count/android/sdk/Solverix;", "GetSetEnableAttribution_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetEnableAttribution (bool p0)
+		[global::Android.Runtime.Register ("setEnableAttribution", "(Z)Lly/count/android/sdk/Countly;", "GetSetEnableAttribution_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetEnableAttribution (bool p0)
 		{
 			if (id_setEnableAttribution_Z == IntPtr.Zero)
-				id_setEnableAttribution_Z = JNIEnv.GetMethodID (class_ref, "setEnableAttribution", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setEnableAttribution_Z = JNIEnv.GetMethodID (class_ref, "setEnableAttribution", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setEnableAttribution_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setEnableAttribution_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEnableAttribution", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEnableAttribution", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -265,8 +265,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetEventQueueSizeToSend_I (IntPtr jnienv, IntPtr native__this, int p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetEventQueueSizeToSend (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetEventQueueSizeToSend (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -275,17 +275,17 @@ namespace LY.Count.Android.Sdk
 		/// Passes p0 as a Java int. Any bound or handling of zero or negative sizes is left to the
 		/// Java side.
 		/// </summary>
-		[global::Android.Runtime.Register ("setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Solverix;", "GetSetEventQueueSizeToSend_IHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetEventQueueSizeToSend (int p0)
+		[global::Android.Runtime.Register ("setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Countly;", "GetSetEventQueueSizeToSend_IHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetEventQueueSizeToSend (int p0)
 		{
 			if (id_setEventQueueSizeToSend_I == IntPtr.Zero)
-				id_setEventQueueSizeToSend_I = JNIEnv.GetMethodID (class_ref, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Solverix;");
+				id_setEventQueueSizeToSend_I = JNIEnv.GetMethodID (class_ref, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setEventQueueSizeToSend_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setEventQueueSizeToSend_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -304,8 +304,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetHttpPostForced_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetHttpPostForced (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetHttpPostForced (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -313,17 +313,17 @@ namespace LY.Count.Android.Sdk
 		/// <summary>
 		/// Passes the forced-POST flag to Java and returns the chained instance.
 		/// </summary>
-		[global::Android.Runtime.Register ("setHttpPostForced", "(Z)Lly/count/android/sdk/Solverix;", "GetSetHttpPostForced_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetHttpPostForced (bool p0)
+		[global::Android.Runtime.Register ("setHttpPostForced", "(Z)Lly/count/android/sdk/Countly;", "GetSetHttpPostForced_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetHttpPostForced (bool p0)
 		{
 			if (id_setHttpPostForced_Z == IntPtr.Zero)
-				id_setHttpPostForced_Z = JNIEnv.GetMethodID (class_ref, "setHttpPostForced", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setHttpPostForced_Z = JNIEnv.GetMethodID (class_ref, "setHttpPostForced", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setHttpPostForced_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setHttpPostForced_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHttpPostForced", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHttpPostForced", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -342,8 +342,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetIfStarRatingDialogIsCancellable_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetIfStarRatingDialogIsCancellable (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetIfStarRatingDialogIsCancellable (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -351,17 +351,17 @@ namespace LY.Count.Android.Sdk
 		/// <summary>
 		/// Passes the cancellable flag for the rating dialog to Java.
 		/// </summary>
-		[global::Android.Runtime.Register ("setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Solverix;", "GetSetIfStarRatingDialogIsCancellable_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetIfStarRatingDialogIsCancellable (bool p0)
+		[global::Android.Runtime.Register ("setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Countly;", "GetSetIfStarRatingDialogIsCancellable_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetIfStarRatingDialogIsCancellable (bool p0)
 		{
 			if (id_setIfStarRatingDialogIsCancellable_Z == IntPtr.Zero)
-				id_setIfStarRatingDialogIsCancellable_Z = JNIEnv.GetMethodID (class_ref, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setIfStarRatingDialogIsCancellable_Z = JNIEnv.GetMethodID (class_ref, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setIfStarRatingDialogIsCancellable_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setIfStarRatingDialogIsCancellable_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -380,8 +380,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetIfStarRatingShownAutomatically_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetIfStarRatingShownAutomatically (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetIfStarRatingShownAutomatically (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -389,17 +389,17 @@ namespace LY.Count.Android.Sdk
 		/// <summary>
 		/// Passes the automatic-rating flag to Java.
 		/// </summary>
-		[global::Android.Runtime.Register ("setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Solverix;", "GetSetIfStarRatingShownAutomatically_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetIfStarRatingShownAutomatically (bool p0)
+		[global::Android.Runtime.Register ("setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Countly;", "GetSetIfStarRatingShownAutomatically_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetIfStarRatingShownAutomatically (bool p0)
 		{
 			if (id_setIfStarRatingShownAutomatically_Z == IntPtr.Zero)
-				id_setIfStarRatingShownAutomatically_Z = JNIEnv.GetMethodID (class_ref, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setIfStarRatingShownAutomatically_Z = JNIEnv.GetMethodID (class_ref, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setIfStarRatingShownAutomatically_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setIfStarRatingShownAutomatically_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -420,12 +420,12 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = global::Android.Runtime.JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			string p1 = global::Android.Runtime.JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			string p2 = global::Android.Runtime.JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
 			string p3 = global::Android.Runtime.JNIEnv.GetString (native_p3, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetLocation (p0, p1, p2, p3);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetLocation (p0, p1, p2, p3);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -434,11 +434,11 @@ namespace LY.Count.Android.Sdk
 		/// Passes four strings, in the order p0 to p3, to the Java setLocation. That order must
 		/// match the Java signature exactly.
 		/// </summary>
-		[global::Android.Runtime.Register ("setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;", "GetSetLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetLocation (string p0, string p1, string p2, string p3)
+		[global::Android.Runtime.Register ("setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetSetLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetLocation (string p0, string p1, string p2, string p3)
 		{
 			if (id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-				id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;");
+				id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;");
 			// Each of these is a separate local reference. All four are deleted in finally, even
 			// though the Java call uses them only once.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -454,11 +454,11 @@ namespace LY.Count.Android.Sdk
 				// Declared inside try, because the value is returned from within it. The finally
 				// block still runs after that return, so the strings are freed only once the
 				// result is wrapped.
-				global::LY.Count.Android.Sdk.Solverix __retval;
+				global::LY.Count.Android.Sdk.Countly __retval;
 				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __retval;
 			} finally {
 				// Runs on both return and throw, so none of the four string references outlives
@@ -486,8 +486,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetLoggingEnabled_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetLoggingEnabled (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetLoggingEnabled (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -495,17 +495,17 @@ namespace LY.Count.Android.Sdk
 		/// <summary>
 		/// Passes the logging flag to Java and returns the chained instance.
 		/// </summary>
-		[global::Android.Runtime.Register ("setLoggingEnabled", "(Z)Lly/count/android/sdk/Solverix;", "GetSetLoggingEnabled_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetLoggingEnabled (bool p0)
+		[global::Android.Runtime.Register ("setLoggingEnabled", "(Z)Lly/count/android/sdk/Countly;", "GetSetLoggingEnabled_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetLoggingEnabled (bool p0)
 		{
 			if (id_setLoggingEnabled_Z == IntPtr.Zero)
-				id_setLoggingEnabled_Z = JNIEnv.GetMethodID (class_ref, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setLoggingEnabled_Z = JNIEnv.GetMethodID (class_ref, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setLoggingEnabled_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setLoggingEnabled_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -524,8 +524,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetPushIntentAddMetadata_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetPushIntentAddMetadata (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetPushIntentAddMetadata (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -533,17 +533,17 @@ namespace LY.Count.Android.Sdk
 		/// <summary>
 		/// Passes the push metadata flag to Java.
 		/// </summary>
-		[global::Android.Runtime.Register ("setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Solverix;", "GetSetPushIntentAddMetadata_ZHandler")]
-		public virtual unsafe global::LY.Count.Android.Sdk.Solverix SetPushIntentAddMetadata (bool p0)
+		[global::Android.Runtime.Register ("setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Countly;", "GetSetPushIntentAddMetadata_ZHandler")]
+		public virtual unsafe global::LY.Count.Android.Sdk.Countly SetPushIntentAddMetadata (bool p0)
 		{
 			if (id_setPushIntentAddMetadata_Z == IntPtr.Zero)
-				id_setPushIntentAddMetadata_Z = JNIEnv.GetMethodID (class_ref, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Solverix;");
+				id_setPushIntentAddMetadata_Z = JNIEnv.GetMethodID (class_ref, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
 			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setPushIntentAddMetadata_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setPushIntentAddMetadata_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Solverix;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		/// <summary>
@@ -569,8 +569,8 @@ namespace LY.Count.Android.Sdk
 		/// </summary>
 		static IntPtr n_SetRequiresConsent_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
-			global::LY.Count.Android.Sdk.Solverix __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Solverix> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Solverix __ret = __this.SetRequiresConsent (p0);
+			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::LY.Count.Android.Sdk.Countly __ret = __this.SetRequiresConsent (p0);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
