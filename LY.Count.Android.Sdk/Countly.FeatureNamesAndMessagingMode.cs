@@ -80,47 +80,47 @@ namespace LY.Count.Android.Sdk {
 			/// ATTRIBUTION
 			/// </java-name>
 			[Register ("attribution")]
-			public const string Attribution = (string) "attribution";
+			public const string Attribution = "attribution";
 			/// <java-name>
 			/// CRASHES
 			/// </java-name>
 			[Register ("crashes")]
-			public const string Crashes = (string) "crashes";
+			public const string Crashes = "crashes";
 			/// <java-name>
 			/// EVENTS
 			/// </java-name>
 			[Register ("events")]
-			public const string Events = (string) "events";
+			public const string Events = "events";
 			/// <java-name>
 			/// LOCATION
 			/// </java-name>
 			[Register ("location")]
-			public const string Location = (string) "location";
+			public const string Location = "location";
 			/// <java-name>
 			/// PUSH
 			/// </java-name>
 			[Register ("push")]
-			public const string Push = (string) "push";
+			public const string Push = "push";
 			/// <java-name>
 			/// SESSIONS
 			/// </java-name>
 			[Register ("sessions")]
-			public const string Sessions = (string) "sessions";
+			public const string Sessions = "sessions";
 			/// <java-name>
 			/// STAR_RATING
 			/// </java-name>
 			[Register ("starRating")]
-			public const string StarRating = (string) "star-rating";
+			public const string StarRating = "star-rating";
 			/// <java-name>
 			/// USERS
 			/// </java-name>
 			[Register ("users")]
-			public const string Users = (string) "users";
+			public const string Users = "users";
 			/// <java-name>
 			/// VIEWS
 			/// </java-name>
 			[Register ("views")]
-			public const string Views = (string) "views";
+			public const string Views = "views";
 		}
 		/// <summary>
 		/// <para>Specify which mode to run Countly in</para>

@@ -17,16 +17,16 @@ namespace LY.Count.Android.Sdk {
 		/// callers until they are rebuilt.
 		/// </summary>
 		[global::Android.Runtime.Register ("CONSENT_BROADCAST")]
-		public const string ConsentBroadcast = (string) "ly.count.android.sdk.Countly.CONSENT_BROADCAST";
+		public const string ConsentBroadcast = "ly.count.android.sdk.Countly.CONSENT_BROADCAST";
 		[global::Android.Runtime.Register ("COUNTLY_SDK_NAME")]
-		protected const string CountlySdkName = (string) "java-native-android";
+		protected const string CountlySdkName = "java-native-android";
 		[global::Android.Runtime.Register ("COUNTLY_SDK_VERSION_STRING")]
-		public const string CountlySdkVersionString = (string) "18.04";
+		public const string CountlySdkVersionString = "18.04";
 		[global::Android.Runtime.Register ("DEFAULT_APP_VERSION")]
-		protected const string DefaultAppVersion = (string) "1.0";
+		protected const string DefaultAppVersion = "1.0";
 
 		[global::Android.Runtime.Register ("TAG")]
-		public const string Tag = (string) "Countly";
+		public const string Tag = "Countly";
 
 		static IntPtr certificatePinCertificates_jfieldId;
 		static IntPtr isAttributionEnabled_jfieldId;
