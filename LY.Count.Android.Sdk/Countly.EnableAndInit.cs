@@ -68,10 +68,10 @@ namespace LY.Count.Android.Sdk {
 			// managed subclass, the call goes non-virtually to the Java implementation in
 			// ThresholdClass. Otherwise Java would route the call back into the managed override
 			// and recurse forever.
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_enableCrashReporting), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_enableCrashReporting), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableCrashReporting", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableCrashReporting", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
 		}
 		static Delegate? cb_enableParameterTamperingProtection_Ljava_lang_String_;
 		static Delegate GetEnableParameterTamperingProtection_Ljava_lang_String_Handler ()
@@ -110,10 +110,10 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (native_p0);
 				// The subclass check is the same as in EnableCrashReporting. The non-virtual path
 				// looks up its method ID on every call and never caches it.
-				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_enableParameterTamperingProtection_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_enableParameterTamperingProtection_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enableParameterTamperingProtection", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -175,10 +175,10 @@ namespace LY.Count.Android.Sdk {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				if (((object) this).GetType () == ThresholdType)
-					return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_endEvent_Ljava_lang_String_, __args);
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod (Handle, id_endEvent_Ljava_lang_String_, __args);
 				else
-					return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "endEvent", "(Ljava/lang/String;)Z"), __args);
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "endEvent", "(Ljava/lang/String;)Z"), __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -229,10 +229,10 @@ namespace LY.Count.Android.Sdk {
 				// Storing the result before returning makes it clear that the local references are
 				// freed only after the call has finished.
 				bool __ret;
-				if (((object) this).GetType () == ThresholdType)
-					__ret = JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_endEvent_Ljava_lang_String_Ljava_util_Map_ID, __args);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallBooleanMethod (Handle, id_endEvent_Ljava_lang_String_Ljava_util_Map_ID, __args);
 				else
-					__ret = JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "endEvent", "(Ljava/lang/String;Ljava/util/Map;ID)Z"), __args);
+					__ret = JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "endEvent", "(Ljava/lang/String;Ljava/util/Map;ID)Z"), __args);
 				return __ret;
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -271,10 +271,10 @@ namespace LY.Count.Android.Sdk {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				if (((object) this).GetType () == ThresholdType)
-					return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_getConsent_Ljava_lang_String_, __args);
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod (Handle, id_getConsent_Ljava_lang_String_, __args);
 				else
-					return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getConsent", "(Ljava/lang/String;)Z"), __args);
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getConsent", "(Ljava/lang/String;)Z"), __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -314,10 +314,10 @@ namespace LY.Count.Android.Sdk {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_giveConsent_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_giveConsent_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "giveConsent", "([Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// After the call, the Java array is copied back into p0 so that changes made on
 				// the Java side reach the caller. The local reference is deleted only inside this
@@ -354,10 +354,10 @@ namespace LY.Count.Android.Sdk {
 			// This is the lazily cached method ID for halt, a void method with no arguments.
 			if (id_halt == IntPtr.Zero)
 				id_halt = JNIEnv.GetMethodID (class_ref, "halt", "()V");
-			if (((object) this).GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_halt);
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_halt);
 			else
-				JNIEnv.CallNonvirtualVoidMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "halt", "()V"));
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "halt", "()V"));
 		}
 		static Delegate? cb_ifShouldIgnoreCrawlers;
 		static Delegate GetIfShouldIgnoreCrawlersHandler ()
@@ -382,10 +382,10 @@ namespace LY.Count.Android.Sdk {
 		{
 			if (id_ifShouldIgnoreCrawlers == IntPtr.Zero)
 				id_ifShouldIgnoreCrawlers = JNIEnv.GetMethodID (class_ref, "ifShouldIgnoreCrawlers", "()Z");
-			if (((object) this).GetType () == ThresholdType)
-				return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_ifShouldIgnoreCrawlers);
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_ifShouldIgnoreCrawlers);
 			else
-				return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "ifShouldIgnoreCrawlers", "()Z"));
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "ifShouldIgnoreCrawlers", "()Z"));
 		}
 		/// <summary>
 		/// There are three init overloads, with 3, 4 and 5 arguments. Each has its own delegate,
@@ -431,10 +431,10 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (native_p1);
 				__args [2] = new JValue (native_p2);
-				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p2);
@@ -482,10 +482,10 @@ namespace LY.Count.Android.Sdk {
 				__args [1] = new JValue (native_p1);
 				__args [2] = new JValue (native_p2);
 				__args [3] = new JValue (native_p3);
-				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p2);
@@ -537,10 +537,10 @@ namespace LY.Count.Android.Sdk {
 				__args [2] = new JValue (native_p2);
 				__args [3] = new JValue (native_p3);
 				__args [4] = new JValue (p4);
-				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_init_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p2);

@@ -205,7 +205,7 @@ namespace LY.Count.Android.Sdk {
 				// used. A managed subclass instead calls the Java implementation nonvirtually,
 				// because a virtual call would dispatch back into the managed override and
 				// recurse.
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setRequiresConsent_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiresConsent", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
@@ -264,7 +264,7 @@ namespace LY.Count.Android.Sdk {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
 
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setShouldIgnoreCrawlers_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setShouldIgnoreCrawlers", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
@@ -325,7 +325,7 @@ namespace LY.Count.Android.Sdk {
 				global::LY.Count.Android.Sdk.Countly __retval;
 				// The same exact-type check decides between a virtual call and a nonvirtual call,
 				// as in SetRequiresConsent.
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setStarRatingDialogTexts_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef) !;
 				else
 					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStarRatingDialogTexts", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef) !;
@@ -373,7 +373,7 @@ namespace LY.Count.Android.Sdk {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
 
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setStarRatingDisableAskingForEachAppVersion_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStarRatingDisableAskingForEachAppVersion", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
@@ -422,7 +422,7 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (native_p0);
 
 				global::LY.Count.Android.Sdk.Countly __retval;
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef) !;
 				else
 					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef) !;
@@ -477,7 +477,7 @@ namespace LY.Count.Android.Sdk {
 				__args [1] = new JValue (native_p1);
 
 				global::LY.Count.Android.Sdk.Countly __retval;
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setUserData_Ljava_util_Map_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef) !;
 				else
 					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUserData", "(Ljava/util/Map;Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef) !;
@@ -526,7 +526,7 @@ namespace LY.Count.Android.Sdk {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
 
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setViewTracking_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setViewTracking", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
@@ -590,7 +590,7 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (p1);
 
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					JNIEnv.CallVoidMethod  (Handle, id_showStarRating_Landroid_app_Activity_Lly_count_android_sdk_CountlyStarRating_RatingCallback_, __args);
 				else
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "showStarRating", "(Landroid/app/Activity;Lly/count/android/sdk/CountlyStarRating$RatingCallback;)V"), __args);
@@ -630,7 +630,7 @@ namespace LY.Count.Android.Sdk {
 				id_stackOverflow = JNIEnv.GetMethodID (class_ref, "stackOverflow", "()V");
 			try {
 
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					JNIEnv.CallVoidMethod  (Handle, id_stackOverflow);
 				else
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stackOverflow", "()V"));
@@ -676,7 +676,7 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (native_p0);
 
 				bool __retval;
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					__retval = JNIEnv.CallBooleanMethod  (Handle, id_startEvent_Ljava_lang_String_, __args);
 				else
 					__retval = JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "startEvent", "(Ljava/lang/String;)Z"), __args);

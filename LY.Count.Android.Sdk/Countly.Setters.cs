@@ -35,10 +35,10 @@ namespace LY.Count.Android.Sdk
 				// called nonvirtually through ThresholdClass; a virtual call would dispatch back
 				// into the managed override and recurse. That method ID is looked up again on
 				// every call rather than cached.
-				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setConsent_arrayLjava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setConsent_arrayLjava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setConsent", "([Ljava/lang/String;Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Cleanup happens only when p0 is non-null, because only then was a Java array
 				// created. The copy runs even if the Java call throws, since it sits in finally.
@@ -102,10 +102,10 @@ namespace LY.Count.Android.Sdk
 			try {
 				global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 				__args [0] = new JValue (native_p0);
-				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setCustomCrashSegments_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setCustomCrashSegments_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomCrashSegments", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Released in finally, so the map's local reference is freed even when the Java
 				// call throws.
@@ -156,10 +156,10 @@ namespace LY.Count.Android.Sdk
 			try {
 				global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 				__args [0] = new JValue (native_p0);
-				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setCustomUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setCustomUserData_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCustomUserData", "(Ljava/util/Map;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Always runs, so the map handle does not leak when the call fails.
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -204,10 +204,10 @@ namespace LY.Count.Android.Sdk
 			// A single JValue slot on the stack, matching the "(Z)" signature.
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setDisableUpdateSessionRequests_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setDisableUpdateSessionRequests_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDisableUpdateSessionRequests", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -243,10 +243,10 @@ namespace LY.Count.Android.Sdk
 				id_setEnableAttribution_Z = JNIEnv.GetMethodID (class_ref, "setEnableAttribution", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setEnableAttribution_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setEnableAttribution_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEnableAttribution", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEnableAttribution", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -282,10 +282,10 @@ namespace LY.Count.Android.Sdk
 				id_setEventQueueSizeToSend_I = JNIEnv.GetMethodID (class_ref, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setEventQueueSizeToSend_I, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setEventQueueSizeToSend_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventQueueSizeToSend", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -320,10 +320,10 @@ namespace LY.Count.Android.Sdk
 				id_setHttpPostForced_Z = JNIEnv.GetMethodID (class_ref, "setHttpPostForced", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setHttpPostForced_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setHttpPostForced_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHttpPostForced", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHttpPostForced", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -358,10 +358,10 @@ namespace LY.Count.Android.Sdk
 				id_setIfStarRatingDialogIsCancellable_Z = JNIEnv.GetMethodID (class_ref, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setIfStarRatingDialogIsCancellable_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setIfStarRatingDialogIsCancellable_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingDialogIsCancellable", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -396,10 +396,10 @@ namespace LY.Count.Android.Sdk
 				id_setIfStarRatingShownAutomatically_Z = JNIEnv.GetMethodID (class_ref, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setIfStarRatingShownAutomatically_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setIfStarRatingShownAutomatically_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIfStarRatingShownAutomatically", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -455,10 +455,10 @@ namespace LY.Count.Android.Sdk
 				// block still runs after that return, so the strings are freed only once the
 				// result is wrapped.
 				global::LY.Count.Android.Sdk.Countly __retval;
-				if (((object) this).GetType () == ThresholdType)
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				if (GetType () == ThresholdType)
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setLocation_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__retval = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLocation", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __retval;
 			} finally {
 				// Runs on both return and throw, so none of the four string references outlives
@@ -502,10 +502,10 @@ namespace LY.Count.Android.Sdk
 				id_setLoggingEnabled_Z = JNIEnv.GetMethodID (class_ref, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setLoggingEnabled_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setLoggingEnabled_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLoggingEnabled", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 #pragma warning disable 0169
@@ -540,10 +540,10 @@ namespace LY.Count.Android.Sdk
 				id_setPushIntentAddMetadata_Z = JNIEnv.GetMethodID (class_ref, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Countly;");
 			global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
 			__args [0] = new JValue (p0);
-			if (((object) this).GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setPushIntentAddMetadata_Z, __args), JniHandleOwnership.TransferLocalRef);
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_setPushIntentAddMetadata_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setPushIntentAddMetadata", "(Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		/// <summary>

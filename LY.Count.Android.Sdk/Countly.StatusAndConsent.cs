@@ -173,9 +173,9 @@ namespace LY.Count.Android.Sdk
 				// (TransferLocalRef). It must not be deleted here as well, or it would be freed
 				// twice.
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_CreateFeatureGroup_Ljava_lang_String_arrayLjava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "CreateFeatureGroup", "(Ljava/lang/String;[Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 				if (p1 != null) {
@@ -225,9 +225,9 @@ namespace LY.Count.Android.Sdk
 				__args [1] = new JValue (p1);
 				global::LY.Count.Android.Sdk.Countly __ret;
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_SetConsentFeatureGroup_Ljava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_SetConsentFeatureGroup_Ljava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "SetConsentFeatureGroup", "(Ljava/lang/String;Z)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				// Returning inside try still runs the finally, so native_p0 is always freed.
 				return __ret;
 			} finally {
@@ -262,9 +262,9 @@ namespace LY.Count.Android.Sdk
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
 				if (GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_addAppCrawlerName_Ljava_lang_String_, __args);
+					JNIEnv.CallVoidMethod  (Handle, id_addAppCrawlerName_Ljava_lang_String_, __args);
 				else
-					JNIEnv.CallNonvirtualVoidMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addAppCrawlerName", "(Ljava/lang/String;)V"), __args);
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addAppCrawlerName", "(Ljava/lang/String;)V"), __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -297,9 +297,9 @@ namespace LY.Count.Android.Sdk
 				__args [0] = new JValue (native_p0);
 				global::LY.Count.Android.Sdk.Countly __ret;
 				if (GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_addCrashLog_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_addCrashLog_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addCrashLog", "(Ljava/lang/String;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -327,9 +327,9 @@ namespace LY.Count.Android.Sdk
 				id_anyConsentGiven = JNIEnv.GetMethodID (class_ref, "anyConsentGiven", "()Z");
 			// Uses the same split between exact type and subclass as the public members.
 			if (GetType () == ThresholdType)
-				return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_anyConsentGiven);
+				return JNIEnv.CallBooleanMethod (Handle, id_anyConsentGiven);
 			else
-				return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "anyConsentGiven", "()Z"));
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "anyConsentGiven", "()Z"));
 		}
 
 		private static Delegate GetChangeDeviceId_Ljava_lang_String_Handler ()
@@ -358,9 +358,9 @@ namespace LY.Count.Android.Sdk
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
 				if (GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_changeDeviceId_Ljava_lang_String_, __args);
+					JNIEnv.CallVoidMethod  (Handle, id_changeDeviceId_Ljava_lang_String_, __args);
 				else
-					JNIEnv.CallNonvirtualVoidMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "changeDeviceId", "(Ljava/lang/String;)V"), __args);
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "changeDeviceId", "(Ljava/lang/String;)V"), __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -399,9 +399,9 @@ namespace LY.Count.Android.Sdk
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (native_p1);
 				if (GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_changeDeviceId_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_, __args);
+					JNIEnv.CallVoidMethod  (Handle, id_changeDeviceId_Lly_count_android_sdk_DeviceId_Type_Ljava_lang_String_, __args);
 				else
-					JNIEnv.CallNonvirtualVoidMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "changeDeviceId", "(Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V"), __args);
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "changeDeviceId", "(Lly/count/android/sdk/DeviceId$Type;Ljava/lang/String;)V"), __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				// Keeps the managed wrapper of p0 alive until the call returns, so its Java peer
@@ -432,9 +432,9 @@ namespace LY.Count.Android.Sdk
 			// A method that takes no arguments passes no JValue array, only the handle and the
 			// method ID.
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_checkAllConsent), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (Handle, id_checkAllConsent), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "checkAllConsent", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "checkAllConsent", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
 		}
 
 		private static Delegate GetClearAutomaticStarRatingSessionCountHandler ()
@@ -459,9 +459,9 @@ namespace LY.Count.Android.Sdk
 			// Virtual when the type is exact, nonvirtual for managed subclasses, so a base call
 			// from an override lands in the Java code.
 			if (GetType () == ThresholdType)
-				JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_clearAutomaticStarRatingSessionCount);
+				JNIEnv.CallVoidMethod  (Handle, id_clearAutomaticStarRatingSessionCount);
 			else
-				JNIEnv.CallNonvirtualVoidMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "clearAutomaticStarRatingSessionCount", "()V"));
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "clearAutomaticStarRatingSessionCount", "()V"));
 		}
 
 		private static Delegate GetCrashTest_IHandler ()
@@ -489,9 +489,9 @@ namespace LY.Count.Android.Sdk
 			// An exception thrown by the Java method surfaces through the JNIEnv call, before
 			// GetObject wraps any result.
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_crashTest_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod (Handle, id_crashTest_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "crashTest", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "crashTest", "(I)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		private static Delegate GetDisableLocationHandler ()
@@ -515,9 +515,9 @@ namespace LY.Count.Android.Sdk
 				id_disableLocation = JNIEnv.GetMethodID (class_ref, "disableLocation", "()Lly/count/android/sdk/Countly;");
 			// The result wrapper takes over the local reference from the call.
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_disableLocation), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (Handle, id_disableLocation), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "disableLocation", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "disableLocation", "()Lly/count/android/sdk/Countly;")), JniHandleOwnership.TransferLocalRef);
 		}
 
 	}

@@ -190,12 +190,12 @@ namespace LY.Count.Android.Sdk {
 				// This is an instance field, so the ID comes from GetFieldID, not
 				// GetStaticFieldID, and the read goes through this object's handle. Using the
 				// static lookup for it would fail to find the field.
-				return JNIEnv.GetBooleanField (((global::Java.Lang.Object) this).Handle, isAttributionEnabled_jfieldId);
+				return JNIEnv.GetBooleanField (Handle, isAttributionEnabled_jfieldId);
 			}
 			set {
 				if (isAttributionEnabled_jfieldId == IntPtr.Zero)
 					isAttributionEnabled_jfieldId = JNIEnv.GetFieldID (class_ref, "isAttributionEnabled", "Z");
-				JNIEnv.SetField (((global::Java.Lang.Object) this).Handle, isAttributionEnabled_jfieldId, value);
+				JNIEnv.SetField (Handle, isAttributionEnabled_jfieldId, value);
 			}
 		}
 
@@ -207,12 +207,12 @@ namespace LY.Count.Android.Sdk {
 				// This reads and writes the library's own session flag directly. Nothing in the
 				// library runs when it changes, so a value set here only matters when Java code
 				// next reads the field.
-				return JNIEnv.GetBooleanField (((global::Java.Lang.Object) this).Handle, isBeginSessionSent_jfieldId);
+				return JNIEnv.GetBooleanField (Handle, isBeginSessionSent_jfieldId);
 			}
 			set {
 				if (isBeginSessionSent_jfieldId == IntPtr.Zero)
 					isBeginSessionSent_jfieldId = JNIEnv.GetFieldID (class_ref, "isBeginSessionSent", "Z");
-				JNIEnv.SetField (((global::Java.Lang.Object) this).Handle, isBeginSessionSent_jfieldId, value);
+				JNIEnv.SetField (Handle, isBeginSessionSent_jfieldId, value);
 			}
 		}
 
@@ -242,12 +242,12 @@ namespace LY.Count.Android.Sdk {
 					requiresConsent_jfieldId = JNIEnv.GetFieldID (class_ref, "requiresConsent", "Z");
 				// This is the raw consent-required flag on the instance. Changing it through this
 				// property bypasses any logic the library runs in its own setter.
-				return JNIEnv.GetBooleanField (((global::Java.Lang.Object) this).Handle, requiresConsent_jfieldId);
+				return JNIEnv.GetBooleanField (Handle, requiresConsent_jfieldId);
 			}
 			set {
 				if (requiresConsent_jfieldId == IntPtr.Zero)
 					requiresConsent_jfieldId = JNIEnv.GetFieldID (class_ref, "requiresConsent", "Z");
-				JNIEnv.SetField (((global::Java.Lang.Object) this).Handle, requiresConsent_jfieldId, value);
+				JNIEnv.SetField (Handle, requiresConsent_jfieldId, value);
 			}
 		}
 
@@ -372,10 +372,10 @@ namespace LY.Count.Android.Sdk {
 					// For a subclass the call has to be nonvirtual on the Java class. Otherwise
 					// Java would dispatch back into the managed override through the registered
 					// connector, and an override that calls base would recurse without end.
-					if (((global::Java.Lang.Object) this).GetType () == ThresholdType)
-						return JNIEnv.CallIntMethod (((global::Java.Lang.Object) this).Handle, id_getAutomaticStarRatingSessionLimit);
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallIntMethod (Handle, id_getAutomaticStarRatingSessionLimit);
 					else
-						return JNIEnv.CallNonvirtualIntMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getAutomaticStarRatingSessionLimit", "()I"));
+						return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getAutomaticStarRatingSessionLimit", "()I"));
 				} finally {
 				}
 			}
@@ -408,10 +408,10 @@ namespace LY.Count.Android.Sdk {
 					id_getDeviceID = JNIEnv.GetMethodID (class_ref, "getDeviceID", "()Ljava/lang/String;");
 				try {
 
-					if (((global::Java.Lang.Object) this).GetType () == ThresholdType)
-						return JNIEnv.GetString (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getDeviceID), JniHandleOwnership.TransferLocalRef);
+					if (GetType () == ThresholdType)
+						return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, id_getDeviceID), JniHandleOwnership.TransferLocalRef);
 					else
-						return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDeviceID", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
+						return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDeviceID", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -450,10 +450,10 @@ namespace LY.Count.Android.Sdk {
 					id_getDeviceIDType = JNIEnv.GetMethodID (class_ref, "getDeviceIDType", "()Lly/count/android/sdk/DeviceId$Type;");
 				try {
 
-					if (((global::Java.Lang.Object) this).GetType () == ThresholdType)
-						return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getDeviceIDType), JniHandleOwnership.TransferLocalRef);
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (JNIEnv.CallObjectMethod (Handle, id_getDeviceIDType), JniHandleOwnership.TransferLocalRef);
 					else
-						return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDeviceIDType", "()Lly/count/android/sdk/DeviceId$Type;")), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDeviceIDType", "()Lly/count/android/sdk/DeviceId$Type;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -488,10 +488,10 @@ namespace LY.Count.Android.Sdk {
 					id_hasBeenCalledOnStart = JNIEnv.GetMethodID (class_ref, "hasBeenCalledOnStart", "()Z");
 				try {
 
-					if (((global::Java.Lang.Object) this).GetType () == ThresholdType)
-						return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_hasBeenCalledOnStart);
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallBooleanMethod (Handle, id_hasBeenCalledOnStart);
 					else
-						return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "hasBeenCalledOnStart", "()Z"));
+						return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "hasBeenCalledOnStart", "()Z"));
 				} finally {
 				}
 			}
@@ -526,10 +526,10 @@ namespace LY.Count.Android.Sdk {
 					id_isDeviceAppCrawler = JNIEnv.GetMethodID (class_ref, "isDeviceAppCrawler", "()Z");
 				try {
 
-					if (((global::Java.Lang.Object) this).GetType () == ThresholdType)
-						return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_isDeviceAppCrawler);
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallBooleanMethod (Handle, id_isDeviceAppCrawler);
 					else
-						return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isDeviceAppCrawler", "()Z"));
+						return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isDeviceAppCrawler", "()Z"));
 				} finally {
 				}
 			}
@@ -564,10 +564,10 @@ namespace LY.Count.Android.Sdk {
 					id_isHttpPostForced = JNIEnv.GetMethodID (class_ref, "isHttpPostForced", "()Z");
 				try {
 
-					if (((global::Java.Lang.Object) this).GetType () == ThresholdType)
-						return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_isHttpPostForced);
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallBooleanMethod (Handle, id_isHttpPostForced);
 					else
-						return JNIEnv.CallNonvirtualBooleanMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isHttpPostForced", "()Z"));
+						return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isHttpPostForced", "()Z"));
 				} finally {
 				}
 			}
