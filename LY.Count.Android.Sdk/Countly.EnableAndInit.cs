@@ -22,8 +22,7 @@ namespace LY.Count.Android.Sdk {
 				__args [0] = new JValue (native_p0);
 				// TransferLocalRef hands the returned local reference to the wrapper, so it must
 				// not be deleted here as well.
-				global::LY.Count.Android.Sdk.Countly __ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enableCertificatePinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enableCertificatePinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 				// This keeps the managed list reachable until the Java call has returned, so it
@@ -133,8 +132,7 @@ namespace LY.Count.Android.Sdk {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				global::LY.Count.Android.Sdk.Countly __ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enablePublicKeyPinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallStaticObjectMethod  (class_ref, id_enablePublicKeyPinning_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 				GC.KeepAlive (p0);
@@ -160,8 +158,7 @@ namespace LY.Count.Android.Sdk {
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.String p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.EndEvent (p0);
-			return __ret;
+			return __this.EndEvent (p0);
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='endEvent' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("endEvent", "(Ljava/lang/String;)Z", "GetEndEvent_Ljava_lang_String_Handler")]
@@ -205,8 +202,7 @@ namespace LY.Count.Android.Sdk {
 			// The Java map is wrapped for managed use without taking ownership of the caller's
 			// reference. A null map gives a null dictionary.
 			global::System.Collections.Generic.IDictionary<string, string>? p1 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p1, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.EndEvent (p0, p1, p2, p3);
-			return __ret;
+			return __this.EndEvent (p0, p1, p2, p3);
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='endEvent' and count(parameter)=4 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.util.Map'] and parameter[3][@type='int'] and parameter[4][@type='double']]"
 		[global::Android.Runtime.Register ("endEvent", "(Ljava/lang/String;Ljava/util/Map;ID)Z", "GetEndEvent_Ljava_lang_String_Ljava_util_Map_IDHandler")]
@@ -257,8 +253,7 @@ namespace LY.Count.Android.Sdk {
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::System.String p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.GetConsent (p0);
-			return __ret;
+			return __this.GetConsent (p0);
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='getConsent' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("getConsent", "(Ljava/lang/String;)Z", "GetGetConsent_Ljava_lang_String_Handler")]
@@ -373,8 +368,7 @@ namespace LY.Count.Android.Sdk {
 		static bool n_IfShouldIgnoreCrawlers (global::System.IntPtr jnienv, global::System.IntPtr native__this)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.IfShouldIgnoreCrawlers ();
-			return __ret;
+			return __this.IfShouldIgnoreCrawlers ();
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='ifShouldIgnoreCrawlers' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("ifShouldIgnoreCrawlers", "()Z", "GetIfShouldIgnoreCrawlersHandler")]
@@ -411,8 +405,7 @@ namespace LY.Count.Android.Sdk {
 			global::Android.Content.Context? p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p2 = JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
-			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2));
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='init' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Handler")]
@@ -462,8 +455,7 @@ namespace LY.Count.Android.Sdk {
 			global::System.String? p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p2 = JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
 			global::System.String? p3 = JNIEnv.GetString (native_p3, JniHandleOwnership.DoNotTransfer);
-			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3));
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='init' and count(parameter)=4 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lly/count/android/sdk/Countly;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
@@ -518,8 +510,7 @@ namespace LY.Count.Android.Sdk {
 			global::LY.Count.Android.Sdk.DeviceId.Type p4 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.DeviceId.Type> (native_p4, JniHandleOwnership.DoNotTransfer)!;
 			// The returned Countly is passed back as a new local reference, or as null if the
 			// override returns null.
-			global::System.IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3, p4));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.Init (p0, p1, p2, p3, p4));
 		}
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='init' and count(parameter)=5 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String'] and parameter[5][@type='ly.count.android.sdk.DeviceId.Type']]"
 		[global::Android.Runtime.Register ("init", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lly/count/android/sdk/DeviceId$Type;)Lly/count/android/sdk/Countly;", "GetInit_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Lly_count_android_sdk_DeviceId_Type_Handler")]

@@ -654,8 +654,7 @@ namespace LY.Count.Android.Sdk {
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			string? p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.StartEvent (p0);
-			return __ret;
+			return __this.StartEvent (p0);
 		}
 #pragma warning restore 0169
 

@@ -58,9 +58,6 @@ namespace LY.Count.Android.Sdk {
 					JNIEnv.DeleteLocalRef (native_p3);
 				}
 			}
-			// The cast is a no-op on the already typed __ret. A null Java return gives a null
-			// result here.
-			global::LY.Count.Android.Sdk.Countly __result = (global::LY.Count.Android.Sdk.Countly) __ret;
 			// These calls keep the managed wrappers reachable until the Java call has returned.
 			// Without them the collector could finalize a wrapper whose handle still sits in
 			// __args, and that handle would go stale mid-call. The string p2 is converted to its
@@ -69,7 +66,7 @@ namespace LY.Count.Android.Sdk {
 			GC.KeepAlive (p1);
 			GC.KeepAlive (p3);
 			GC.KeepAlive (p4);
-			return __result;
+			return __ret;
 		}
 
 		/// <summary>
@@ -97,9 +94,8 @@ namespace LY.Count.Android.Sdk {
 			global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode p3 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode> (native_p3, JniHandleOwnership.DoNotTransfer);
 			// Calling the virtual method here lets a managed override run when Java invokes
 			// initMessaging on a subclass instance.
-			global::LY.Count.Android.Sdk.Countly __ret = __this.InitMessaging (p0, p1, p2, p3);
 			// The result is returned as a new local reference, which the JNI caller then owns.
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.InitMessaging (p0, p1, p2, p3));
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='initMessaging' and count(parameter)=4 and parameter[1][@type='android.app.Activity'] and parameter[2][@type='java.lang.Class'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='ly.count.android.sdk.Countly.CountlyMessagingMode']]"
@@ -129,13 +125,12 @@ namespace LY.Count.Android.Sdk {
 				// The string reference is freed even when the call throws.
 				JNIEnv.DeleteLocalRef (native_p2);
 			}
-			global::LY.Count.Android.Sdk.Countly __result = (global::LY.Count.Android.Sdk.Countly) __ret;
 			// The object arguments are kept alive until the Java call has finished with their
 			// handles.
 			GC.KeepAlive (p0);
 			GC.KeepAlive (p1);
 			GC.KeepAlive (p3);
-			return __result;
+			return __ret;
 		}
 
 		static Delegate GetInitMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_ZHandler ()
@@ -156,8 +151,7 @@ namespace LY.Count.Android.Sdk {
 			global::Java.Lang.Class p1 = global::Java.Lang.Object.GetObject<global::Java.Lang.Class> (native_p1, JniHandleOwnership.DoNotTransfer);
 			string p2 = JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
 			global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode p3 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode> (native_p3, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.InitMessaging (p0, p1, p2, p3, p4);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.InitMessaging (p0, p1, p2, p3, p4));
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='initMessaging' and count(parameter)=5 and parameter[1][@type='android.app.Activity'] and parameter[2][@type='java.lang.Class'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='ly.count.android.sdk.Countly.CountlyMessagingMode'] and parameter[5][@type='boolean']]"
@@ -186,11 +180,10 @@ namespace LY.Count.Android.Sdk {
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p2);
 			}
-			global::LY.Count.Android.Sdk.Countly __result = (global::LY.Count.Android.Sdk.Countly) __ret;
 			GC.KeepAlive (p0);
 			GC.KeepAlive (p1);
 			GC.KeepAlive (p3);
-			return __result;
+			return __ret;
 		}
 
 		static Delegate GetInitMessaging_Landroid_app_Activity_Ljava_lang_Class_Ljava_lang_String_Lly_count_android_sdk_Countly_CountlyMessagingMode_IHandler ()
@@ -211,8 +204,7 @@ namespace LY.Count.Android.Sdk {
 			global::Java.Lang.Class p1 = global::Java.Lang.Object.GetObject<global::Java.Lang.Class> (native_p1, JniHandleOwnership.DoNotTransfer);
 			string p2 = JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
 			global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode p3 = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly.CountlyMessagingMode> (native_p3, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.InitMessaging (p0, p1, p2, p3, p4);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.InitMessaging (p0, p1, p2, p3, p4));
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='initMessaging' and count(parameter)=5 and parameter[1][@type='android.app.Activity'] and parameter[2][@type='java.lang.Class'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='ly.count.android.sdk.Countly.CountlyMessagingMode'] and parameter[5][@type='int']]"
@@ -239,11 +231,10 @@ namespace LY.Count.Android.Sdk {
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p2);
 			}
-			global::LY.Count.Android.Sdk.Countly __result = (global::LY.Count.Android.Sdk.Countly) __ret;
 			GC.KeepAlive (p0);
 			GC.KeepAlive (p1);
 			GC.KeepAlive (p3);
-			return __result;
+			return __ret;
 		}
 
 		static Delegate GetLogException_Ljava_lang_Exception_Handler ()
@@ -260,8 +251,7 @@ namespace LY.Count.Android.Sdk {
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Java.Lang.Exception p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Exception> (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.LogException (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.LogException (p0));
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='logException' and count(parameter)=1 and parameter[1][@type='java.lang.Exception']]"
@@ -281,10 +271,9 @@ namespace LY.Count.Android.Sdk {
 				__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallObjectMethod  (Handle, id_logException_Ljava_lang_Exception_, __args), JniHandleOwnership.TransferLocalRef);
 			else
 				__ret = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "logException", "(Ljava/lang/Exception;)Lly/count/android/sdk/Countly;"), __args), JniHandleOwnership.TransferLocalRef);
-			global::LY.Count.Android.Sdk.Countly __result = (global::LY.Count.Android.Sdk.Countly) __ret;
 			// This keeps the exception wrapper alive until Java has finished with its handle.
 			GC.KeepAlive (p0);
-			return __result;
+			return __ret;
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='ly.count.android.sdk']/class[@name='Countly']/method[@name='onCreate' and count(parameter)=1 and parameter[1][@type='android.app.Activity']]"

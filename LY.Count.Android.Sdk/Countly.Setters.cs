@@ -81,8 +81,7 @@ namespace LY.Count.Android.Sdk
 			// This wraps the Java Map rather than copying it. Reads go through to the Java object
 			// for as long as the frame's reference is valid.
 			global::System.Collections.Generic.IDictionary<string, string> p0 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetCustomCrashSegments (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetCustomCrashSegments (p0));
 		}
 #pragma warning restore 0169
 
@@ -136,8 +135,7 @@ namespace LY.Count.Android.Sdk
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::System.Collections.Generic.IDictionary<string, string> p0 = global::Android.Runtime.JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetCustomUserData (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetCustomUserData (p0));
 		}
 #pragma warning restore 0169
 
@@ -187,8 +185,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetDisableUpdateSessionRequests_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetDisableUpdateSessionRequests (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetDisableUpdateSessionRequests (p0));
 		}
 #pragma warning restore 0169
 
@@ -228,8 +225,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetEnableAttribution_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetEnableAttribution (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetEnableAttribution (p0));
 		}
 #pragma warning restore 0169
 
@@ -266,8 +262,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetEventQueueSizeToSend_I (IntPtr jnienv, IntPtr native__this, int p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetEventQueueSizeToSend (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetEventQueueSizeToSend (p0));
 		}
 #pragma warning restore 0169
 
@@ -305,8 +300,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetHttpPostForced_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetHttpPostForced (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetHttpPostForced (p0));
 		}
 #pragma warning restore 0169
 
@@ -343,8 +337,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetIfStarRatingDialogIsCancellable_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetIfStarRatingDialogIsCancellable (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetIfStarRatingDialogIsCancellable (p0));
 		}
 #pragma warning restore 0169
 
@@ -381,8 +374,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetIfStarRatingShownAutomatically_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetIfStarRatingShownAutomatically (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetIfStarRatingShownAutomatically (p0));
 		}
 #pragma warning restore 0169
 
@@ -425,8 +417,7 @@ namespace LY.Count.Android.Sdk
 			string p1 = global::Android.Runtime.JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			string p2 = global::Android.Runtime.JNIEnv.GetString (native_p2, JniHandleOwnership.DoNotTransfer);
 			string p3 = global::Android.Runtime.JNIEnv.GetString (native_p3, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetLocation (p0, p1, p2, p3);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetLocation (p0, p1, p2, p3));
 		}
 #pragma warning restore 0169
 
@@ -487,8 +478,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetLoggingEnabled_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetLoggingEnabled (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetLoggingEnabled (p0));
 		}
 #pragma warning restore 0169
 
@@ -525,8 +515,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetPushIntentAddMetadata_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetPushIntentAddMetadata (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetPushIntentAddMetadata (p0));
 		}
 #pragma warning restore 0169
 
@@ -570,8 +559,7 @@ namespace LY.Count.Android.Sdk
 		static IntPtr n_SetRequiresConsent_Z (IntPtr jnienv, IntPtr native__this, bool p0)
 		{
 			global::LY.Count.Android.Sdk.Countly __this = global::Java.Lang.Object.GetObject<global::LY.Count.Android.Sdk.Countly> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::LY.Count.Android.Sdk.Countly __ret = __this.SetRequiresConsent (p0);
-			return JNIEnv.ToLocalJniHandle (__ret);
+			return JNIEnv.ToLocalJniHandle (__this.SetRequiresConsent (p0));
 		}
 #pragma warning restore 0169
 	}
