@@ -2,7 +2,6 @@ namespace SpotClientApp
 {
 	using FFImageLoading.Svg.Forms;
 	using SpotClientApp.Controls;
-	using SpotClientApp.Views;
 	using Xamarin.Forms;
 
 	public partial class DevicesPage : ContentPage

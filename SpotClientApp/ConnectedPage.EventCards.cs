@@ -1,10 +1,5 @@
-using SpotGraph;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-using Serilog;
 using SpotClientApp.Controls;
-using Spot.Common;
-using System.Dynamic;
 
 namespace SpotClientApp
 {

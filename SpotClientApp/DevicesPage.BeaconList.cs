@@ -1,7 +1,6 @@
 using SpotClientApp.Controls;
 
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace SpotClientApp
 {
