@@ -129,7 +129,7 @@ namespace SpotClientApp
 
 		private static string Translate(string key)
 		{
-			return (string)new TranslateExtension { Text = key }.ProvideValue(null);
+			return new TranslateExtension { Text = key }.ProvideValue(null);
 		}
 
 		private static SvgCachedImage CreateImage(string height, string sourceKey)

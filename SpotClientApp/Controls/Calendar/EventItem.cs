@@ -46,7 +46,7 @@ namespace SpotClientApp.Controls.Calendar
 
         public EventItem(CalendarItem item, IGraphApi graphApi, string token) : this(
             item,
-            (ViewModels.ISpotService)App.Service,
+            App.Service,
             graphApi,
             token,
             PopupNavigation.Instance,
@@ -293,7 +293,7 @@ namespace SpotClientApp.Controls.Calendar
                     Log.Warning("Failed to get photo for " + _item.OrganizerEmail + ", token has expired");
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
-                        ((ViewModels.ISpotService)App.Service).Login(false);
+                        App.Service.Login(false);
                     });
                 }
             }
@@ -342,7 +342,7 @@ namespace SpotClientApp.Controls.Calendar
                         // lists. Every such failure queues its own login.
                         Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                         {
-                            ((ViewModels.ISpotService)App.Service).Login(false);
+                            App.Service.Login(false);
                         });
                         continue;
                     }
