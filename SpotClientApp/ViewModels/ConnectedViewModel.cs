@@ -76,7 +76,7 @@ namespace SpotClientApp.ViewModels
         {
             _log.Debug("DisconnectCommand");
 
-            _analytics.Event("Mobile manual disconnection");
+            _analytics.Event(EventAnalytics.MobileManualDisconnection);
             _spotService.Disconnect();
         }
 

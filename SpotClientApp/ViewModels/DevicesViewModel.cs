@@ -288,7 +288,7 @@ namespace SpotClientApp.ViewModels
                 {
                     SelectedSpot = spot;
                     await _popupNavigation.PushAsync(_popupFactory.GetLoadingOverlay());
-                    _analytics.Event("BLE sign in");
+                    _analytics.Event(EventAnalytics.BleSignIn);
                     _spotService.Connect(spot);
                 }
             }

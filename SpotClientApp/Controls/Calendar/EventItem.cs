@@ -111,7 +111,7 @@ namespace SpotClientApp.Controls.Calendar
             // first call.
             var isFirst = !_spotPreferences.AnyCallLaunched();
 
-            _analytics.Event("Meeting launched", properties: new Dictionary<string, string>()
+            _analytics.Event(EventAnalytics.MeetingLaunched, properties: new Dictionary<string, string>()
             {
                 {"Type", OnlineLink.Type.ToString()},
                 {"Is first call", isFirst.ToString()}
