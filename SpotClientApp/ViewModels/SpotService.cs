@@ -266,22 +266,22 @@ namespace SpotClientApp.ViewModels
 
             if (_client != null)
             {
-                var spot2 = await _client.FindSpot(major, minor);
+                var clientSpot = await _client.FindSpot(major, minor);
 
-                if (spot2 != null)
+                if (clientSpot != null)
                 {
                     // Copies the client result into the app's Spot model; fields not listed here
                     // are not copied.
                     spot = new SpotClientLib.Model.Spot
                     {
-                        Name = spot2.Name,
-                        Reference = spot2.Reference,
-                        Major = spot2.Major,
-                        Minor = spot2.Minor,
-                        Location = spot2.Location,
-                        Room = spot2.Room,
-                        HardwareId = spot2.HardwareId,
-                        Flavour = spot2.Flavour
+                        Name = clientSpot.Name,
+                        Reference = clientSpot.Reference,
+                        Major = clientSpot.Major,
+                        Minor = clientSpot.Minor,
+                        Location = clientSpot.Location,
+                        Room = clientSpot.Room,
+                        HardwareId = clientSpot.HardwareId,
+                        Flavour = clientSpot.Flavour
                     };
                 }
             }
