@@ -208,8 +208,8 @@ namespace SpotClientApp.Controls.Calendar
         {
             try
             {
-                var spot = _spotService.CurrentSpot?.Location;
-                return !string.IsNullOrWhiteSpace(spot) && spot.Equals(_item.Location, StringComparison.CurrentCultureIgnoreCase);
+                var spotLocation = _spotService.CurrentSpot?.Location;
+                return !string.IsNullOrWhiteSpace(spotLocation) && spotLocation.Equals(_item.Location, StringComparison.CurrentCultureIgnoreCase);
             }
             catch (Exception)
             {
@@ -327,14 +327,14 @@ namespace SpotClientApp.Controls.Calendar
                     try
                     {
                         var photo = await _graphApi.GetPhoto(_token, email);
-                        Headshot x = new Headshot(attendee.Name, attendee.Email, photo);
+                        Headshot attendeeHeadshot = new Headshot(attendee.Name, attendee.Email, photo);
                         // After the cap, photos are still fetched, but only for TotalAttendees.
                         if (!maxHeadshotsReached)
                         {
-                            attendeesHeadshots.Add(x);
+                            attendeesHeadshots.Add(attendeeHeadshot);
                             headshotsCounted++;
                         }
-                        totalAttendeesHeadshots.Add(x);
+                        totalAttendeesHeadshots.Add(attendeeHeadshot);
                     }
                     catch (AccessTokenExpiredException)
                     {
