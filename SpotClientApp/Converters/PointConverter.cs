@@ -23,10 +23,10 @@ namespace SpotClientApp.Converters
                 if (values.Length == 2)
                 {
                     // Both coordinates scale by height, so x does not follow the screen width.
-                    double width = DesignRefSizes.ScaleHeight(values[0]);
-                    double height = DesignRefSizes.ScaleHeight(values[1]);
+                    double x = DesignRefSizes.ScaleHeight(values[0]);
+                    double y = DesignRefSizes.ScaleHeight(values[1]);
 
-                    return new Point(width, height);
+                    return new Point(x, y);
                 }
             }
             catch (Exception ex)
