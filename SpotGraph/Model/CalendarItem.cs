@@ -81,9 +81,9 @@ namespace SpotGraph.Model
 
             // The location object is dereferenced without a null check, so the event JSON must
             // contain a location.
-            var linksFromLow = extractor.FromText(location.ToString());
-            if (linksFromLow != null)
-                links.AddRange(linksFromLow);
+            var linksFromLocation = extractor.FromText(location.ToString());
+            if (linksFromLocation != null)
+                links.AddRange(linksFromLocation);
 
             return new CalendarItem
             {
