@@ -88,8 +88,7 @@ namespace SpotGraph
 				}
 
 				var json = JObject.Parse(responseString);
-				var accessToken = AccessToken.parseJson(json);
-				return accessToken;
+				return AccessToken.parseJson(json);
 			}
 			catch (Exception e)
 			{
@@ -175,7 +174,7 @@ namespace SpotGraph
 					// Each field is read with ToString on the indexer, so a property missing from
 					// the response throws; ManageException then swallows it and the method returns
 					// null.
-					var user = new User
+					return new User
 					{
 						DisplayName = json["displayName"].ToString(),
 						GivenName = json["givenName"].ToString(),
@@ -184,8 +183,6 @@ namespace SpotGraph
 						UserPrincipalName = json["userPrincipalName"].ToString(),
 						Mail = json["mail"].ToString()
 					};
-
-					return user;
 				}
 
 				LogStatusCodeError("Failed to get user info", message, responseString, token);
@@ -215,10 +212,8 @@ namespace SpotGraph
 				{
 					var json = JObject.Parse(responseString);
 
-					var calendars = (from JToken calendar in json["value"]
+					return (from JToken calendar in json["value"]
 						select Calendar.parseJson(calendar)).ToList();
-
-					return calendars;
 				}
 
 				LogStatusCodeError("Failed to get user calendars", message, responseString, token);
@@ -580,9 +575,7 @@ namespace SpotGraph
 
 				var json = JObject.Parse(responseString);
 
-				var drive = Drive.parseJson(json);
-
-				return drive;
+				return Drive.parseJson(json);
 			}
 			catch (Exception e)
 			{
@@ -623,9 +616,7 @@ namespace SpotGraph
 
 				var json = JObject.Parse(responseString);
 
-				var driveItem = DriveItem.parseJson(json);
-
-				return driveItem;
+				return DriveItem.parseJson(json);
 			}
 			catch (Exception e)
 			{
