@@ -871,7 +871,7 @@ namespace SpotGraph
 					// chunkSize + 1 bytes; with the 5242879 default that is exactly 5 MiB
 					// (5242880). A file smaller than the chunk is fetched whole as bytes 0 to Size
 					// - 1.
-					long rangeTo = item.Size < chunkSize ? item.Size - 1 : (long)chunkSize;
+					long rangeTo = item.Size < chunkSize ? item.Size - 1 : chunkSize;
 					do
 					{
 						message = new HttpRequestMessage(HttpMethod.Get, item.DownloadUrl);
