@@ -246,7 +246,7 @@ namespace SpotGraph
 				// service interprets the window in the caller's zone.
 				query["startDateTime"] = startDate.ToString("o");
 				query["endDateTime"] = endDate.ToString("o");
-        query["select"] = "id,subject,start,end,body,attendees,location,bodyPreview,organizer";
+        query["select"] = CalendarItem.SELECT_FIELDS;
         query["orderby"] = "start/dateTime";
 				builder.Query = query.ToString();
 				var url = builder.ToString();
@@ -597,7 +597,7 @@ namespace SpotGraph
 			{
 				var builder = new UriBuilder($"{GraphUrl}/v1.0/me/drive/root");
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
-				query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
+				query["select"] = DriveItem.SELECT_FIELDS;
 				builder.Query = query.ToString();
 				var url = builder.ToString();
 
@@ -643,7 +643,7 @@ namespace SpotGraph
 			{
 				var builder = new UriBuilder(request);
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
-        query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
+        query["select"] = DriveItem.SELECT_FIELDS;
         builder.Query = query.ToString();
 				var url = builder.ToString();
 
@@ -828,7 +828,7 @@ namespace SpotGraph
 				else
 					builder = new UriBuilder($"{GraphUrl}/v1.0/drives/{driveId}/items/{itemId}");
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
-				query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
+				query["select"] = DriveItem.SELECT_FIELDS;
 				builder.Query = query.ToString();
 				var url = builder.ToString();
 
@@ -1358,7 +1358,7 @@ namespace SpotGraph
 			{
 				var builder = new UriBuilder($"{GraphUrl}/v1.0/me/drive/sharedWithMe");
 				NameValueCollection query = HttpUtility.ParseQueryString(builder.Query);
-        query["select"] = "id,name,webUrl,size,createdDateTime,lastModifiedDateTime,parentReference,remoteItem,file,folder,package,mimeType,@microsoft.graph.downloadUrl";
+        query["select"] = DriveItem.SELECT_FIELDS;
         builder.Query = query.ToString();
 				var url = builder.ToString();
 
