@@ -153,10 +153,10 @@ namespace SpotGraph.Model.MeetingLinks
 
         private bool IsValidUrl(string url)
         {
-            Uri subjectPathAsUrl;
+            Uri uri;
 
-            return Uri.TryCreate(url, UriKind.Absolute, out subjectPathAsUrl)
-                && (subjectPathAsUrl.Scheme == Uri.UriSchemeHttp || subjectPathAsUrl.Scheme == Uri.UriSchemeHttps);
+            return Uri.TryCreate(url, UriKind.Absolute, out uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
         private bool IsNotHtml(HtmlDocument content)
@@ -207,9 +207,9 @@ namespace SpotGraph.Model.MeetingLinks
 
             // Re-runs the pattern that classified the URL to read its named groups; types without
             // a MEETING_ID group give an empty id.
-            var matches = LinkTypeToLink[linkType].Match(url);
-            string meetingId = matches.Groups[MeetingIdGroup]?.Value;
-            string pwd = matches.Groups[PwdGroup]?.Value;
+            var match = LinkTypeToLink[linkType].Match(url);
+            string meetingId = match.Groups[MeetingIdGroup]?.Value;
+            string pwd = match.Groups[PwdGroup]?.Value;
 
             if (string.IsNullOrEmpty(meetingId))
             {
