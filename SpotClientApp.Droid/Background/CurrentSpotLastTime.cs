@@ -69,7 +69,7 @@ namespace SpotClientApp.Droid.Background
                 // Half the hub timer interval, so LastTime is refreshed at least twice per
                 // interval; for example an interval of 10000 gives 5000 ms.
                 _currentSpotLastTimeTimer = new Timer(SpotService.SPOT_TIMER_INTERVAL / 2);
-                _currentSpotLastTimeTimer.Elapsed += BackgroundBeaconsTimer_Elapsed;
+                _currentSpotLastTimeTimer.Elapsed += CurrentSpotLastTimeTimer_Elapsed;
                 _currentSpotLastTimeTimer.AutoReset = true;
                 _currentSpotLastTimeTimer.Enabled = true;
             }
@@ -91,7 +91,7 @@ namespace SpotClientApp.Droid.Background
             _currentSpotLastTimeTimer = null;
         }
 
-        void BackgroundBeaconsTimer_Elapsed(object sender, ElapsedEventArgs e)
+        void CurrentSpotLastTimeTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Runs on a thread-pool thread; if the hub was cleared meanwhile, that tick is
             // skipped.
