@@ -118,7 +118,7 @@ namespace SpotClientApp.Droid.Background
 
             // From API 26 a background app must use StartForegroundService, and the service then
             // has to call StartForeground soon after.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 context.StartForegroundService(intent);
             }

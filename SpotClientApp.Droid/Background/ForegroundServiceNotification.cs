@@ -22,7 +22,7 @@ namespace SpotClientApp.Droid.Background
             Notification.Builder notificationBuilder = null;
             // A channel id is only accepted on API 26 and later; older versions use the builder
             // without one.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 notificationBuilder = new Notification.Builder(Service, NotificationsConstants.NOTIFICATION_CHANNEL_ID);
             }
@@ -49,7 +49,7 @@ namespace SpotClientApp.Droid.Background
         /// </summary>
         void CreateNotificationChannel()
         {
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 var notificationManager = Service.GetSystemService(Context.NotificationService) as NotificationManager;
 

@@ -58,7 +58,7 @@ namespace SpotClientApp.Droid.Location
         {
             // Runtime permissions exist only from API 23; older devices get them at install, so
             // they count as authorized.
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 GetPermissionsAsync(openSettings);
                 return;
