@@ -79,7 +79,7 @@ namespace SpotClientApp.Droid.Location
 
             // The request code carries the openSettings choice through to the result callback: 101
             // opens settings on refusal, 100 does not.
-            var requestCode = openSettings ? 101 : 100;
+            var requestCode = openSettings ? (int)RequestCodes.LocationAndOpenSettingsRequestCode : (int)RequestCodes.LocationRquestCode;
 
             // With no current MainActivity nothing is requested and Authorized never fires.
             GetMainActivity()?.RequestPermissions(PermissionsGroupLocation, requestCode);
@@ -95,7 +95,7 @@ namespace SpotClientApp.Droid.Location
         void MainActivity_RequestPermissionsResult(object sender, RequestPermissionsResultArgs result)
         {
             // Results for other requests made by the activity are ignored.
-            if (result.RequestCode != 100 && result.RequestCode != 101)
+            if (result.RequestCode != (int)RequestCodes.LocationRquestCode && result.RequestCode != (int)RequestCodes.LocationAndOpenSettingsRequestCode)
                 return;
 
             for (var i = 0; i < result.Permissions.Length; i++)
@@ -114,7 +114,7 @@ namespace SpotClientApp.Droid.Location
 
             // Opening settings is the only route left once the user has refused and the system
             // prompt no longer shows.
-            if (result.RequestCode == 101)
+            if (result.RequestCode == (int)RequestCodes.LocationAndOpenSettingsRequestCode)
                 OpenAppSettings();
         }
 
