@@ -253,7 +253,7 @@ namespace SpotClientApp.Droid
                 analytics = DependencyService.Get<IAnalytics>();
                 analytics.Event("QR code sign in");
 
-                ((ISpotService)App.Service).Connect(result.Text);
+                App.Service.Connect(result.Text);
             }
         }
 
