@@ -31,7 +31,7 @@ namespace SpotClientApp.Droid.Background
                 notificationBuilder = new Notification.Builder(Service);
             }
 
-            var notification = notificationBuilder
+            return notificationBuilder
                 .SetContentTitle(Service.Resources.GetString(Resource.String.app_name))
                 .SetContentText(Service.Resources.GetString(Resource.String.mainpage_message_service_on))
                 .SetSmallIcon(Resource.Drawable.ic_stat_name)
@@ -39,8 +39,6 @@ namespace SpotClientApp.Droid.Background
                 .SetOngoing(true)
                 .AddAction(BuildStopServiceAction())
                 .Build();
-
-            return notification;
         }
 
         /// <summary>
@@ -70,8 +68,7 @@ namespace SpotClientApp.Droid.Background
 
             // UpdateCurrent keeps one pending intent for request code 0 and refreshes its extras,
             // rather than making a new one on each build.
-            var pendingIntent = PendingIntent.GetActivity(Service, 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
-            return pendingIntent;
+            return PendingIntent.GetActivity(Service, 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
         }
 
         Intent MainActivityIntent(ActivityFlags flags = ActivityFlags.SingleTop)
