@@ -251,7 +251,7 @@ namespace SpotClientApp.Droid
                 });
 
                 analytics = DependencyService.Get<IAnalytics>();
-                analytics.Event("QR code sign in");
+                analytics.Event(EventAnalytics.QrCodeSignIn);
 
                 App.Service.Connect(result.Text);
             }
